@@ -1,0 +1,22 @@
+using System;
+using SOLVOTRA.ORM;
+using SOLVOTRA.Utility;
+using SOLVOTRA.Utility.LogManage;
+using SOLVOTRA.Utility.CfgManage;
+using SOLVOTRA.Utility.TransactionManage;
+using SOLVOTRA.Utility.WebConfigManage;
+using SOLVOTRA.Utility.Caching;
+using SOLVOTRA.Platform.Data;
+using SOLVOTRA.Platform.Data.Provider;
+using SOLVOTRA.Platform.Data.Entities;
+namespace SOLVOTRA.Platform.Controller
+{
+    [Serializable]
+    public class BaseController
+    { 
+        public BaseController() 
+        {
+
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using SOLVOTRA.Platform.Controller.Web.UI;
+
+namespace SOLVOTRA.Platform.WebClient.Views.Business
+{
+    public partial class CustomerUpdate : AjaxPageBase
+    {
+        /// <summary>
+        /// Empty load handler; the customer form relies on AjaxPageBase and its markup.
+        /// </summary>
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

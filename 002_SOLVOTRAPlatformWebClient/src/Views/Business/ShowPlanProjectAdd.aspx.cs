@@ -1,0 +1,18 @@
+using SOLVOTRA.Platform.Controller.Web.UI;
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace SOLVOTRA.Platform.WebClient.Views.Business
+{
+    public partial class ShowPlanProjectAdd : AjaxPageBase
+    {
+        /// <summary>
+        /// Nothing runs on load for this page.
+        /// </summary>
+        protected void Page_Load(object sender, EventArgs e)
+        {
+        }
+    }
+}

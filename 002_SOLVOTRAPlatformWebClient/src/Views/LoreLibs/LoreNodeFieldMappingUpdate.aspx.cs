@@ -1,0 +1,16 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using SOLVOTRA.Platform.Controller.Web.UI;
+
+namespace SOLVOTRA.Platform.WebClient.Views.LoreLibs
+{
+    public partial class LoreNodeFieldMappingUpdate : AjaxPageBase
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

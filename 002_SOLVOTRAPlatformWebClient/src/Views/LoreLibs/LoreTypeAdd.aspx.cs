@@ -1,0 +1,18 @@
+using SOLVOTRA.Platform.Controller;
+using SOLVOTRA.Platform.Controller.Web.UI;
+using SOLVOTRA.Platform.Data;
+using SOLVOTRA.Platform.Data.Entities;
+using System;
+
+namespace SOLVOTRA.Platform.WebClient.Views.LoreLibs
+{
+    public partial class LoreTypeAdd : AjaxPageBase
+    {
+        /// <summary>
+        /// Nothing runs on load for this page.
+        /// </summary>
+        protected void Page_Load(object sender, EventArgs e)
+        {
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using SOLVOTRA.Platform.Controller;
+using SOLVOTRA.Platform.Controller.Web.UI;
+
+namespace SOLVOTRA.Platform.WebClient.Views.LoreLibs
+{
+    public partial class LoreTypeUpdate : AjaxPageBase
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using SOLVOTRA.Platform.Controller.Web.UI;
+
+
+namespace SOLVOTRA.Platform.WebClient.Views.Platform
+{
+    public class FamilyMemberUpdate : AjaxPageBase
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        { }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using SOLVOTRA.Platform.Controller.Web.UI;
+
+namespace SOLVOTRA.Platform.WebClient.Views.Platform
+{
+    public partial class LegalRepInfo : AjaxPageBase
+    {
+        /// <summary>
+        /// Empty load handler; this info page relies on AjaxPageBase and its markup.
+        /// </summary>
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using SOLVOTRA.Platform.Controller;
+
+namespace SOLVOTRA.Platform.WebClient.Views.Platform
+{
+    public partial class PositionUpdate : SOLVOTRA.Platform.Controller.Web.UI.AjaxPageBase
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using SOLVOTRA.Platform.Controller;
+
+namespace SOLVOTRA.Platform.WebClient.Views.Platform
+{
+    public partial class ReportType : SOLVOTRA.Platform.Controller.Web.UI.AjaxPageBase
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Web;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+using SOLVOTRA.Platform.Controller.Web.UI;
+using SOLVOTRA.Platform.Controller;
+using SOLVOTRA.Utility.Common;
+using SOLVOTRA.Platform.Controller.Handlers;
+
+namespace SOLVOTRA.Platform.WebClient.Views.Platform
+{
+    public partial class UserUpdate : AjaxPageBase
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            
+        }
+    }
+}

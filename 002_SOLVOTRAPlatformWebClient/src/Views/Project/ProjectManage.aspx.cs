@@ -1,0 +1,16 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace SOLVOTRA.Platform.WebClient.Views.Project
+{
+    public partial class ProjectManage : Controller.Web.UI.AjaxPageBase
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+
+    }
+}

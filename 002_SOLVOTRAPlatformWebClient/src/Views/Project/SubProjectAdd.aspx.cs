@@ -1,0 +1,15 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace SOLVOTRA.Platform.WebClient.Views.Project
+{
+    public partial class SubProjectAdd : SOLVOTRA.Platform.Controller.Web.UI.AjaxPageBase
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            
+        }
+    }
+}

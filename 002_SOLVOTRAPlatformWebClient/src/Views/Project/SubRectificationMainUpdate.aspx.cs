@@ -1,0 +1,18 @@
+using System;
+using System.Web;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+using SOLVOTRA.Platform.Controller.Web.UI;
+using SOLVOTRA.Platform.Controller;
+using SOLVOTRA.Utility.Common;
+
+namespace SOLVOTRA.Platform.WebClient.Views.Project
+{
+    public partial class SubRectificationMainUpdate : AjaxPageBase
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            
+        }
+    }
+}
