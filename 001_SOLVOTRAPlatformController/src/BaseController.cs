@@ -1,11 +1,6 @@
 using System;
 using SOLVOTRA.ORM;
 using SOLVOTRA.Utility;
-using SOLVOTRA.Utility.LogManage;
-using SOLVOTRA.Utility.CfgManage;
-using SOLVOTRA.Utility.TransactionManage;
-using SOLVOTRA.Utility.WebConfigManage;
-using SOLVOTRA.Utility.Caching;
 using SOLVOTRA.Platform.Data;
 using SOLVOTRA.Platform.Data.Provider;
 using SOLVOTRA.Platform.Data.Entities;

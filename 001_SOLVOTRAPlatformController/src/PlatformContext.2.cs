@@ -44,7 +44,7 @@ namespace SOLVOTRA.Platform.Controller
         /// <summary>
         /// 验证码无效
         /// </summary>
-        VerifyCodeInvaild = 2,
+        VerifyCodeInvalid = 2,
         /// <summary>
         /// 登录账号无效
         /// </summary>
@@ -56,10 +56,10 @@ namespace SOLVOTRA.Platform.Controller
         /// <summary>
         /// 用户无效
         /// </summary>
-        UserInvaild = 5,
+        AccountInvalid = 5,
         /// <summary>
         /// 用户被锁定
         /// </summary>
-        UserLocked = 6
+        AccountLocked = 6
     }
 }

@@ -1,6 +1,4 @@
 using SOLVOTRA.Platform.Controller;
-using SOLVOTRA.Platform.Controller.Helpers;
-using SOLVOTRA.Platform.Controller.Security;
 using SOLVOTRA.Platform.Controller.Web.UI;
 
 namespace SOLVOTRA.Platform.WebClient

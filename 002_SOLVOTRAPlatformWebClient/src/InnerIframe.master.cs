@@ -15,7 +15,7 @@ namespace SOLVOTRA.Platform.WebClient
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (!(PlatformContext.Current.LoginController.LoginStatus == LoginStatus.Login ||
+            if (!(PlatformContext.Current.LoginController.LoginStatus == SOLVOTRA.Platform.Controller.LoginStatus.Logined ||
                 (Request.Path == ResolveUrl("~/Login.aspx"))))
             {
                 Response.Redirect("~/Login.aspx");

@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using SOLVOTRA.Platform.Controller;
-using SOLVOTRA.Platform.Controller.Security;
 using SOLVOTRA.Platform.Controller.Web.UI;
 using SOLVOTRA.Platform.Data.Entities;
 using SOLVOTRA.Platform.Data.Enums;

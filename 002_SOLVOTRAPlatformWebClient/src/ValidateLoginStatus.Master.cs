@@ -12,7 +12,7 @@ namespace SOLVOTRA.Platform.WebClient
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (PlatformContext.Current.LoginController.LoginStatus != LoginStatus.WebLogined &&
+            if (PlatformContext.Current.LoginController.LoginStatus != SOLVOTRA.Platform.Controller.LoginStatus.Logined &&
                 Request.Path != ResolveUrl("~/Login.aspx"))
             {
                 Response.Redirect("~/Login.aspx");

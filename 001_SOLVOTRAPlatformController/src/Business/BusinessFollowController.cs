@@ -4,8 +4,6 @@ using SOLVOTRA.Platform.Data.Entities;
 using SOLVOTRA.Platform.Data;
 using SOLVOTRA.Platform.Data.ViewModel;
 using SOLVOTRA.ORM.Engine.Common;
-using SOLVOTRA.ORM.Engine.Patterns;
-using SOLVOTRA.ORM.MsSql.Patterns;
 using SOLVOTRA.ORM.Engine;
 
 namespace SOLVOTRA.Platform.Controller.Business

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using SOLVOTRA.Platform.Data;
 using SOLVOTRA.Platform.Data.Entities;
-using SOLVOTRA.Utility.Web.Controller;
 using SOLVOTRA.ORM.Engine.Common;
 using SOLVOTRA.Platform.Data.Provider;
-using SOLVOTRA.Utility.DataHelper;
 
 namespace SOLVOTRA.Platform.Controller.Business
 {

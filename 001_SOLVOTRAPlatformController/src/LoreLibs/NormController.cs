@@ -633,8 +633,8 @@ namespace SOLVOTRA.Platform.Controller.LoreLibs
             LibsTrade entity = LibsTradeDal.EntitiesAccessor.CreateEntity();
             entity.Name = Name;
             entity.Key = Convert.ToInt32(LibsTradeDal.GetMaxValue("Key")) + 1;
-            // Sort here is taken from the count of all LibsItem rows plus one.
-            entity.Sort =  LibsItemDal.EntitiesAccessor.QueryAll().Count+ 1;
+            // Sort is the count of trades plus one.
+            entity.Sort =  LibsTradeDal.EntitiesAccessor.QueryAll().Count+ 1;
             entity.Remark = "";
             entity.CreateUser = Convert.ToInt32(PlatformContext.Current.LoginController.CurrentUserKey);
             entity.CreateDate = DateTime.Now;

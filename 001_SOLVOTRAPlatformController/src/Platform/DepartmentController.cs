@@ -5,8 +5,6 @@ using SOLVOTRA.ORM.Engine.Common;
 using SOLVOTRA.Platform.Data;
 using SOLVOTRA.Platform.Data.Entities;
 using SOLVOTRA.Platform.Data.Provider;
-using SOLVOTRA.Utility.DataHelper;
-using SOLVOTRA.Utility.Web.Controller;
 
 namespace SOLVOTRA.Platform.Controller.Platform
 {

@@ -3,8 +3,6 @@ using SOLVOTRA.ORM;
 using SOLVOTRA.ORM.Engine;
 using SOLVOTRA.ORM.Engine.Common;
 using SOLVOTRA.Utility;
-using SOLVOTRA.Utility.CfgManage;
-using SOLVOTRA.Utility.TransactionManage;
 using SOLVOTRA.Platform.Data;
 using SOLVOTRA.Platform.Data.Provider;
 using SOLVOTRA.Platform.Data.Entities;

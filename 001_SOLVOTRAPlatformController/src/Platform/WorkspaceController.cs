@@ -221,8 +221,8 @@ namespace SOLVOTRA.Platform.Controller.Platform
             UserPM.UserKey = UserKey;
             UserPM.PortletKey = Key;
             UserPM.ColumnIndex = colIndex;
-            // Sort is counted from column 0 whatever colIndex is passed.
-            IList<ComUserPortletsMapping> upmList = GetUserPortletsInColumn(UserKey,0);
+            // Sort is counted within the target column.
+            IList<ComUserPortletsMapping> upmList = GetUserPortletsInColumn(UserKey, colIndex);
             UserPM.Sort = upmList.Count + 1;
             UserPM.CreateUser = UserKey;
             UserPM.CreateDate = DateTime.Now;

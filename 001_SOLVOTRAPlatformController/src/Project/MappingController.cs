@@ -161,7 +161,7 @@ namespace SOLVOTRA.Platform.Controller.Project
         }
 
         /// <summary>
-        /// Here SubProjKey is matched against the role mapping's own key, not its sub-project key.
+        /// Employees mapped to the given role on the given sub-project.
         /// </summary>
         public IList<object> GetSubProjRoleEmpBySubProjKey(int RoleKey,int SubProjKey)
         {
@@ -172,7 +172,7 @@ namespace SOLVOTRA.Platform.Controller.Project
             var q = from subProj in listSubProj
                     join subProjEmp in listSubProjEmp
                     on subProj.Key equals subProjEmp.SubProjectRoleMappingKey
-                    where subProj.RoleKey == RoleKey && subProj.Key == SubProjKey
+                    where subProj.RoleKey == RoleKey && subProj.SubProjectKey == SubProjKey
                     select new
                     {
                         SpRKey = subProj.Key,

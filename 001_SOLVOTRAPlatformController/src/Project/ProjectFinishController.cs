@@ -4,8 +4,6 @@ using System.Linq;
 using SOLVOTRA.ORM;
 using SOLVOTRA.ORM.Engine;
 using SOLVOTRA.Utility;
-using SOLVOTRA.Utility.CfgManage;
-using SOLVOTRA.Utility.TransactionManage;
 using SOLVOTRA.Platform.Data;
 using SOLVOTRA.Platform.Data.Entities;
 using SOLVOTRA.Platform.Data.Provider;

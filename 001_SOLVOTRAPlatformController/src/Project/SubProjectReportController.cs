@@ -5,7 +5,6 @@ using System.Web;
 using SOLVOTRA.Platform.Data;
 using SOLVOTRA.Platform.Data.Entities;
 using SOLVOTRA.ORM.Engine.Common;
-using SOLVOTRA.ORM.Provider;
 using System.Data.Common;
 using SOLVOTRA.Platform.Data.Provider;
 

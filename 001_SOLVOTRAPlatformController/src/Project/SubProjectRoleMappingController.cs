@@ -5,8 +5,6 @@ using SOLVOTRA.Platform.Data.Entities;
 using SOLVOTRA.Platform.Data;
 using SOLVOTRA.Platform.Data.ViewModel;
 using SOLVOTRA.ORM.Engine.Common;
-using SOLVOTRA.ORM.Engine.Patterns;
-using SOLVOTRA.ORM.MsSql.Patterns;
 using SOLVOTRA.ORM.Engine;
 using SOLVOTRA.Utility;
 using System.Collections;

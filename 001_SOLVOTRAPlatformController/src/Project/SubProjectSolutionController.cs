@@ -4,9 +4,7 @@ using System.Text;
 using System.Web;
 using SOLVOTRA.Platform.Data;
 using SOLVOTRA.Platform.Data.Entities;
-using SOLVOTRA.Utility.Data.Validation;
 using System.Data.Common;
-using SOLVOTRA.Utility.Common;
 using SOLVOTRA.Platform.Data.Provider;
 using SOLVOTRA.ORM.Engine.Common;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using SOLVOTRA.Platform.Data;
 using SOLVOTRA.Platform.Data.Entities;
-using SOLVOTRA.ORM.Engine.Criteria;
 using SOLVOTRA.ORM.Engine;
 using System.Collections;
 using SOLVOTRA.ORM.Engine.Common;
@@ -214,11 +213,11 @@ namespace SOLVOTRA.Platform.Controller.Project
                 (e, newItem) => new { e, newItem })
                 .SelectMany(e => e.newItem,
                 (e, newI) => new { e, newI })
-                .Where(e => e.e.e.instr.Key == WorkInstrKey)
+                .Where(e => e.e.e.e.instr.Key == WorkInstrKey)
                 .Select(e => new
                 {
-                    _Key = e.e.e.instr.Key,
-                    _Name = e.e.e.instr.Name,
+                    _Key = e.e.e.e.instr.Key,
+                    _Name = e.e.e.e.instr.Name,
                     _Naccord = (e.newI.Accord == 1 ? true : false),
                     _Notaccord = (e.newI.Accord == 2 ? true : false),
                     _Partaccord = (e.newI.Accord == 3 ? true : false)

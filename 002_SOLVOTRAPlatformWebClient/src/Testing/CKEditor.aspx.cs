@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
-using SOLVOTRA.Platform.Controller.Handlers;
 using SOLVOTRA.Platform.Controller.Web.UI;
 
 namespace SOLVOTRA.Platform.WebClient.Testing

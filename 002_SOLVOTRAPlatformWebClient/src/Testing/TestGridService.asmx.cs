@@ -6,7 +6,6 @@ using System.ComponentModel;
 
 using SOLVOTRA.Platform.Controller;
 using SOLVOTRA.Platform.Data.Entities;
-using SOLVOTRA.Utility.Common;
 
 namespace SOLVOTRA.Platform.WebClient.Testing
 {

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using SOLVOTRA.ORM.Annotations;
 using SOLVOTRA.ORM.Engine;
-using SOLVOTRA.Utility.Contracts;
-using SOLVOTRA.Platform.Data.Contracts;
 
 namespace SOLVOTRA.Platform.Data.Entities
 {	

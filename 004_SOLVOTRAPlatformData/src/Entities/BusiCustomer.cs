@@ -282,5 +282,16 @@ namespace SOLVOTRA.Platform.Data.Entities
 			set{ ReportPropertyChanging("Remark",value);  _Remark=value;ReportPropertyChanged("Remark");}
 		}
 
+		private int _UserKey;
+		/// <summary>
+		/// User the customer belongs to (queried by CustomerController.GetCustomerByUserKey).
+		/// </summary>
+		[SOLVOTRA.ORM.Annotations.ColumnAttribute(SortID=25,ColumnName="UserKey",IsIdentity=false,IsPrimaryKey=false,IsNullable=false,DataType=System.Data.DbType.Int32)]
+		public int UserKey
+		{
+			get{ return _UserKey; }
+			set{ ReportPropertyChanging("UserKey",value);  _UserKey=value;ReportPropertyChanged("UserKey");}
+		}
+
 	}
 }

@@ -7,7 +7,6 @@ using SOLVOTRA.ORM;
 using SOLVOTRA.ORM.Engine;
 using SOLVOTRA.ORM.Annotations;
 
-using SOLVOTRA.Utility.Extension;
 
 namespace SOLVOTRA.Platform.Data.Entities
 {

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using SOLVOTRA.ORM.Annotations;
 using SOLVOTRA.ORM.Engine;
-using SOLVOTRA.ORM.Services;
 using SOLVOTRA.ORM;
 
 namespace SOLVOTRA.Platform.Data.Entities

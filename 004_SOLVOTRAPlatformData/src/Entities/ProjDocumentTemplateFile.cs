@@ -1,9 +1,6 @@
-using SOLVOTRA.Platform.Data.Common.Extensions;
 using System;
 using System.Data;
-using SOLVOTRA.Utility.Common.Extensions;
 using SOLVOTRA.ORM.Engine;
-using SOLVOTRA.ORM.Engine.DQL;
 using TableAttribute = SOLVOTRA.ORM.Annotations.TableAttribute;
 using ColumnAttribute = SOLVOTRA.ORM.Annotations.ColumnAttribute;
 
@@ -22,7 +19,7 @@ namespace SOLVOTRA.Platform.Data.Entities
         private int _Key;
         private string _Name;
         private long _Size;
-        private object _Body;
+        private byte[] _Body;
         private int _Sort;
         private byte _Flag;
         private byte _Status;
@@ -114,11 +111,11 @@ namespace SOLVOTRA.Platform.Data.Entities
 
         
         /// <summary>
-        /// Body is typed as object and mapped with DbType.Object; whatever is assigned is passed on
-        /// as it is, and the column does not accept null.
+        /// Body holds the file bytes (varbinary), as written by DocumentController and sent by
+        /// Response.BinaryWrite; the column does not accept null.
         /// </summary>
-        [Column(SortID = 5, ColumnName = "Body", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.Object)]
-        public  object Body
+        [Column(SortID = 5, ColumnName = "Body", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.Binary)]
+        public  byte[] Body
         {
             get
             {

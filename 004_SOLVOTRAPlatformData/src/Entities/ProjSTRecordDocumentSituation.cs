@@ -1,9 +1,6 @@
-using SOLVOTRA.Platform.Data.Common.Extensions;
 using System;
 using System.Data;
-using SOLVOTRA.Utility.Common.Extensions;
 using SOLVOTRA.ORM.Engine;
-using SOLVOTRA.ORM.Engine.DQL;
 using TableAttribute = SOLVOTRA.ORM.Annotations.TableAttribute;
 using ColumnAttribute = SOLVOTRA.ORM.Annotations.ColumnAttribute;
 

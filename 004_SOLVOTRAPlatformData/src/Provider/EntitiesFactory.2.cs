@@ -8,7 +8,6 @@ using SOLVOTRA.ORM.Engine;
 
 using SOLVOTRA.Utility;
 using SOLVOTRA.Utility.DataAccess;
-using SOLVOTRA.Utility.Extension;
 
 namespace SOLVOTRA.Platform.Data.Provider
 {

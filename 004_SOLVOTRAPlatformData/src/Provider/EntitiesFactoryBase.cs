@@ -5,10 +5,7 @@ using SOLVOTRA.ORM.DbAccess;
 using SOLVOTRA.ORM.Engine;
 
 using SOLVOTRA.Utility;
-using SOLVOTRA.Utility.Collection;
-using SOLVOTRA.Utility.Configuration;
 using SOLVOTRA.Utility.DataAccess;
-using SOLVOTRA.Utility.Extension;
 
 namespace SOLVOTRA.Platform.Data.Provider
 {
@@ -107,6 +104,18 @@ namespace SOLVOTRA.Platform.Data.Provider
             // The entity is bound to the database first, because Initialize may need it to read
             // the row that matches propertyName and value.
             entity.Initialize(propertyName, value);
+            return entity;
+        }   // end method CreateEntity()
+
+        /// <summary>
+        /// Creates an entity bound to this factory's database and loads the row whose identity
+        /// column has the given value.
+        /// </summary>
+        public T CreateEntity<T>(int identityValue)
+            where T : EntityObject, new()
+        {
+            T entity = this.CreateEntity<T>();
+            entity.Initialize(identityValue);
             return entity;
         }   // end method CreateEntity()
 

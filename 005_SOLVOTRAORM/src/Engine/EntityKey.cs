@@ -1,4 +1,3 @@
-using SOLVOTRA.Utility.Data;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -8,7 +8,6 @@ using SOLVOTRA.ORM.Engine.Common;
 using SOLVOTRA.ORM.Context;
 
 using SOLVOTRA.Utility.DataAccess;
-using SOLVOTRA.Utility.Configuration;
 
 namespace SOLVOTRA.ORM.Engine
 {

@@ -5,8 +5,6 @@ using System.ComponentModel;
 
 using SOLVOTRA.Platform.Controller;
 using SOLVOTRA.Platform.Data.Entities;
-using SOLVOTRA.Utility.Common;
-using SOLVOTRA.Utility.Common.DataCache;
 
 namespace SOLVOTRA.Platform.WebClient.Services.Platform
 {

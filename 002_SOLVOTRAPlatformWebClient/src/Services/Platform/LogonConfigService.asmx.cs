@@ -4,6 +4,7 @@ namespace SOLVOTRA.Platform.WebClient.Services.Platform
     using System.Web.Services;
     using SOLVOTRA.Platform.Controller;
     using SOLVOTRA.Platform.Data.Entities;
+    using SOLVOTRA.ORM.Engine.Common;
     using System.Web.Script.Serialization;
     using System.Web.Script.Services;
     using SOLVOTRA.Platform.Data;
@@ -21,7 +22,7 @@ namespace SOLVOTRA.Platform.WebClient.Services.Platform
         [ScriptMethod(ResponseFormat = ResponseFormat.Json)]
         public string LoadGridData(int pageIndex, int pageSize, string orderby, string name)
         {
-            Paging<SysLogonConfig> paging = PlatformControllerContext.Current.LogonConfigController.GetPagingData(pageIndex, pageSize, orderby, name);
+            EntityPagingData<SysLogonConfig> paging = PlatformControllerContext.Current.LogonConfigController.GetPagingData(pageIndex, pageSize, orderby, name);
 
             return paging.ToJson<SysLogonConfig>();
         }

@@ -6,11 +6,9 @@ using System.Web.Services;
 using System.IO;
 
 using SOLVOTRA.Platform.Controller;
-using SOLVOTRA.Utility.Common;
 using System.Data.SqlClient;
 using SOLVOTRA.Platform.Data.Entities;
 using Microsoft.JScript;
-using SOLVOTRA.Utility.Common.Cryptography;
 
 namespace SOLVOTRA.Platform.WebClient.Services.Platform
 {
@@ -32,7 +30,7 @@ namespace SOLVOTRA.Platform.WebClient.Services.Platform
         [ScriptMethod(ResponseFormat = ResponseFormat.Json)]
         public string GetChildrenMenu(int menuKey)
         {
-            return string.Empty;
+            return PlatformContext.Current.AuthMenusController.GetCurrentUserMenuViews(menuKey).ToJson();
         }
 
 
@@ -156,7 +154,8 @@ namespace SOLVOTRA.Platform.WebClient.Services.Platform
         [WebMethod(EnableSession = true)]
         public string GetShortcutMenu()
         {
-            return "{\"total\":\"3\",\"rows\":[{\"MenuKey\":\"11\",\"Name\":\"收藏一\"},{\"MenuKey\":\"12\",\"Name\":\"收藏二\"},{\"MenuKey\":\"13\",\"Name\":\"收藏三\"}]}";
+            IList<SysMenu> menus = PlatformControllerContext.Current.MenuController.GetShortcutMenu();
+            return "{\"total\":" + menus.Count + ",\"rows\":" + menus.ToJson() + "}";
         }
 
         /// <summary>
@@ -201,7 +200,8 @@ namespace SOLVOTRA.Platform.WebClient.Services.Platform
         [WebMethod(EnableSession = true)]
         public string GetShortcutRoleMenuByRoleKey(int RoleKey)
         {
-            return "{\"total\":\"3\",\"rows\":[{\"MenuKey\":\"11\",\"Name\":\"收藏四\",\"IconValue\":\"icon-ok\"},{\"MenuKey\":\"12\",\"Name\":\"收藏五\",\"IconValue\":\"icon-ok\"},{\"MenuKey\":\"13\",\"Name\":\"收藏六\",\"IconValue\":\"icon-ok\"}]}";
+            IList<ComShortcutMenuRoleMapping> menus = PlatformControllerContext.Current.MenuController.GetShortcutRoleMenuByRoleKey(RoleKey);
+            return "{\"total\":" + menus.Count + ",\"rows\":" + menus.ToJson() + "}";
         }
 
         /// <summary>
@@ -224,7 +224,8 @@ namespace SOLVOTRA.Platform.WebClient.Services.Platform
         [WebMethod(EnableSession = true)]
         public string GetShortcutUserMenuByUserKey(int UserKey)
         {
-            return "{\"total\":\"3\",\"rows\":[{\"MenuKey\":\"11\",\"Name\":\"收藏四\",\"IconValue\":\"icon-ok\"},{\"MenuKey\":\"12\",\"Name\":\"收藏五\",\"IconValue\":\"icon-ok\"},{\"MenuKey\":\"13\",\"Name\":\"收藏六\",\"IconValue\":\"icon-ok\"}]}";
+            IList<ComShortcutMenuUserMapping> menus = PlatformControllerContext.Current.MenuController.GetShortcutUserMenuByUserKey(UserKey);
+            return "{\"total\":" + menus.Count + ",\"rows\":" + menus.ToJson() + "}";
         }
 
         /// <summary>

@@ -5,6 +5,7 @@ namespace SOLVOTRA.Platform.WebClient.Services.Platform
     using System.Web.Services;
     using SOLVOTRA.Platform.Controller;
     using SOLVOTRA.Platform.Data.Entities;
+    using SOLVOTRA.ORM.Engine.Common;
 
     [WebService(Namespace = "http://tempuri.org/")]
     [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
@@ -36,7 +37,7 @@ namespace SOLVOTRA.Platform.WebClient.Services.Platform
         [WebMethod]
         public string LoadGridData(int pageIndex, int pageSize, string orderby, string name)
         {
-            Paging<OrgPartition> paging = PlatformControllerContext.Current.PartitionController.GetPagingData(pageIndex, pageSize,orderby, name);
+            EntityPagingData<OrgPartition> paging = PlatformControllerContext.Current.PartitionController.GetPagingData(pageIndex, pageSize,orderby, name);
 
             return paging.ToJson<OrgPartition>();
         }

@@ -4,6 +4,7 @@ namespace SOLVOTRA.Platform.WebClient.Services.Platform
     using System.Web.Services;
     using SOLVOTRA.Platform.Controller;
     using SOLVOTRA.Platform.Data.Entities;
+    using SOLVOTRA.ORM.Engine.Common;
     using System.Web.Script.Serialization;
     using System.Web.Script.Services;
     [WebService(Namespace = "http://tempuri.org/")]
@@ -17,7 +18,7 @@ namespace SOLVOTRA.Platform.WebClient.Services.Platform
         [ScriptMethod(ResponseFormat = ResponseFormat.Json)]
         public string GetPagingData(int pageIndex, int pageSize, string orderby)
         {
-            Paging<SysPortlets> paging = PlatformControllerContext.Current.PortletsController.GetPagingData(pageIndex, pageSize, orderby);
+            EntityPagingData<SysPortlets> paging = PlatformControllerContext.Current.PortletsController.GetPagingData(pageIndex, pageSize, orderby);
 
             return paging.ToJson<SysPortlets>();
         }

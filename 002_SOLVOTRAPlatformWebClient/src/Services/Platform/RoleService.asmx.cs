@@ -2,6 +2,7 @@ namespace SOLVOTRA.Platform.WebClient.Services.Platform
 {
     using SOLVOTRA.Platform.Controller;
     using SOLVOTRA.Platform.Data.Entities;
+    using SOLVOTRA.ORM.Engine.Common;
     using System.ComponentModel;
     using System.Web;
     using System.Web.Services;
@@ -38,7 +39,7 @@ namespace SOLVOTRA.Platform.WebClient.Services.Platform
         [ScriptMethod(ResponseFormat = ResponseFormat.Json)]
         public string LoadGridData(int pageIndex, int pageSize, string orderby, string name)
         {
-            Paging<ComRole> paging = PlatformControllerContext.Current.RoleController.GetPagingData(pageIndex, pageSize, orderby, name);
+            EntityPagingData<ComRole> paging = PlatformControllerContext.Current.RoleController.GetPagingData(pageIndex, pageSize, orderby, name);
 
             return paging.ToJson<ComRole>();
         }

@@ -4,10 +4,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 using SOLVOTRA.Platform.Controller;
-using SOLVOTRA.Platform.Controller.Handlers;
 using SOLVOTRA.Platform.Controller.Web.UI;
 using SOLVOTRA.Platform.Data.Entities;
-using SOLVOTRA.Utility.Common;
 
 
 namespace SOLVOTRA.Platform.WebClient.Views.Business

@@ -2,17 +2,8 @@ using System;
 using System.Web;
 
 using SOLVOTRA.Platform.Controller.Web.UI;
-using SOLVOTRA.Platform.Controller.Design.Management;
-using SOLVOTRA.Platform.Controller.Packaging.Enumerations;
-using CtrlData=SOLVOTRA.Platform.Controller.Web.Data;
-using SOLVOTRA.ORM.Entity.Framework;
 using SOLVOTRA.ORM.Extensions;
-using SOLVOTRA.Utility.Extension.Reflection;
 using System.Transactions;
-using SOLVOTRA.Utility.Expression;
-using SOLVOTRA.Utility.Extension;
-using SOLVOTRA.ORM.Utility;
-using SOLVOTRA.Utility.Json;
 
 namespace SOLVOTRA.Platform.WebClient.Views.Platform
 {

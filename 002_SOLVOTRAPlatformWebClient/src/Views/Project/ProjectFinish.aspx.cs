@@ -1,17 +1,7 @@
 using System;
 using System.Web;
-using SOLVOTRA.Utility.Extension;
 using SOLVOTRA.Platform.Controller.Web.UI;
-using SOLVOTRA.Platform.Controller.Design.Management;
-using SOLVOTRA.Platform.Controller.Packaging.Enumerations;
-using CtrlData = SOLVOTRA.Platform.Controller.Web.Data;
-using SOLVOTRA.ORM.Entity.Framework;
 using SOLVOTRA.ORM.Extensions;
-using SOLVOTRA.Utility.Extension.Reflection;
-using SOLVOTRA.Utility.Expression;
-using SOLVOTRA.ORM.Utility;
-using SOLVOTRA.Utility.Json;
-using SOLVOTRA.Platform.Document.Service;
 using SOLVOTRA.Platform.Document;
 
 namespace SOLVOTRA.Platform.WebClient.Views.Project

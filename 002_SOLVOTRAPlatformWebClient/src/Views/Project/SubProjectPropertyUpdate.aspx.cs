@@ -4,7 +4,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using SOLVOTRA.Platform.Controller.Web.UI;
 using SOLVOTRA.Platform.Controller;
-using SOLVOTRA.Utility.Common;
 
 namespace SOLVOTRA.Platform.WebClient.Views.Project
 {

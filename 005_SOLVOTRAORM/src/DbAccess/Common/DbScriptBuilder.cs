@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Data.Odbc;
 using SOLVOTRA.Utility.DataAccess;
-using SOLVOTRA.Utility.Common;
 
 namespace SOLVOTRA.ORM.DbAccess.Common
 {

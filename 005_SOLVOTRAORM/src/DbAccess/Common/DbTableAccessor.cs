@@ -5,7 +5,6 @@ using System.Data.Common;
 using SOLVOTRA.ORM.DbAccess.Instrumentation;
 using SOLVOTRA.Utility.DataAccess;
 using SOLVOTRA.Utility.DataAccess.Paging;
-using SOLVOTRA.Utility.DataUtility;
 
 namespace SOLVOTRA.ORM.DbAccess.Common
 {

@@ -4,8 +4,6 @@ using System.IO;
 using SOLVOTRA.Platform.Controller;
 using SOLVOTRA.Platform.Data.Enums;
 using SOLVOTRA.Platform.Data.Entities;
-using Aspose.Words;
-using Aspose.Words.Tables;
 using SOLVOTRA.ORM.Engine;
 using SOLVOTRA.Utility;
 
@@ -34,7 +32,7 @@ namespace SOLVOTRA.Platform.WebClient.Services.Project.Office
                     {
                         // The stored bytes are sent exactly as stored; no content type is set
                         // here.
-                        context.Response.BinaryWrite(templateFile.Body);
+                        context.Response.BinaryWrite((byte[])templateFile.Body);
                     }
                 }
             }

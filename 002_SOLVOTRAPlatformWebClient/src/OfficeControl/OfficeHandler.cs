@@ -1,0 +1,32 @@
+// Stands in for the missing SOLVOTRA.OfficeControl library (server side of the in-browser Word editor).
+using System.Web;
+
+namespace SOLVOTRA.OfficeControl
+{
+    /// <summary>
+    /// Handler behind the Office control: a request that posts a file saves it, any other request opens.
+    /// </summary>
+    public abstract class OfficeHandler : IHttpHandler
+    {
+        public bool IsReusable
+        {
+            get { return false; }
+        }
+
+        public void ProcessRequest(HttpContext context)
+        {
+            if (context.Request.Files.Count > 0)
+            {
+                ProcessSave(context);
+            }
+            else
+            {
+                ProcessOpen(context);
+            }
+        }
+
+        public abstract void ProcessOpen(HttpContext context);
+
+        public abstract void ProcessSave(HttpContext context);
+    }
+}

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="ContractService.asmx.cs" Class="SOLVOTRA.Platform.WebClient.Services.Business.ContractService" %>

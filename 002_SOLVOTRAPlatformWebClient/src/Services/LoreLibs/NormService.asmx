@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="NormService.asmx.cs" Class="SOLVOTRA.Platform.WebClient.Services.LoreLibs.NormService" %>

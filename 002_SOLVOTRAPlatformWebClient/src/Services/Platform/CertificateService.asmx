@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="CertificateService.asmx.cs" Class="SOLVOTRA.Platform.WebClient.Services.Platform.CertificateService" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="ComUserService.asmx.cs" Class="SOLVOTRA.Platform.WebClient.Services.Platform.UserService" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="DataDictionaryService.asmx.cs" Class="SOLVOTRA.Platform.WebClient.Services.Platform.DataDictionaryService" %>

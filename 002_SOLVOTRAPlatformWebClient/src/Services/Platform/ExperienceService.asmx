@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="ExperienceService.asmx.cs" Class="SOLVOTRA.Platform.WebClient.Services.Platform.ExperienceService" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="FamilyMemberService.asmx.cs" Class="SOLVOTRA.Platform.WebClient.Services.Platform.FamilyMemberService" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="LinkManService.asmx.cs" Class="SOLVOTRA.Platform.WebClient.Services.Platform.LinkManService" %>

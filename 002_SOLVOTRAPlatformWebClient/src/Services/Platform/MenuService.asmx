@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="MenuService.asmx.cs" Class="SOLVOTRA.Platform.WebClient.Services.Platform.MenuService" %>

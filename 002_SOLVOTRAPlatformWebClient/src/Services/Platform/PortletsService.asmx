@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="PortletsService.asmx.cs" Class="SOLVOTRA.Platform.WebClient.Services.Platform.PortletsService" %>

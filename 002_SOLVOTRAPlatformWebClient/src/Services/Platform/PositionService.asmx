@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="PositionService.asmx.cs" Class="SOLVOTRA.Platform.WebClient.Services.Platform.PositionService" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="SecurityInfoService.asmx.cs" Class="SOLVOTRA.Platform.WebClient.Services.Platform.SecurityInfoService" %>

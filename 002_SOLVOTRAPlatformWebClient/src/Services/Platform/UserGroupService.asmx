@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="UserGroupService.asmx.cs" Class="SOLVOTRA.Platform.WebClient.Services.Platform.UserGroupService" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="VerifyCode.aspx.cs" Inherits="SOLVOTRA.Platform.WebClient.Services.Platform.VerifyCode" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="ProjectService.asmx.cs" Class="SOLVOTRA.Platform.WebClient.Services.Project.ProjectService" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="SubProjectRoleMappingService.asmx.cs" Class="SOLVOTRA.Platform.WebClient.Services.Project.SubProjectRoleMappingService" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="SubProjectSolutionService.asmx.cs" Class="SOLVOTRA.Platform.WebClient.Services.Project.SubProjectSolutionService" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="SubProjectSurtableService.asmx.cs" Class="SOLVOTRA.Platform.WebClient.Services.Project.SubProjectSurtableService" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="SubRectificationService.asmx.cs" Class="SOLVOTRA.Platform.WebClient.Services.Project.SubRectificationService" %>

@@ -1,0 +1,195 @@
+using System;
+using System.Data;
+
+using SOLVOTRA.ORM.Engine;
+using SOLVOTRA.ORM.Annotations;
+
+namespace SOLVOTRA.Platform.Data.Entities
+{
+    /// <summary>
+    /// Entity of table Proj_SubProjectRectiTemplate.
+    /// </summary>
+    [Table(TableName = "Proj_SubProjectRectiTemplate")]
+    public class ProjSubProjectRectiTemplate : EntityObject<ProjSubProjectRectiTemplate>
+    {
+        #region 私有属性定义
+        int _ID;
+        int _Key;
+        int _TemplateKey;
+        int _TypeKey;
+        string _Name;
+        string _Description;
+        int _Sort;
+        byte _Flag;
+        byte _Status;
+        DateTime _CreateDate;
+        int _CreateUser;
+        DateTime _ModifyDate;
+        int _ModifyUser;
+        string _Remark;
+        #endregion
+
+        #region 构造函数
+        public ProjSubProjectRectiTemplate()
+        {
+        }
+        #endregion
+
+        #region 公共属性定义
+        [Column(SortID = 1, ColumnName = "ID", IsIdentity = true, IsPrimaryKey = false, IsNullable = false, DataType = DbType.Int32)]
+        public int ID
+        {
+            get { return _ID; }
+            set
+            {
+                ReportPropertyChanging("ID", value);
+                _ID = value;
+                ReportPropertyChanged("ID");
+            }
+        }
+        [Column(SortID = 2, ColumnName = "Key", IsIdentity = false, IsPrimaryKey = true, IsNullable = false, DataType = DbType.Int32)]
+        public int Key
+        {
+            get { return _Key; }
+            set
+            {
+                ReportPropertyChanging("Key", value);
+                _Key = value;
+                ReportPropertyChanged("Key");
+            }
+        }
+        [Column(SortID = 3, ColumnName = "TemplateKey", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.Int32)]
+        public int TemplateKey
+        {
+            get { return _TemplateKey; }
+            set
+            {
+                ReportPropertyChanging("TemplateKey", value);
+                _TemplateKey = value;
+                ReportPropertyChanged("TemplateKey");
+            }
+        }
+        [Column(SortID = 4, ColumnName = "TypeKey", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.Int32)]
+        public int TypeKey
+        {
+            get { return _TypeKey; }
+            set
+            {
+                ReportPropertyChanging("TypeKey", value);
+                _TypeKey = value;
+                ReportPropertyChanged("TypeKey");
+            }
+        }
+        [Column(SortID = 5, ColumnName = "Name", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.String)]
+        public string Name
+        {
+            get { return _Name; }
+            set
+            {
+                ReportPropertyChanging("Name", value);
+                _Name = value;
+                ReportPropertyChanged("Name");
+            }
+        }
+        [Column(SortID = 6, ColumnName = "Description", IsIdentity = false, IsPrimaryKey = false, IsNullable = true, DataType = DbType.String)]
+        public string Description
+        {
+            get { return _Description; }
+            set
+            {
+                ReportPropertyChanging("Description", value);
+                _Description = value;
+                ReportPropertyChanged("Description");
+            }
+        }
+        [Column(SortID = 7, ColumnName = "Sort", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.Int32)]
+        public int Sort
+        {
+            get { return _Sort; }
+            set
+            {
+                ReportPropertyChanging("Sort", value);
+                _Sort = value;
+                ReportPropertyChanged("Sort");
+            }
+        }
+        [Column(SortID = 8, ColumnName = "Flag", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.Byte)]
+        public byte Flag
+        {
+            get { return _Flag; }
+            set
+            {
+                ReportPropertyChanging("Flag", value);
+                _Flag = value;
+                ReportPropertyChanged("Flag");
+            }
+        }
+        [Column(SortID = 9, ColumnName = "Status", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.Byte)]
+        public byte Status
+        {
+            get { return _Status; }
+            set
+            {
+                ReportPropertyChanging("Status", value);
+                _Status = value;
+                ReportPropertyChanged("Status");
+            }
+        }
+        [Column(SortID = 10, ColumnName = "CreateDate", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.DateTime)]
+        public DateTime CreateDate
+        {
+            get { return _CreateDate; }
+            set
+            {
+                ReportPropertyChanging("CreateDate", value);
+                _CreateDate = value;
+                ReportPropertyChanged("CreateDate");
+            }
+        }
+        [Column(SortID = 11, ColumnName = "CreateUser", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.Int32)]
+        public int CreateUser
+        {
+            get { return _CreateUser; }
+            set
+            {
+                ReportPropertyChanging("CreateUser", value);
+                _CreateUser = value;
+                ReportPropertyChanged("CreateUser");
+            }
+        }
+        [Column(SortID = 12, ColumnName = "ModifyDate", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.DateTime)]
+        public DateTime ModifyDate
+        {
+            get { return _ModifyDate; }
+            set
+            {
+                ReportPropertyChanging("ModifyDate", value);
+                _ModifyDate = value;
+                ReportPropertyChanged("ModifyDate");
+            }
+        }
+        [Column(SortID = 13, ColumnName = "ModifyUser", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.Int32)]
+        public int ModifyUser
+        {
+            get { return _ModifyUser; }
+            set
+            {
+                ReportPropertyChanging("ModifyUser", value);
+                _ModifyUser = value;
+                ReportPropertyChanged("ModifyUser");
+            }
+        }
+        [Column(SortID = 14, ColumnName = "Remark", IsIdentity = false, IsPrimaryKey = false, IsNullable = true, DataType = DbType.String)]
+        public string Remark
+        {
+            get { return _Remark; }
+            set
+            {
+                ReportPropertyChanging("Remark", value);
+                _Remark = value;
+                ReportPropertyChanged("Remark");
+            }
+        }
+        #endregion
+    }
+}

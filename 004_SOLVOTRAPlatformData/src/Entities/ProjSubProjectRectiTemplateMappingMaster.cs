@@ -1,0 +1,208 @@
+using System;
+using System.Data;
+
+using SOLVOTRA.ORM.Engine;
+using SOLVOTRA.ORM.Annotations;
+
+namespace SOLVOTRA.Platform.Data.Entities
+{
+    /// <summary>
+    /// Entity of table Proj_SubProjectRectiTemplateMappingMaster.
+    /// </summary>
+    [Table(TableName = "Proj_SubProjectRectiTemplateMappingMaster")]
+    public class ProjSubProjectRectiTemplateMappingMaster : EntityObject<ProjSubProjectRectiTemplateMappingMaster>
+    {
+        #region 私有属性定义
+        int _ID;
+        int _Key;
+        int _MasterKey;
+        string _Title;
+        byte _TemplateType;
+        byte _TypeKey;
+        string _Description;
+        int _Sort;
+        byte _Flag;
+        byte _Status;
+        DateTime _CreateDate;
+        int _CreateUser;
+        DateTime _ModifyDate;
+        int _ModifyUser;
+        string _Remark;
+        #endregion
+
+        #region 构造函数
+        public ProjSubProjectRectiTemplateMappingMaster()
+        {
+        }
+        #endregion
+
+        #region 公共属性定义
+        [Column(SortID = 1, ColumnName = "ID", IsIdentity = true, IsPrimaryKey = false, IsNullable = false, DataType = DbType.Int32)]
+        public int ID
+        {
+            get { return _ID; }
+            set
+            {
+                ReportPropertyChanging("ID", value);
+                _ID = value;
+                ReportPropertyChanged("ID");
+            }
+        }
+        [Column(SortID = 2, ColumnName = "Key", IsIdentity = false, IsPrimaryKey = true, IsNullable = false, DataType = DbType.Int32)]
+        public int Key
+        {
+            get { return _Key; }
+            set
+            {
+                ReportPropertyChanging("Key", value);
+                _Key = value;
+                ReportPropertyChanged("Key");
+            }
+        }
+        // Hides EntityObject.MasterKey (the ORM key object); this is the MasterKey column.
+        [Column(SortID = 3, ColumnName = "MasterKey", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.Int32)]
+        public new int MasterKey
+        {
+            get { return _MasterKey; }
+            set
+            {
+                ReportPropertyChanging("MasterKey", value);
+                _MasterKey = value;
+                ReportPropertyChanged("MasterKey");
+            }
+        }
+        [Column(SortID = 4, ColumnName = "Title", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.String)]
+        public string Title
+        {
+            get { return _Title; }
+            set
+            {
+                ReportPropertyChanging("Title", value);
+                _Title = value;
+                ReportPropertyChanged("Title");
+            }
+        }
+        [Column(SortID = 5, ColumnName = "TemplateType", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.Byte)]
+        public byte TemplateType
+        {
+            get { return _TemplateType; }
+            set
+            {
+                ReportPropertyChanging("TemplateType", value);
+                _TemplateType = value;
+                ReportPropertyChanged("TemplateType");
+            }
+        }
+        [Column(SortID = 6, ColumnName = "TypeKey", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.Byte)]
+        public byte TypeKey
+        {
+            get { return _TypeKey; }
+            set
+            {
+                ReportPropertyChanging("TypeKey", value);
+                _TypeKey = value;
+                ReportPropertyChanged("TypeKey");
+            }
+        }
+        [Column(SortID = 7, ColumnName = "Description", IsIdentity = false, IsPrimaryKey = false, IsNullable = true, DataType = DbType.String)]
+        public string Description
+        {
+            get { return _Description; }
+            set
+            {
+                ReportPropertyChanging("Description", value);
+                _Description = value;
+                ReportPropertyChanged("Description");
+            }
+        }
+        [Column(SortID = 8, ColumnName = "Sort", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.Int32)]
+        public int Sort
+        {
+            get { return _Sort; }
+            set
+            {
+                ReportPropertyChanging("Sort", value);
+                _Sort = value;
+                ReportPropertyChanged("Sort");
+            }
+        }
+        [Column(SortID = 9, ColumnName = "Flag", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.Byte)]
+        public byte Flag
+        {
+            get { return _Flag; }
+            set
+            {
+                ReportPropertyChanging("Flag", value);
+                _Flag = value;
+                ReportPropertyChanged("Flag");
+            }
+        }
+        [Column(SortID = 10, ColumnName = "Status", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.Byte)]
+        public byte Status
+        {
+            get { return _Status; }
+            set
+            {
+                ReportPropertyChanging("Status", value);
+                _Status = value;
+                ReportPropertyChanged("Status");
+            }
+        }
+        [Column(SortID = 11, ColumnName = "CreateDate", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.DateTime)]
+        public DateTime CreateDate
+        {
+            get { return _CreateDate; }
+            set
+            {
+                ReportPropertyChanging("CreateDate", value);
+                _CreateDate = value;
+                ReportPropertyChanged("CreateDate");
+            }
+        }
+        [Column(SortID = 12, ColumnName = "CreateUser", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.Int32)]
+        public int CreateUser
+        {
+            get { return _CreateUser; }
+            set
+            {
+                ReportPropertyChanging("CreateUser", value);
+                _CreateUser = value;
+                ReportPropertyChanged("CreateUser");
+            }
+        }
+        [Column(SortID = 13, ColumnName = "ModifyDate", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.DateTime)]
+        public DateTime ModifyDate
+        {
+            get { return _ModifyDate; }
+            set
+            {
+                ReportPropertyChanging("ModifyDate", value);
+                _ModifyDate = value;
+                ReportPropertyChanged("ModifyDate");
+            }
+        }
+        [Column(SortID = 14, ColumnName = "ModifyUser", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.Int32)]
+        public int ModifyUser
+        {
+            get { return _ModifyUser; }
+            set
+            {
+                ReportPropertyChanging("ModifyUser", value);
+                _ModifyUser = value;
+                ReportPropertyChanged("ModifyUser");
+            }
+        }
+        [Column(SortID = 15, ColumnName = "Remark", IsIdentity = false, IsPrimaryKey = false, IsNullable = true, DataType = DbType.String)]
+        public string Remark
+        {
+            get { return _Remark; }
+            set
+            {
+                ReportPropertyChanging("Remark", value);
+                _Remark = value;
+                ReportPropertyChanged("Remark");
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,207 @@
+using System;
+using System.Data;
+
+using SOLVOTRA.ORM.Engine;
+using SOLVOTRA.ORM.Annotations;
+
+namespace SOLVOTRA.Platform.Data.Entities
+{
+    /// <summary>
+    /// Entity of table Proj_WorkInstrItem.
+    /// </summary>
+    [Table(TableName = "Proj_WorkInstrItem")]
+    public class ProjWorkInstrItem : EntityObject<ProjWorkInstrItem>
+    {
+        #region 私有属性定义
+        int _ID;
+        int _Key;
+        int _UnitKey;
+        string _Name;
+        string _Process;
+        string _Result;
+        string _Scene;
+        int _Accord;
+        string _Description;
+        int _Sort;
+        DateTime _CreateDate;
+        int _CreateUser;
+        DateTime _ModifyDate;
+        int _ModifyUser;
+        string _Remark;
+        #endregion
+
+        #region 构造函数
+        public ProjWorkInstrItem()
+        {
+        }
+        #endregion
+
+        #region 公共属性定义
+        [Column(SortID = 1, ColumnName = "ID", IsIdentity = true, IsPrimaryKey = false, IsNullable = false, DataType = DbType.Int32)]
+        public int ID
+        {
+            get { return _ID; }
+            set
+            {
+                ReportPropertyChanging("ID", value);
+                _ID = value;
+                ReportPropertyChanged("ID");
+            }
+        }
+        [Column(SortID = 2, ColumnName = "Key", IsIdentity = false, IsPrimaryKey = true, IsNullable = false, DataType = DbType.Int32)]
+        public int Key
+        {
+            get { return _Key; }
+            set
+            {
+                ReportPropertyChanging("Key", value);
+                _Key = value;
+                ReportPropertyChanged("Key");
+            }
+        }
+        [Column(SortID = 3, ColumnName = "UnitKey", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.Int32)]
+        public int UnitKey
+        {
+            get { return _UnitKey; }
+            set
+            {
+                ReportPropertyChanging("UnitKey", value);
+                _UnitKey = value;
+                ReportPropertyChanged("UnitKey");
+            }
+        }
+        [Column(SortID = 4, ColumnName = "Name", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.String)]
+        public string Name
+        {
+            get { return _Name; }
+            set
+            {
+                ReportPropertyChanging("Name", value);
+                _Name = value;
+                ReportPropertyChanged("Name");
+            }
+        }
+        [Column(SortID = 5, ColumnName = "Process", IsIdentity = false, IsPrimaryKey = false, IsNullable = true, DataType = DbType.String)]
+        public string Process
+        {
+            get { return _Process; }
+            set
+            {
+                ReportPropertyChanging("Process", value);
+                _Process = value;
+                ReportPropertyChanged("Process");
+            }
+        }
+        [Column(SortID = 6, ColumnName = "Result", IsIdentity = false, IsPrimaryKey = false, IsNullable = true, DataType = DbType.String)]
+        public string Result
+        {
+            get { return _Result; }
+            set
+            {
+                ReportPropertyChanging("Result", value);
+                _Result = value;
+                ReportPropertyChanged("Result");
+            }
+        }
+        [Column(SortID = 7, ColumnName = "Scene", IsIdentity = false, IsPrimaryKey = false, IsNullable = true, DataType = DbType.String)]
+        public string Scene
+        {
+            get { return _Scene; }
+            set
+            {
+                ReportPropertyChanging("Scene", value);
+                _Scene = value;
+                ReportPropertyChanged("Scene");
+            }
+        }
+        [Column(SortID = 8, ColumnName = "Accord", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.Int32)]
+        public int Accord
+        {
+            get { return _Accord; }
+            set
+            {
+                ReportPropertyChanging("Accord", value);
+                _Accord = value;
+                ReportPropertyChanged("Accord");
+            }
+        }
+        [Column(SortID = 9, ColumnName = "Description", IsIdentity = false, IsPrimaryKey = false, IsNullable = true, DataType = DbType.String)]
+        public string Description
+        {
+            get { return _Description; }
+            set
+            {
+                ReportPropertyChanging("Description", value);
+                _Description = value;
+                ReportPropertyChanged("Description");
+            }
+        }
+        [Column(SortID = 10, ColumnName = "Sort", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.Int32)]
+        public int Sort
+        {
+            get { return _Sort; }
+            set
+            {
+                ReportPropertyChanging("Sort", value);
+                _Sort = value;
+                ReportPropertyChanged("Sort");
+            }
+        }
+        [Column(SortID = 11, ColumnName = "CreateDate", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.DateTime)]
+        public DateTime CreateDate
+        {
+            get { return _CreateDate; }
+            set
+            {
+                ReportPropertyChanging("CreateDate", value);
+                _CreateDate = value;
+                ReportPropertyChanged("CreateDate");
+            }
+        }
+        [Column(SortID = 12, ColumnName = "CreateUser", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.Int32)]
+        public int CreateUser
+        {
+            get { return _CreateUser; }
+            set
+            {
+                ReportPropertyChanging("CreateUser", value);
+                _CreateUser = value;
+                ReportPropertyChanged("CreateUser");
+            }
+        }
+        [Column(SortID = 13, ColumnName = "ModifyDate", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.DateTime)]
+        public DateTime ModifyDate
+        {
+            get { return _ModifyDate; }
+            set
+            {
+                ReportPropertyChanging("ModifyDate", value);
+                _ModifyDate = value;
+                ReportPropertyChanged("ModifyDate");
+            }
+        }
+        [Column(SortID = 14, ColumnName = "ModifyUser", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.Int32)]
+        public int ModifyUser
+        {
+            get { return _ModifyUser; }
+            set
+            {
+                ReportPropertyChanging("ModifyUser", value);
+                _ModifyUser = value;
+                ReportPropertyChanged("ModifyUser");
+            }
+        }
+        [Column(SortID = 15, ColumnName = "Remark", IsIdentity = false, IsPrimaryKey = false, IsNullable = true, DataType = DbType.String)]
+        public string Remark
+        {
+            get { return _Remark; }
+            set
+            {
+                ReportPropertyChanging("Remark", value);
+                _Remark = value;
+                ReportPropertyChanged("Remark");
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,171 @@
+using System;
+using System.Data;
+
+using SOLVOTRA.ORM.Engine;
+using SOLVOTRA.ORM.Annotations;
+
+namespace SOLVOTRA.Platform.Data.Entities
+{
+    /// <summary>
+    /// Entity of table Sys_LogonConfig.
+    /// </summary>
+    [Table(TableName = "Sys_LogonConfig")]
+    public class SysLogonConfig : EntityObject<SysLogonConfig>
+    {
+        #region 私有属性定义
+        int _ID;
+        string _Code;
+        string _Key;
+        string _Value;
+        string _Name;
+        string _Description;
+        string _Summary;
+        DateTime _CreateDate;
+        int _CreateUser;
+        DateTime _ModifyDate;
+        int _ModifyUser;
+        string _Remark;
+        #endregion
+
+        #region 构造函数
+        public SysLogonConfig()
+        {
+        }
+        #endregion
+
+        #region 公共属性定义
+        [Column(SortID = 1, ColumnName = "ID", IsIdentity = true, IsPrimaryKey = true, IsNullable = false, DataType = DbType.Int32)]
+        public int ID
+        {
+            get { return _ID; }
+            set
+            {
+                ReportPropertyChanging("ID", value);
+                _ID = value;
+                ReportPropertyChanged("ID");
+            }
+        }
+        [Column(SortID = 2, ColumnName = "Code", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.AnsiString)]
+        public string Code
+        {
+            get { return _Code; }
+            set
+            {
+                ReportPropertyChanging("Code", value);
+                _Code = value;
+                ReportPropertyChanged("Code");
+            }
+        }
+        [Column(SortID = 3, ColumnName = "Key", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.AnsiString)]
+        public string Key
+        {
+            get { return _Key; }
+            set
+            {
+                ReportPropertyChanging("Key", value);
+                _Key = value;
+                ReportPropertyChanged("Key");
+            }
+        }
+        [Column(SortID = 4, ColumnName = "Value", IsIdentity = false, IsPrimaryKey = false, IsNullable = true, DataType = DbType.String)]
+        public string Value
+        {
+            get { return _Value; }
+            set
+            {
+                ReportPropertyChanging("Value", value);
+                _Value = value;
+                ReportPropertyChanged("Value");
+            }
+        }
+        [Column(SortID = 5, ColumnName = "Name", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.String)]
+        public string Name
+        {
+            get { return _Name; }
+            set
+            {
+                ReportPropertyChanging("Name", value);
+                _Name = value;
+                ReportPropertyChanged("Name");
+            }
+        }
+        [Column(SortID = 6, ColumnName = "Description", IsIdentity = false, IsPrimaryKey = false, IsNullable = true, DataType = DbType.String)]
+        public string Description
+        {
+            get { return _Description; }
+            set
+            {
+                ReportPropertyChanging("Description", value);
+                _Description = value;
+                ReportPropertyChanged("Description");
+            }
+        }
+        [Column(SortID = 7, ColumnName = "Summary", IsIdentity = false, IsPrimaryKey = false, IsNullable = true, DataType = DbType.String)]
+        public string Summary
+        {
+            get { return _Summary; }
+            set
+            {
+                ReportPropertyChanging("Summary", value);
+                _Summary = value;
+                ReportPropertyChanged("Summary");
+            }
+        }
+        [Column(SortID = 8, ColumnName = "CreateDate", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.DateTime)]
+        public DateTime CreateDate
+        {
+            get { return _CreateDate; }
+            set
+            {
+                ReportPropertyChanging("CreateDate", value);
+                _CreateDate = value;
+                ReportPropertyChanged("CreateDate");
+            }
+        }
+        [Column(SortID = 9, ColumnName = "CreateUser", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.Int32)]
+        public int CreateUser
+        {
+            get { return _CreateUser; }
+            set
+            {
+                ReportPropertyChanging("CreateUser", value);
+                _CreateUser = value;
+                ReportPropertyChanged("CreateUser");
+            }
+        }
+        [Column(SortID = 10, ColumnName = "ModifyDate", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.DateTime)]
+        public DateTime ModifyDate
+        {
+            get { return _ModifyDate; }
+            set
+            {
+                ReportPropertyChanging("ModifyDate", value);
+                _ModifyDate = value;
+                ReportPropertyChanged("ModifyDate");
+            }
+        }
+        [Column(SortID = 11, ColumnName = "ModifyUser", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.Int32)]
+        public int ModifyUser
+        {
+            get { return _ModifyUser; }
+            set
+            {
+                ReportPropertyChanging("ModifyUser", value);
+                _ModifyUser = value;
+                ReportPropertyChanged("ModifyUser");
+            }
+        }
+        [Column(SortID = 12, ColumnName = "Remark", IsIdentity = false, IsPrimaryKey = false, IsNullable = true, DataType = DbType.String)]
+        public string Remark
+        {
+            get { return _Remark; }
+            set
+            {
+                ReportPropertyChanging("Remark", value);
+                _Remark = value;
+                ReportPropertyChanged("Remark");
+            }
+        }
+        #endregion
+    }
+}

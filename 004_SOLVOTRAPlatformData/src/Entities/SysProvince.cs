@@ -1,0 +1,87 @@
+using System;
+using System.Data;
+
+using SOLVOTRA.ORM.Engine;
+using SOLVOTRA.ORM.Annotations;
+
+namespace SOLVOTRA.Platform.Data.Entities
+{
+    /// <summary>
+    /// Entity of table Sys_Province.
+    /// </summary>
+    [Table(TableName = "Sys_Province")]
+    public class SysProvince : EntityObject<SysProvince>
+    {
+        #region 私有属性定义
+        int _ID;
+        string _Key;
+        string _CountryKey;
+        string _Code;
+        string _Name;
+        #endregion
+
+        #region 构造函数
+        public SysProvince()
+        {
+        }
+        #endregion
+
+        #region 公共属性定义
+        [Column(SortID = 1, ColumnName = "ID", IsIdentity = true, IsPrimaryKey = false, IsNullable = false, DataType = DbType.Int32)]
+        public int ID
+        {
+            get { return _ID; }
+            set
+            {
+                ReportPropertyChanging("ID", value);
+                _ID = value;
+                ReportPropertyChanged("ID");
+            }
+        }
+        [Column(SortID = 2, ColumnName = "Key", IsIdentity = false, IsPrimaryKey = true, IsNullable = false, DataType = DbType.AnsiString)]
+        public string Key
+        {
+            get { return _Key; }
+            set
+            {
+                ReportPropertyChanging("Key", value);
+                _Key = value;
+                ReportPropertyChanged("Key");
+            }
+        }
+        [Column(SortID = 3, ColumnName = "CountryKey", IsIdentity = false, IsPrimaryKey = false, IsNullable = true, DataType = DbType.AnsiString)]
+        public string CountryKey
+        {
+            get { return _CountryKey; }
+            set
+            {
+                ReportPropertyChanging("CountryKey", value);
+                _CountryKey = value;
+                ReportPropertyChanged("CountryKey");
+            }
+        }
+        [Column(SortID = 4, ColumnName = "Code", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.AnsiString)]
+        public string Code
+        {
+            get { return _Code; }
+            set
+            {
+                ReportPropertyChanging("Code", value);
+                _Code = value;
+                ReportPropertyChanged("Code");
+            }
+        }
+        [Column(SortID = 5, ColumnName = "Name", IsIdentity = false, IsPrimaryKey = false, IsNullable = false, DataType = DbType.String)]
+        public string Name
+        {
+            get { return _Name; }
+            set
+            {
+                ReportPropertyChanging("Name", value);
+                _Name = value;
+                ReportPropertyChanged("Name");
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,113 @@
+-- Seed rows for a first start (run after Schema.sql). Administrator: login code admin, password admin123.
+-- Passwords are stored as plain text in Com_UserSecInfo, as the application compares them.
+
+INSERT INTO [dbo].[Com_Role] ([Key], [Code], [Name], [ShortName], [Sort], [CreateDate], [CreateUser], [ModifyDate], [ModifyUser], [Remark])
+VALUES (1, 'admin', N'系统管理员', N'管理员', 1, GETDATE(), 1, GETDATE(), 1, N'')
+GO
+INSERT INTO [dbo].[Com_User] ([Key], [Code], [LoginCode], [Name], [UserGroupKey], [RoleKey], [DepartmentKey], [IsManager], [IsValid], [LoginDate], [IsLocked], [LockDate], [LockUser], [Type], [Flag], [Status], [CreateDate], [CreateUser], [ModifyDate], [ModifyUser], [Remark])
+VALUES (1, 'admin', 'admin', N'系统管理员', 0, 1, 0, 1, 1, GETDATE(), 0, GETDATE(), 0, 0, 0, 0, GETDATE(), 1, GETDATE(), 1, N'')
+GO
+INSERT INTO [dbo].[Com_UserSecInfo] ([UserKey], [Password], [IsNullPwd], [IsNeedChangePwd], [PwdCreateDate], [PwdCreateUser], [PwdModifyDate], [PwdModifyUser], [IsSetPwdProtect], [IsSetEmailProtect], [IsSetIDcardProtect], [IsSetQuestionProtect], [Type], [Flag], [Status], [CreateDate], [CreateUser], [ModifyDate], [ModifyUser], [Remark])
+VALUES (1, N'admin123', 0, 0, GETDATE(), 1, GETDATE(), 1, 0, 0, 0, 0, 0, 0, 0, GETDATE(), 1, GETDATE(), 1, N'')
+GO
+INSERT INTO [dbo].[Com_UserPortalConfig] ([UserKey], [Columns], [Type], [Flag], [Status], [CreateDate], [CreateUser], [ModifyDate], [ModifyUser])
+VALUES (1, 3, 0, 0, 0, GETDATE(), 1, GETDATE(), 1)
+GO
+INSERT INTO [dbo].[Com_Icon] ([Key], [Code], [Name]) VALUES
+(1, 'icon-ok', N'确定'),
+(2, 'icon-edit', N'编辑'),
+(3, 'icon-tip', N'提示'),
+(4, 'icon-sum', N'统计'),
+(5, 'icon-help', N'帮助'),
+(6, 'icon-save', N'保存')
+GO
+-- One menu per area (Level 0) and one per job's entry screen below it.
+INSERT INTO [dbo].[Sys_Menu] ([Key], [Code], [Name], [NavigateUrl], [IconKey], [LayoutType], [Level], [ParentKey], [Sort], [Target], [CreateDate], [CreateUser], [ModifyDate], [ModifyUser]) VALUES
+(11, 'Platform', N'平台管理', NULL, 2, 0, 0, 0, 1, N'', GETDATE(), 1, GETDATE(), 1),
+(1101, 'WorkSpace', N'个人工作台', N'Views/Platform/WorkSpace.aspx', 1, 0, 1, 11, 1, N'', GETDATE(), 1, GETDATE(), 1),
+(1102, 'PortletsManage', N'门户栏目管理', N'Views/Platform/PortletsManage.aspx', 1, 0, 1, 11, 2, N'', GETDATE(), 1, GETDATE(), 1),
+(1103, 'SystemMenuManage', N'系统菜单管理', N'Views/Platform/SystemMenuManage.aspx', 1, 0, 1, 11, 3, N'', GETDATE(), 1, GETDATE(), 1),
+(1104, 'RoleMenuManage', N'角色菜单权限', N'Views/Platform/RoleMenuManage.aspx', 1, 0, 1, 11, 4, N'', GETDATE(), 1, GETDATE(), 1),
+(1105, 'UserMenuManage', N'用户快捷菜单', N'Views/Platform/UserMenuManage.aspx', 1, 0, 1, 11, 5, N'', GETDATE(), 1, GETDATE(), 1),
+(1106, 'RoleUserManage', N'角色与用户管理', N'Views/Platform/RoleUserManage.aspx', 1, 0, 1, 11, 6, N'', GETDATE(), 1, GETDATE(), 1),
+(1107, 'UserGroupManage', N'用户组管理', N'Views/Platform/UserGroupManage.aspx', 1, 0, 1, 11, 7, N'', GETDATE(), 1, GETDATE(), 1),
+(1108, 'CompanyBasicInfo', N'公司基本信息', N'Views/Platform/CompanyBasicInfo.aspx', 1, 0, 1, 11, 8, N'', GETDATE(), 1, GETDATE(), 1),
+(1109, 'LegalRepInfo', N'法人代表信息', N'Views/Platform/LegalRepInfo.aspx', 1, 0, 1, 11, 9, N'', GETDATE(), 1, GETDATE(), 1),
+(1110, 'PartitionManage', N'分支机构管理', N'Views/Platform/PartitionManage.aspx', 1, 0, 1, 11, 10, N'', GETDATE(), 1, GETDATE(), 1),
+(1111, 'DepartmentManage', N'部门管理', N'Views/Platform/DepartmentManage.aspx', 1, 0, 1, 11, 11, N'', GETDATE(), 1, GETDATE(), 1),
+(1112, 'PositionManage', N'职位管理', N'Views/Platform/PositionManage.aspx', 1, 0, 1, 11, 12, N'', GETDATE(), 1, GETDATE(), 1),
+(1113, 'PersonalRecordManage', N'人事档案管理', N'Views/Platform/PersonalRecordManage.aspx', 1, 0, 1, 11, 13, N'', GETDATE(), 1, GETDATE(), 1),
+(1114, 'DataDictionarySetting', N'数据字典', N'Views/Platform/DataDictionarySetting.aspx', 1, 0, 1, 11, 14, N'', GETDATE(), 1, GETDATE(), 1),
+(1115, 'LogonConfig', N'登录配置', N'Views/Platform/LogonConfig.aspx', 1, 0, 1, 11, 15, N'', GETDATE(), 1, GETDATE(), 1),
+(12, 'Personal', N'个人中心', NULL, 3, 0, 0, 0, 2, N'', GETDATE(), 1, GETDATE(), 1),
+(1201, 'PersonalBaseInfo', N'个人基本信息', N'Views/Platform/PersonalBaseInfo.aspx', 1, 0, 1, 12, 1, N'', GETDATE(), 1, GETDATE(), 1),
+(1202, 'PersonalRecordInfo', N'个人档案', N'Views/Platform/PersonalRecordInfo.aspx', 1, 0, 1, 12, 2, N'', GETDATE(), 1, GETDATE(), 1),
+(1203, 'UserBaseInfo', N'用户信息', N'Views/Platform/UserBaseInfo.aspx', 1, 0, 1, 12, 3, N'', GETDATE(), 1, GETDATE(), 1),
+(1204, 'AccountSecurityInfo', N'账户安全', N'Views/Platform/AccountSecurityInfo.aspx', 1, 0, 1, 12, 4, N'', GETDATE(), 1, GETDATE(), 1),
+(13, 'Business', N'业务管理', NULL, 4, 0, 0, 0, 3, N'', GETDATE(), 1, GETDATE(), 1),
+(1301, 'CustomerManage', N'客户管理', N'Views/Business/CustomerManage.aspx', 1, 0, 1, 13, 1, N'', GETDATE(), 1, GETDATE(), 1),
+(1302, 'ContactManage', N'联系人管理', N'Views/Business/ContactManage.aspx', 1, 0, 1, 13, 2, N'', GETDATE(), 1, GETDATE(), 1),
+(1303, 'InfoSystemManage', N'信息系统管理', N'Views/Business/InfoSystemManage.aspx', 1, 0, 1, 13, 3, N'', GETDATE(), 1, GETDATE(), 1),
+(1304, 'PlanProjectManage', N'计划项目管理', N'Views/Business/PlanProjectManage.aspx', 1, 0, 1, 13, 4, N'', GETDATE(), 1, GETDATE(), 1),
+(1305, 'ProjectPlanFileManage', N'项目计划书管理', N'Views/Business/ProjectPlanFileManage.aspx', 1, 0, 1, 13, 5, N'', GETDATE(), 1, GETDATE(), 1),
+(1306, 'BusinessFollowManage', N'业务跟踪', N'Views/Business/BusinessFollowManage.aspx', 1, 0, 1, 13, 6, N'', GETDATE(), 1, GETDATE(), 1),
+(1307, 'BiddingManage', N'投标管理', N'Views/Business/BiddingManage.aspx', 1, 0, 1, 13, 7, N'', GETDATE(), 1, GETDATE(), 1),
+(1308, 'ContractManage', N'合同管理', N'Views/Business/ContractManage.aspx', 1, 0, 1, 13, 8, N'', GETDATE(), 1, GETDATE(), 1),
+(14, 'LoreLibs', N'知识库', NULL, 5, 0, 0, 0, 4, N'', GETDATE(), 1, GETDATE(), 1),
+(1401, 'TradeManage', N'行业管理', N'Views/LoreLibs/TradeManage.aspx', 1, 0, 1, 14, 1, N'', GETDATE(), 1, GETDATE(), 1),
+(1402, 'CommonNormManage', N'测评标准库', N'Views/LoreLibs/CommonNormManage.aspx', 1, 0, 1, 14, 2, N'', GETDATE(), 1, GETDATE(), 1),
+(1403, 'DocumentManage', N'作业指导书文档', N'Views/LoreLibs/DocumentManage.aspx', 1, 0, 1, 14, 3, N'', GETDATE(), 1, GETDATE(), 1),
+(1404, 'LoreTypeManage', N'知识类型管理', N'Views/LoreLibs/LoreTypeManage.aspx', 1, 0, 1, 14, 4, N'', GETDATE(), 1, GETDATE(), 1),
+(1405, 'LoreFieldManage', N'知识字段管理', N'Views/LoreLibs/LoreFieldManage.aspx', 1, 0, 1, 14, 5, N'', GETDATE(), 1, GETDATE(), 1),
+(1406, 'LoreManage', N'知识管理', N'Views/LoreLibs/LoreManage.aspx', 1, 0, 1, 14, 6, N'', GETDATE(), 1, GETDATE(), 1),
+(1407, 'LoreList', N'知识浏览', N'Views/LoreLibs/LoreList.aspx', 1, 0, 1, 14, 7, N'', GETDATE(), 1, GETDATE(), 1),
+(1408, 'LoreStatistics', N'知识统计', N'Views/LoreLibs/LoreStatistics.aspx', 1, 0, 1, 14, 8, N'', GETDATE(), 1, GETDATE(), 1),
+(15, 'Project', N'项目管理', NULL, 6, 0, 0, 0, 5, N'', GETDATE(), 1, GETDATE(), 1),
+(1501, 'ProjectManage', N'项目管理', N'Views/Project/ProjectManage.aspx', 1, 0, 1, 15, 1, N'', GETDATE(), 1, GETDATE(), 1),
+(1502, 'ProjectFinishList', N'项目收尾', N'Views/Project/ProjectFinishList.aspx', 1, 0, 1, 15, 2, N'', GETDATE(), 1, GETDATE(), 1),
+(1503, 'SubProjectManage', N'子项目管理', N'Views/Project/SubProjectManage.aspx', 1, 0, 1, 15, 3, N'', GETDATE(), 1, GETDATE(), 1),
+(1504, 'SubProjectList', N'子项目列表', N'Views/Project/SubProjectList.aspx', 1, 0, 1, 15, 4, N'', GETDATE(), 1, GETDATE(), 1),
+(1505, 'SubProjectEntry', N'子项目立项', N'Views/Project/SubProjectEntry.aspx', 1, 0, 1, 15, 5, N'', GETDATE(), 1, GETDATE(), 1),
+(1506, 'RolePowerManage', N'项目角色权限', N'Views/Project/RolePowerManage.aspx', 1, 0, 1, 15, 6, N'', GETDATE(), 1, GETDATE(), 1),
+(1507, 'SubProjectEvaluationPreparation', N'测评准备', N'Views/Project/SubProjectEvaluationPreparation.aspx', 1, 0, 1, 15, 7, N'', GETDATE(), 1, GETDATE(), 1),
+(1508, 'SubProjectSolution', N'测评方案', N'Views/Project/SubProjectSolution.aspx', 1, 0, 1, 15, 8, N'', GETDATE(), 1, GETDATE(), 1),
+(1509, 'SubProjectWorkInstruction', N'作业指导书', N'Views/Project/SubProjectWorkInstruction.aspx', 1, 0, 1, 15, 9, N'', GETDATE(), 1, GETDATE(), 1),
+(1510, 'SubProjectImpl', N'子项目实施', N'Views/Project/SubProjectImpl.aspx', 1, 0, 1, 15, 10, N'', GETDATE(), 1, GETDATE(), 1),
+(1511, 'SubProjectReport', N'测评报告', N'Views/Project/SubProjectReport.aspx', 1, 0, 1, 15, 11, N'', GETDATE(), 1, GETDATE(), 1),
+(1512, 'DataStatistics', N'数据统计', N'Views/Project/DataStatistics.aspx', 1, 0, 1, 15, 12, N'', GETDATE(), 1, GETDATE(), 1),
+(1513, 'SubRectificationTemplate', N'整改矩阵模板', N'Views/Project/SubRectificationTemplate.aspx', 1, 0, 1, 15, 13, N'', GETDATE(), 1, GETDATE(), 1),
+(1514, 'SubProjectRectification', N'整改记录', N'Views/Project/SubProjectRectification.aspx', 1, 0, 1, 15, 14, N'', GETDATE(), 1, GETDATE(), 1),
+(1515, 'SubProjectFinish', N'子项目收尾', N'Views/Project/SubProjectFinish.aspx', 1, 0, 1, 15, 15, N'', GETDATE(), 1, GETDATE(), 1),
+(1516, 'DocumentTemplateManage', N'文档模板管理', N'Views/Project/DocumentTemplateManage.aspx', 1, 0, 1, 15, 16, N'', GETDATE(), 1, GETDATE(), 1)
+GO
+INSERT INTO [dbo].[Com_MenuRoleMapping] ([MenuKey], [RoleKey], [CreateDate], [CreateUser], [ModifyDate])
+SELECT [Key], 1, GETDATE(), 1, GETDATE() FROM [dbo].[Sys_Menu]
+GO
+-- Workspace portlets the administrator role may add.
+INSERT INTO [dbo].[Sys_Portlets] ([Key], [Title], [IconKey], [Href], [Iniframe], [CreateDate], [CreateUser], [ModifyDate], [ModifyUser]) VALUES
+(1, N'个人信息', 1, N'Views/Platform/WorkSpacePersonalInfo.aspx', 0, GETDATE(), 1, GETDATE(), 1),
+(2, N'我的子项目', 1, N'Views/Platform/WorkSpaceSubProject.aspx', 0, GETDATE(), 1, GETDATE(), 1),
+(3, N'业务跟踪', 1, N'Views/Platform/WorkSpaceBusinessFollow.aspx', 0, GETDATE(), 1, GETDATE(), 1),
+(4, N'最新知识', 1, N'Views/Platform/WorkSpaceLore.aspx', 0, GETDATE(), 1, GETDATE(), 1)
+GO
+INSERT INTO [dbo].[Com_RolePortletsMapping] ([RoleKey], [PortletKey], [CreateDate], [CreateUser], [ModifyDate])
+SELECT 1, [Key], GETDATE(), 1, GETDATE() FROM [dbo].[Sys_Portlets]
+GO
+-- Data dictionary entries the code reads by fixed MainKey: 33 lore field data types (grouped by Value6,
+-- LoreFieldController.GetFieldDataType), 60 evaluation object types (Value = ObjectTypeKey 1-4).
+INSERT INTO [dbo].[Sys_DataDictMaster] ([Key], [Code], [Name], [Description], [Sort], [CreateDate], [CreateUser], [ModifyDate], [ModifyUser]) VALUES
+(33, 'LoreFieldDataType', N'知识字段数据类型', N'', 1, GETDATE(), 1, GETDATE(), 1),
+(60, 'ObjectType', N'测评对象类型', N'', 2, GETDATE(), 1, GETDATE(), 1)
+GO
+INSERT INTO [dbo].[Sys_DataDictDetail] ([MainKey], [Code], [Key], [Value], [Name], [IntValue], [Value6], [IsFrozen], [Description], [Sort], [Type], [Flag], [Status], [CreateDate], [CreateUser], [ModifyDate], [ModifyUser]) VALUES
+(33, 'Text', 0, N'nvarchar', N'单行文本', 0, N'文本', 1, N'', 0, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
+(33, 'MultiText', 1, N'ntext', N'多行文本', 1, N'文本', 1, N'', 1, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
+(33, 'Int', 2, N'int', N'整数', 2, N'数值', 1, N'', 2, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
+(33, 'Decimal', 3, N'decimal', N'小数', 3, N'数值', 1, N'', 3, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
+(33, 'Date', 4, N'datetime', N'日期', 4, N'日期', 1, N'', 4, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
+(33, 'Bool', 5, N'bit', N'是否', 5, N'其他', 1, N'', 5, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
+(60, 'PhysicalEnvironment', 0, N'1', N'物理环境', 0, NULL, 1, N'', 0, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
+(60, 'NetTopology', 1, N'2', N'网络拓扑', 1, NULL, 1, N'', 1, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
+(60, 'ServerDev', 2, N'3', N'服务器设备', 2, NULL, 1, N'', 2, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
+(60, 'ApplicationSystem', 3, N'4', N'应用系统', 3, NULL, 1, N'', 3, 0, 0, 0, GETDATE(), 1, GETDATE(), 1)
+GO

@@ -1,0 +1,9 @@
+namespace SOLVOTRA.ORM
+{
+    /// <summary>
+    /// Marks a collection of columns.
+    /// </summary>
+    public interface IColumnCollection
+    {
+    }
+}

@@ -1,0 +1,39 @@
+using System.IO;
+using System.Web;
+using System.Web.Hosting;
+using System.Web.SessionState;
+
+namespace SOLVOTRA.Tests.Support
+{
+    /// <summary>
+    /// A request outside any web host: sets HttpContext.Current to a context with an in-process
+    /// session, and keeps the bytes the response sends.
+    /// </summary>
+    public sealed class FakeWeb : SimpleWorkerRequest
+    {
+        readonly MemoryStream body = new MemoryStream();
+
+        public HttpContext Context { get; }
+        public HttpSessionState Session => Context.Session;
+
+        /// <summary>New context for page?query (e.g. "Default.aspx", "a=1"), made current.</summary>
+        public FakeWeb(string page = "Default.aspx", string query = "")
+            : base("/", Path.GetTempPath(), page, query, new StringWriter())
+        {
+            Context = new HttpContext(this);
+            SessionStateUtility.AddHttpSessionStateToContext(Context, new HttpSessionStateContainer(
+                "fake", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true,
+                HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+            HttpContext.Current = Context;
+        }
+
+        public override void SendResponseFromMemory(byte[] data, int length) => body.Write(data, 0, length);
+
+        /// <summary>Flushes the response and returns every byte sent so far.</summary>
+        public byte[] ResponseBytes()
+        {
+            Context.Response.Flush();
+            return body.ToArray();
+        }
+    }
+}

@@ -1,0 +1,65 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Web.Script.Serialization;
+using SOLVOTRA.Platform.WebClient.Services.Platform;
+using SOLVOTRA.Tests.Support;
+using Xunit;
+
+namespace SOLVOTRA.Tests.WebClient
+{
+    /// <summary>
+    /// J1 (log in / log out) and J2 (the main page's menus) through the services the pages call.
+    /// </summary>
+    public class ShellJobTests
+    {
+        public ShellJobTests()
+        {
+            TestSite.Init();
+        }
+
+        /// <summary>Shows the captcha page (which keeps its code in the session) and returns the code.</summary>
+        static string ShowCaptcha(FakeWeb web)
+        {
+            new VerifyCode().ProcessRequest(web.Context);
+            return (string)web.Session["loginVerifyCode"];
+        }
+
+        [Fact]
+        public void Login_WithTheSessionCaptcha_ThenLogout()
+        {
+            FakeWeb web = new FakeWeb("Login.aspx");
+            string code = ShowCaptcha(web);
+            LoginService login = new LoginService();
+
+            Assert.Equal(1, login.Login("admin", "wrong", code));
+            Assert.Equal(2, login.Login("admin", "admin123", code + "#"));
+            Assert.Equal("Unlogin", login.LoginStatus());
+
+            Assert.Equal(0, login.Login("admin", "admin123", code.ToLowerInvariant()));
+            Assert.Equal("Logined", login.LoginStatus());
+            Assert.Equal(1, login.CurrentUserKey());
+
+            Assert.True(login.Logout());
+            Assert.NotEqual("Logined", login.LoginStatus());
+            Assert.Null(login.CurrentUserKey());
+        }
+
+        [Fact]
+        public void MainMenus_AreTheMenusOfTheAdministratorsRole()
+        {
+            FakeWeb web = new FakeWeb("MainForm.aspx");
+            Assert.Equal(0, new LoginService().Login("admin", "admin123", ShowCaptcha(web)));
+            MenuService menus = new MenuService();
+            JavaScriptSerializer json = new JavaScriptSerializer();
+
+            var roots = json.Deserialize<List<Dictionary<string, object>>>(menus.GetChildrenMenu(0));
+            Assert.Contains(roots, m => (int)m["Key"] == 11 && (string)m["Name"] == "平台管理");
+
+            var platform = json.Deserialize<List<Dictionary<string, object>>>(menus.GetChildrenMenu(11));
+            Assert.Equal(1101, (int)platform[0]["Key"]);
+            Assert.Equal("Views/Platform/WorkSpace.aspx", platform[0]["NavigateUrl"]);
+            Assert.All(platform, m => Assert.Equal(11, (int)m["ParentKey"]));
+            Assert.Equal(platform.Select(m => (int)m["Sort"]).OrderBy(s => s), platform.Select(m => (int)m["Sort"]));
+        }
+    }
+}
