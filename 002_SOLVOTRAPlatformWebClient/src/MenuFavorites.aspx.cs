@@ -5,7 +5,6 @@ using System.Web.UI.WebControls;
 using SOLVOTRA.Platform.Controller;
 using SOLVOTRA.Platform.Controller.Web.UI;
 using SOLVOTRA.Platform.Data.Entities;
-using SOLVOTRA.Platform.Data.Enums;
 using SOLVOTRA.Platform.Controller.Web;
 
 namespace SOLVOTRA.Platform.WebClient

@@ -3,13 +3,13 @@
  *
  * solvotra.callService(url, args, done, fail)
  *     POSTs args as JSON to an ASMX script-service method and calls done(d) with the answer's d.
- *     Most methods answer JSON text (ToJson); such a d is parsed first, so done gets objects.
+ *     Most methods answer JSON text (ToJson); such a d is parsed first, so done gets objects (or null).
  *     fail(message) gets the server's error message; without fail it is alerted.
  *     e.g. solvotra.callService('/Services/Platform/MenuService.asmx/GetMenuByKey', {key: 3}, function (m) { ... });
  * solvotra.pagedTable(table, url, args, columns, pageSize)
  *     Fills a <table> from a paged method that takes pageIndex (0-based) and pageSize plus args
  *     and answers {total, rows}. columns: [{field: 'Name', title: '名称', format: function (value, row) {}}].
- *     Adds a pager after the table; a click selects a row. Returns {reload(newArgs), selected()}.
+ *     Adds a pager after the table; a click selects a row. Returns {reload(newArgs), selected(), rows()}.
  * solvotra.fillForm(container, obj) / solvotra.collectForm(container)
  *     Copy values between an object and the inputs, selects and textareas inside container
  *     (matched by name, else id).
@@ -18,7 +18,7 @@
  */
 var solvotra = (function ($) {
     function parse(d) {
-        if (typeof d === 'string' && /^\s*[\[{]/.test(d)) {
+        if (typeof d === 'string' && /^\s*([\[{]|null\s*$)/.test(d)) {
             try { return JSON.parse(d); } catch (e) { }
         }
         return d;
@@ -79,7 +79,8 @@ var solvotra = (function ($) {
         load();
         return {
             reload: function (newArgs) { if (newArgs) { args = newArgs; pageIndex = 0; } load(); },
-            selected: function () { return selectedRow; }
+            selected: function () { return selectedRow; },
+            rows: function () { return rows; }
         };
     }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Net;
 using SOLVOTRA.Platform.Controller.Web.UI;
-using SOLVOTRA.Platform.Data.Model;
 namespace SOLVOTRA.Platform.WebClient.Testing
 {
     public partial class WebForm_LinqTest : AjaxPageBase

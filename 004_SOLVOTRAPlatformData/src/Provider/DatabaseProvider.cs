@@ -1,4 +1,3 @@
-using System;
 using System.Data.Common;
 using System.IO;
 using System.Reflection;

@@ -94,9 +94,10 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data.SqlServerStandIn
                     foreach (string name in statement.Parameters)
                     {
                         DbParameter parameter = parameters.Find(name);
+                        if (parameter == null) throw new InvalidOperationException("Must declare the scalar variable \"" + name + "\".");
                         SqliteParameter bound = command.CreateParameter();
                         bound.ParameterName = name;
-                        bound.Value = parameter == null ? DBNull.Value : StandInValues.ToSqlite(parameter.Value);
+                        bound.Value = StandInValues.ToSqlite(parameter.Value);
                         command.Parameters.Add(bound);
                     }
                     using (SqliteDataReader reader = command.ExecuteReader())

@@ -187,7 +187,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data.SqlServerStandIn
                     t[i] = new Token(Kind.Symbol, "||");
                 }
                 // DELETE [T] WHERE ... -> DELETE FROM [T] WHERE ...
-                else if (t[i].Is("DELETE") && i + 1 < t.Count && !t[i + 1].Is("FROM"))
+                else if (i == 0 && t[i].Is("DELETE") && i + 1 < t.Count && !t[i + 1].Is("FROM"))
                 {
                     t.Insert(i + 1, new Token(Kind.Word, "FROM"));
                 }

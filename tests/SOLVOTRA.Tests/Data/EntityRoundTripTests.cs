@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using SOLVOTRA.ORM;
 using SOLVOTRA.ORM.Annotations;
 using SOLVOTRA.ORM.Engine;
 using SOLVOTRA.Platform.Data;

@@ -6,7 +6,6 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using SOLVOTRA.Platform.Controller;
 using SOLVOTRA.Utility;
-using SOLVOTRA.Platform.Data.Model;
 using SOLVOTRA.Platform.Data.Entities;
 using System.Web.Configuration;
 

@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.Script.Services;
 using System.Web.Services;
 using System.Web.Services.Protocols;
-using SOLVOTRA.Platform.Data.Model;
 using SOLVOTRA.Platform.Controller;
 using SOLVOTRA.Utility;
 using SOLVOTRA.Platform.Data.Entities;

@@ -4,7 +4,6 @@ using System.Web.Script.Serialization;
 using System.Web.Script.Services;
 using System.Web.Services;
 using System.Web.Services.Protocols;
-using SOLVOTRA.Platform.Data.Model;
 using SOLVOTRA.Platform.Controller;
 using SOLVOTRA.Utility;
 using SOLVOTRA.Platform.Data.Entities;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Web;
 using System.Web.Services;
-using SOLVOTRA.Platform.Data.Model;
 using SOLVOTRA.Platform.Controller;
 using SOLVOTRA.Utility;
 using SOLVOTRA.Platform.Data.Entities;

@@ -5,7 +5,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using SOLVOTRA.Platform.Data.Entities;
-using SOLVOTRA.Platform.Data.Enums;
 using SOLVOTRA.Platform.Data;
 using SOLVOTRA.ORM.Engine;
 using SOLVOTRA.Utility;

@@ -2,7 +2,6 @@ using SOLVOTRA.Platform.Controller;
 using SOLVOTRA.Platform.Controller.Web.UI;
 using SOLVOTRA.Platform.Data;
 using SOLVOTRA.Platform.Data.Entities;
-using SOLVOTRA.Platform.Data.Enums;
 using System;
 using System.Web.UI;
 

@@ -4,7 +4,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using SOLVOTRA.Platform.Controller.Web.UI;
-using SOLVOTRA.Platform.Data.Enums;
 
 namespace SOLVOTRA.Platform.WebClient.Views.TestToolLogin
 {

@@ -2,7 +2,6 @@ using SOLVOTRA.OfficeControl;
 using System;
 using System.IO;
 using SOLVOTRA.Platform.Controller;
-using SOLVOTRA.Platform.Data.Enums;
 using SOLVOTRA.Platform.Data.Entities;
 using SOLVOTRA.ORM.Engine;
 using SOLVOTRA.Utility;
