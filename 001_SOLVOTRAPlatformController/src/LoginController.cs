@@ -1,6 +1,5 @@
 using System;
 using SOLVOTRA.Platform.Data;
-using SOLVOTRA.Platform.Data.Config;
 using SOLVOTRA.Platform.Data.Entities;
 using SOLVOTRA.Platform.Data.ViewModel;
 using SOLVOTRA.Platform.Data.Account;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using SOLVOTRA.Platform.Data;
 using SOLVOTRA.Platform.Data.Entities;
+using SOLVOTRA.ORM.Engine;
 using SOLVOTRA.ORM.Engine.Common;
 using SOLVOTRA.Platform.Data.Provider;
 

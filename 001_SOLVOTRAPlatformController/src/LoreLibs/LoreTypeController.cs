@@ -5,7 +5,6 @@ using System.Text;
 
 using SOLVOTRA.Platform.Data;
 using SOLVOTRA.Platform.Data.Entities;
-using SOLVOTRA.Platform.Data.Common;
 
 using SOLVOTRA.ORM.Engine;
 using SOLVOTRA.ORM.Engine.Common;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Web;
+using SOLVOTRA.ORM.Engine;
 using SOLVOTRA.ORM.Engine.Common;
 using SOLVOTRA.Platform.Data;
 using SOLVOTRA.Platform.Data.Entities;

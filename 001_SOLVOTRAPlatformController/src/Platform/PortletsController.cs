@@ -4,7 +4,6 @@ using System.Data.Common;
 
 using SOLVOTRA.Platform.Data;
 using SOLVOTRA.Platform.Data.Entities;
-using SOLVOTRA.Platform.Data.Common;
 
 using SOLVOTRA.ORM.Engine;
 using SOLVOTRA.ORM.Engine.Common;

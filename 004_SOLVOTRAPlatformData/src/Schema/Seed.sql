@@ -111,3 +111,55 @@ INSERT INTO [dbo].[Sys_DataDictDetail] ([MainKey], [Code], [Key], [Value], [Name
 (60, 'ServerDev', 2, N'3', N'服务器设备', 2, NULL, 1, N'', 2, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
 (60, 'ApplicationSystem', 3, N'4', N'应用系统', 3, NULL, 1, N'', 3, 0, 0, 0, GETDATE(), 1, GETDATE(), 1)
 GO
+-- Lookups of the employee screens: countries, provinces, cities (AreaService) and nations.
+INSERT INTO [dbo].[Sys_Country] ([Key], [Code], [Name], [Sort], [Type], [Flag], [Status], [CreateDate], [CreateUser], [ModifyDate], [ModifyUser]) VALUES
+('1', 'CN', N'中国', 1, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
+('2', 'US', N'美国', 2, 0, 0, 0, GETDATE(), 1, GETDATE(), 1)
+GO
+INSERT INTO [dbo].[Sys_Province] ([Key], [CountryKey], [Code], [Name]) VALUES
+('11', '1', 'BJ', N'北京'),
+('31', '1', 'SH', N'上海'),
+('44', '1', 'GD', N'广东'),
+('201', '2', 'CA', N'California')
+GO
+INSERT INTO [dbo].[Sys_City] ([Key], [ProvinceKey], [Code], [Name]) VALUES
+('1101', '11', 'BJ', N'北京市'),
+('3101', '31', 'SH', N'上海市'),
+('4401', '44', 'GZ', N'广州市'),
+('4403', '44', 'SZ', N'深圳市'),
+('20101', '201', 'LA', N'Los Angeles')
+GO
+INSERT INTO [dbo].[Sys_Nation] ([Key], [Code], [Name], [Sort], [Type], [Flag], [Status], [CreateDate], [CreateUser], [ModifyDate], [ModifyUser]) VALUES
+(1, 'Han', N'汉族', 1, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
+(2, 'Mongol', N'蒙古族', 2, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
+(3, 'Hui', N'回族', 3, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
+(4, 'Zhuang', N'壮族', 4, 0, 0, 0, GETDATE(), 1, GETDATE(), 1)
+GO
+-- Dictionary lists of the employee, experience and family-member forms (detail Key is the value stored).
+INSERT INTO [dbo].[Sys_DataDictMaster] ([Key], [Code], [Name], [Description], [Sort], [CreateDate], [CreateUser], [ModifyDate], [ModifyUser]) VALUES
+(1, 'Sex', N'性别', N'', 3, GETDATE(), 1, GETDATE(), 1),
+(2, 'MaritalStatus', N'婚姻状况', N'', 4, GETDATE(), 1, GETDATE(), 1),
+(3, 'PoliticalStatus', N'政治面貌', N'', 5, GETDATE(), 1, GETDATE(), 1),
+(4, 'PostType', N'岗位类型', N'', 6, GETDATE(), 1, GETDATE(), 1),
+(5, 'WageBank', N'工资银行', N'', 7, GETDATE(), 1, GETDATE(), 1),
+(6, 'ExperienceType', N'经历类型', N'', 8, GETDATE(), 1, GETDATE(), 1),
+(7, 'FamilyMemberType', N'家庭成员关系', N'', 9, GETDATE(), 1, GETDATE(), 1)
+GO
+INSERT INTO [dbo].[Sys_DataDictDetail] ([MainKey], [Code], [Key], [Value], [Name], [IntValue], [IsFrozen], [Description], [Sort], [Type], [Flag], [Status], [CreateDate], [CreateUser], [ModifyDate], [ModifyUser]) VALUES
+(1, 'Male', 1, N'1', N'男', 1, 1, N'', 1, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
+(1, 'Female', 2, N'2', N'女', 2, 1, N'', 2, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
+(2, 'Single', 1, N'1', N'未婚', 1, 1, N'', 1, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
+(2, 'Married', 2, N'2', N'已婚', 2, 1, N'', 2, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
+(3, 'Masses', 1, N'1', N'群众', 1, 1, N'', 1, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
+(3, 'League', 2, N'2', N'共青团员', 2, 1, N'', 2, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
+(3, 'Party', 3, N'3', N'中共党员', 3, 1, N'', 3, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
+(4, 'FullTime', 1, N'1', N'正式', 1, 1, N'', 1, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
+(4, 'Probation', 2, N'2', N'试用', 2, 1, N'', 2, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
+(5, 'ICBC', 1, N'1', N'工商银行', 1, 1, N'', 1, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
+(5, 'CCB', 2, N'2', N'建设银行', 2, 1, N'', 2, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
+(6, 'Education', 1, N'1', N'教育经历', 1, 1, N'', 1, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
+(6, 'Work', 2, N'2', N'工作经历', 2, 1, N'', 2, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
+(7, 'Parent', 1, N'1', N'父母', 1, 1, N'', 1, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
+(7, 'Spouse', 2, N'2', N'配偶', 2, 1, N'', 2, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
+(7, 'Child', 3, N'3', N'子女', 3, 1, N'', 3, 0, 0, 0, GETDATE(), 1, GETDATE(), 1)
+GO

@@ -3,16 +3,15 @@
     <script type="text/javascript">
         var svc = '/Services/Platform/DepartmentService.asmx/';
         function message(text) { $('#msg').text(text); }
-        function options(select, list, text) {
-            $.each(list || [], function (i, x) { $('<option/>').val(x.Key).text(x[text || 'Name']).appendTo('[name=' + select + ']'); });
+        function options(select, list) {
+            $.each(list || [], function (i, x) { $('<option/>').val(x.Key).text(x.Name).appendTo('[name=' + select + ']'); });
         }
         // Parent choices: the departments of the chosen partition (0 = top level), never the department itself.
-        function loadParents(parentKey, done) {
+        function loadParents(parentKey) {
             $('[name=ParentKey]').html('<option value="0">(顶级 top)</option>');
             solvotra.callService(svc + 'LoadTreeDataOfPartition', { partitionKey: $('[name=OrganKey]').val() || 0 }, function (list) {
                 options('ParentKey', $.grep(list || [], function (d) { return d.Key != solvotra.query('key'); }));
                 $('[name=ParentKey]').val(parentKey || 0);
-                if (done) { done(); }
             });
         }
         function back() { location.href = 'DepartmentManage.aspx?partition=' + ($('[name=OrganKey]').val() || ''); }

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="WorkSpaceService.asmx.cs" Class="SOLVOTRA.Platform.WebClient.Services.Platform.WorkSpaceService" %>
