@@ -7,3 +7,5 @@ if ! command -v mono >/dev/null || ! command -v fastcgi-mono-server4 >/dev/null 
   $SUDO apt-get update -q
   $SUDO apt-get install -y -q mono-complete mono-fastcgi-server4 nginx libgdiplus
 fi
+# jQuery for the pages, from the npm registry, copied to the web root's Scripts/lib (not committed).
+cd "$(dirname "$0")/.." && npm install --prefix 002_SOLVOTRAPlatformWebClient --no-audit --no-fund --loglevel=error

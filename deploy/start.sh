@@ -13,10 +13,14 @@ RUN="${TMPDIR:-/tmp}/solvotra-site-$PORT"          # pid files, socket, logs
 DLL="$ROOT/bin/SOLVOTRA.Platform.WebClient.dll"
 DOTNET="${DOTNET:-dotnet}"
 
-stop() {
-    if [ -f "$RUN/nginx.pid" ]; then nginx -p "$RUN" -c "$RUN/nginx.conf" -e "$RUN/nginx-error.log" -s quit 2>/dev/null || true; fi
-    if [ -f "$RUN/mono.pid" ]; then kill "$(cat "$RUN/mono.pid")" 2>/dev/null || true; rm -f "$RUN/mono.pid"; fi
-    rm -f "$RUN/mono.sock"
+stop() {    # waits until both have ended
+    if [ -f "$RUN/nginx.pid" ]; then nginx -p "$RUN" -c "$RUN/nginx.conf" -e "$RUN/nginx-error.log" -s stop 2>/dev/null || true; fi
+    if [ -f "$RUN/mono.pid" ]; then kill "$(cat "$RUN/mono.pid")" 2>/dev/null || true; fi
+    i=0
+    while [ $i -lt 100 ] && { [ -f "$RUN/nginx.pid" ] || { [ -f "$RUN/mono.pid" ] && kill -0 "$(cat "$RUN/mono.pid")" 2>/dev/null; }; }; do
+        sleep 0.1; i=$((i + 1))
+    done
+    rm -f "$RUN/mono.pid" "$RUN/mono.sock"
 }
 
 case "${1:-start}" in
@@ -40,10 +44,10 @@ sed -e "s|@PORT@|$PORT|g" -e "s|@ROOT@|$ROOT|g" -e "s|@RUN@|$RUN|g" -e "s|@USER@
     "$HERE/nginx.conf" > "$RUN/nginx.conf"
 
 cd "$ROOT"
-MONO_IOMAP=all nohup fastcgi-mono-server4 --applications="/:$ROOT" --socket="unix:$RUN/mono.sock" \
+MONO_IOMAP=all nohup fastcgi-mono-server4 --applications="/:$ROOT" --socket=unix --filename="$RUN/mono.sock" \
     --logfile="$RUN/mono.log" --loglevels=Standard > "$RUN/mono.out" 2>&1 &
 echo $! > "$RUN/mono.pid"
-nginx -p "$RUN" -c "$RUN/nginx.conf" -e "$RUN/nginx-error.log"
+nginx -p "$RUN" -c "$RUN/nginx.conf" -e "$RUN/nginx-error.log" || { stop; echo "nginx did not start (port $PORT in use?)" >&2; exit 1; }
 
 # Wait until Mono answers (the first request compiles the pages).
 i=0

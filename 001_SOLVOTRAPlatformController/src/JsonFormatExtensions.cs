@@ -33,7 +33,7 @@ namespace SOLVOTRA.Platform.Controller
             }
             else if (typeof(DateTime).IsInstanceOfType(obj))
             {
-                json = JsonConvert.SerializeObject(Convert.ToDateTime(obj).ToString("yyyy/MM/dd HH:mm:ss"));
+                json = JsonConvert.SerializeObject(Convert.ToDateTime(obj).ToString("yyyy/MM/dd hh:mm:ss"));
             }
             else if (((IList<Type>)interfaces).Contains(typeof(IViewModel)))
             {
@@ -55,7 +55,7 @@ namespace SOLVOTRA.Platform.Controller
                 var collection = (obj as NameObjectCollection);
                 json = collection.ToJson();
             }
-            else if (type != typeof(string) && typeof(IEnumerable).IsAssignableFrom(type))
+            else if (type.IsSubclassOf(typeof(IEnumerable)))
             {
                 var enumerable = (obj as IEnumerable);
                 json = enumerable.ToJson();
@@ -127,6 +127,8 @@ namespace SOLVOTRA.Platform.Controller
         /// <returns></returns>
         public static string ToJson(this EntityObject entity)
         {
+            // A record not found (null) answers null, as ToJson(object) does.
+            if (entity == null) return "null";
             return "{ " + entity.ToJsonSpan() + " }";
         }
 

@@ -205,6 +205,17 @@ namespace SOLVOTRA.Platform.Controller.Business
             return num > 0;
 
         }
+
+        /// <summary>
+        /// The key of the contact whose DBField holds Value, or -1 (ContactService.AjaxValidate).
+        /// </summary>
+        public int AjaxValidate(string DBField, string Value)
+        {
+            var list = ContactDal.EntitiesAccessor.Query(DBField, Value);
+            if (list.Count > 0)
+                return list[0].Key;
+            return -1;
+        }
         #endregion
 
     }

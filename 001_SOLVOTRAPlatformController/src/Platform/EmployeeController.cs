@@ -57,6 +57,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
                 emp.Key = Convert.ToInt32(EmployeeDal.GetMaxValue("Key")) + 1;
                 emp.UserKey = Convert.ToInt32(PlatformContext.Current.LoginController.CurrentUserKey);
                 emp.Name = "";
+                emp.Code = "";
                 emp.SexKey = 0;
                 emp.PostKey = 0;
                 emp.PoliticalStatusDate = Convert.ToDateTime("1/1/1753 12:00:00");

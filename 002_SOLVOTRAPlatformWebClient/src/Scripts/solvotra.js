@@ -8,13 +8,16 @@
  *     e.g. solvotra.callService('/Services/Platform/MenuService.asmx/GetMenuByKey', {key: 3}, function (m) { ... });
  * solvotra.pagedTable(table, url, args, columns, pageSize)
  *     Fills a <table> from a paged method that takes pageIndex (0-based) and pageSize plus args
- *     and answers {total, rows}. columns: [{field: 'Name', title: '名称', format: function (value, row) {}}].
+ *     and answers {total, rows} (and footer rows, shown last, when it has them). columns: [{field: 'Name', title: '名称', format: function (value, row) {}}].
  *     Adds a pager after the table; a click selects a row. Returns {reload(newArgs), selected(), rows()}.
  * solvotra.fillForm(container, obj) / solvotra.collectForm(container)
  *     Copy values between an object and the inputs, selects and textareas inside container
  *     (matched by name, else id).
  * solvotra.query(name)
  *     The value of ?name= in the page's address, or null.
+ * solvotra.fillSelect(select, url, args, text)
+ *     Appends an <option value="Key"> per item of a list method's answer, showing item[text || 'Name'].
+ *     Returns the call, so a page can wait for its lists: $.when(fillSelect(...), ...).then(load).
  */
 var solvotra = (function ($) {
     function parse(d) {
@@ -59,6 +62,9 @@ var solvotra = (function ($) {
                     html += '<tr data-row="' + i + '">' + $.map(columns, function (c) {
                         return '<td>' + (c.format ? c.format(row[c.field], row) : text(row[c.field])) + '</td>';
                     }).join('') + '</tr>';
+                });
+                $.each((data && data.footer) || [], function (i, row) {
+                    html += '<tr class="footer">' + $.map(columns, function (c) { return '<td>' + text(row[c.field]) + '</td>'; }).join('') + '</tr>';
                 });
                 $table.html(html);
                 var total = (data && data.total) || 0, pages = Math.max(1, Math.ceil(total / pageSize));
@@ -112,5 +118,11 @@ var solvotra = (function ($) {
         return m ? decodeURIComponent(m[1].replace(/\+/g, ' ')) : null;
     }
 
-    return { callService: callService, pagedTable: pagedTable, fillForm: fillForm, collectForm: collectForm, query: query };
+    function fillSelect(select, url, args, text) {
+        return callService(url, args, function (items) {
+            $.each(items || [], function (i, item) { $('<option/>').val(item.Key).text(item[text || 'Name']).appendTo(select); });
+        });
+    }
+
+    return { callService: callService, pagedTable: pagedTable, fillForm: fillForm, collectForm: collectForm, query: query, fillSelect: fillSelect };
 })(jQuery);

@@ -163,3 +163,11 @@ INSERT INTO [dbo].[Sys_DataDictDetail] ([MainKey], [Code], [Key], [Value], [Name
 (7, 'Spouse', 2, N'2', N'配偶', 2, 1, N'', 2, 0, 0, 0, GETDATE(), 1, GETDATE(), 1),
 (7, 'Child', 3, N'3', N'子女', 3, 1, N'', 3, 0, 0, 0, GETDATE(), 1, GETDATE(), 1)
 GO
+-- Norm library roots the code expects: trade 0 is the common norm set (NormController.GetTrade leaves it out,
+-- new trades copy from it); tier 0 is the root a first-level tier hangs from (AddTier reads its parent tier).
+INSERT INTO [dbo].[Libs_Trade] ([Key], [Name], [Sort], [CreateDate], [CreateUser], [ModifyDate], [ModifyUser], [Remark])
+VALUES (0, N'通用测评标准', 0, GETDATE(), 1, GETDATE(), 1, N'')
+GO
+INSERT INTO [dbo].[Libs_Tier] ([Key], [Name], [Level], [ParentKey], [Sort], [Flag], [CreateDate], [CreateUser], [ModifyDate], [ModifyUser], [Remark])
+VALUES (0, N'测评层面', 0, -1, 0, 0, GETDATE(), 1, GETDATE(), 1, N'')
+GO

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Web;
 using System.Web.Hosting;
@@ -7,11 +8,17 @@ namespace SOLVOTRA.Tests.Support
 {
     /// <summary>
     /// A request outside any web host: sets HttpContext.Current to a context with an in-process
-    /// session, and keeps the bytes the response sends.
+    /// session, and keeps the bytes the response sends. Pages can be created while it is current
+    /// (Page's constructor reads configuration through the request's MapPath).
     /// </summary>
     public sealed class FakeWeb : SimpleWorkerRequest
     {
         readonly MemoryStream body = new MemoryStream();
+
+        static FakeWeb()
+        {
+            if (AppDomain.CurrentDomain.GetData(".appVPath") == null) AppDomain.CurrentDomain.SetData(".appVPath", "/");
+        }
 
         public HttpContext Context { get; }
         public HttpSessionState Session => Context.Session;
@@ -26,6 +33,8 @@ namespace SOLVOTRA.Tests.Support
                 HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
             HttpContext.Current = Context;
         }
+
+        public override string MapPath(string virtualPath) => Path.Combine(Path.GetTempPath(), virtualPath.TrimStart('/'));
 
         public override void SendResponseFromMemory(byte[] data, int length) => body.Write(data, 0, length);
 

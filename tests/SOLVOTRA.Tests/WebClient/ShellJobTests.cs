@@ -20,7 +20,7 @@ namespace SOLVOTRA.Tests.WebClient
         /// <summary>Shows the captcha page (which keeps its code in the session) and returns the code.</summary>
         static string ShowCaptcha(FakeWeb web)
         {
-            new VerifyCode().ProcessRequest(web.Context);
+            new SOLVOTRA.Platform.WebClient.Services.Platform.VerifyCode().ProcessRequest(web.Context);
             return (string)web.Session["loginVerifyCode"];
         }
 

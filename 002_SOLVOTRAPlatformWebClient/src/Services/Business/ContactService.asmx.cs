@@ -24,7 +24,7 @@ namespace SOLVOTRA.Platform.WebClient.Services.Business
         public string GetContactByKey(int Key)
         {
             var ContactInfo = BusinessControllerContext.Current.ContactController.GetContactByKey(Key);
-            string Contact = ContactInfo.ToJson().Replace("1753/01/01 12:00:00.000", "");
+            string Contact = ContactInfo.ToJson().Replace("1753/01/01 12:00:00", "");
             return Contact;
         }
 
@@ -103,7 +103,7 @@ namespace SOLVOTRA.Platform.WebClient.Services.Business
         [WebMethod(EnableSession = true)]
         public int AjaxValidate(string DBField, string Value)
         {
-            return BusinessControllerContext.Current.CustomerController.AjaxValidate(DBField, Value);
+            return BusinessControllerContext.Current.ContactController.AjaxValidate(DBField, Value);
         }
 
    

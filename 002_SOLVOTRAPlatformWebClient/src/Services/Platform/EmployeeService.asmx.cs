@@ -24,13 +24,13 @@ namespace SOLVOTRA.Platform.WebClient.Services.Platform
         [WebMethod]
         public string GetEmployeeByKey(int Key)
         {
-            return PlatformControllerContext.Current.EmployeeController.GetEmployeeByKey(Key).ToJson().Replace("1753/01/01 12:00:00.000", "");
+            return PlatformControllerContext.Current.EmployeeController.GetEmployeeByKey(Key).ToJson().Replace("1753/01/01 12:00:00", "");
         }
 
         [WebMethod(EnableSession = true)]
         public string GetEmployeeByUserKey(int UserKey)
         {
-            return PlatformControllerContext.Current.EmployeeController.GetEmployeeByUserKey(UserKey).ToJson().Replace("1753/01/01 12:00:00.000", "");
+            return PlatformControllerContext.Current.EmployeeController.GetEmployeeByUserKey(UserKey).ToJson().Replace("1753/01/01 12:00:00", "");
         }
 
         [WebMethod]

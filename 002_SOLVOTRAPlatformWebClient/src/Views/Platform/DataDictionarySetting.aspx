@@ -18,9 +18,9 @@
             function pickMaster() {
                 var key = +$('#masters').val();
                 master = $.grep(masters, function (m) { return m.Key === key; })[0] || null;
-                details.reload({ orderby: 'Sort', name: $('#name').val(), masterKey: master ? String(master.Key) : '-1' });
+                details.reload({ orderby: 'Sort asc', name: $('#name').val(), masterKey: master ? String(master.Key) : '-1' });
             }
-            var details = solvotra.pagedTable('#details', svc + 'LoadDetailGridData', { orderby: 'Sort', name: '', masterKey: '-1' }, [
+            var details = solvotra.pagedTable('#details', svc + 'LoadDetailGridData', { orderby: 'Sort asc', name: '', masterKey: '-1' }, [
                 { field: 'MainKey', title: '主表' }, { field: 'Code', title: '编码' }, { field: 'Name', title: '名称' },
                 { field: 'Value', title: '值' }, { field: 'Label', title: '标签' }, { field: 'Description', title: '描述' }]);
             loadMasters();

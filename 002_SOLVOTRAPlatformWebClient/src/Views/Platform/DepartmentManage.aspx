@@ -28,10 +28,10 @@
                 loadTree();
             });
             $('#partition').change(loadTree);
-            var grid = solvotra.pagedTable('#grid', svc + 'LoadGridData', { orderby: 'Key', name: '' }, [
+            var grid = solvotra.pagedTable('#grid', svc + 'LoadGridData', { orderby: 'Key asc', name: '' }, [
                 { field: 'Code', title: '编码' }, { field: 'Name', title: '名称' }, { field: 'ShortName', title: '简称' }, { field: 'Level', title: '层级' }]);
             $('#grid').on('click', 'tr[data-row]', function () { select(grid.selected()); });
-            $('#search').click(function () { grid.reload({ orderby: 'Key', name: $('#name').val() }); });
+            $('#search').click(function () { grid.reload({ orderby: 'Key asc', name: $('#name').val() }); });
             function need() { if (!current) { alert('请选择部门 Select a department'); } return current; }
             $('#add').click(function () {
                 location.href = 'DepartmentAdd.aspx?partition=' + ($('#partition').val() || 0) + '&parent=' + (current ? current.Key : 0);

@@ -25,7 +25,7 @@
                 }
             };
             solvotra.callService('/Services/Platform/PartitionService.asmx/LoadComboBoxData', {}, function (list) { options('OrganKey', list); ready(); });
-            solvotra.callService('/Services/Platform/LinkManService.asmx/LoadGridData', { pageIndex: 0, pageSize: 1000, orderby: 'Key', name: '' }, function (data) { options('LinkManKey', data.rows); ready(); });
+            solvotra.callService('/Services/Platform/LinkManService.asmx/LoadGridData', { pageIndex: 0, pageSize: 1000, orderby: 'Key asc', name: '' }, function (data) { options('LinkManKey', data.rows); ready(); });
             solvotra.callService('/Services/Platform/EmployeeService.asmx/GetAllEmployee', {}, function (list) { options('HeadEmpKey', list); ready(); });
             $('[name=OrganKey]').change(function () { loadParents(0); });
             $('#save').click(function () {

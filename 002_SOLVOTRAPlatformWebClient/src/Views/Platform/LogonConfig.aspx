@@ -3,10 +3,10 @@
     <script type="text/javascript">
         var svc = '/Services/Platform/LogonConfigService.asmx/';
         $(function () {
-            var grid = solvotra.pagedTable('#grid', svc + 'LoadGridData', { orderby: 'ID', name: '' }, [
+            var grid = solvotra.pagedTable('#grid', svc + 'LoadGridData', { orderby: 'ID asc', name: '' }, [
                 { field: 'Code', title: '编码' }, { field: 'Key', title: '键' }, { field: 'Value', title: '值' }, { field: 'Name', title: '名称' }, { field: 'Description', title: '描述' }]);
             function selected() { var r = grid.selected(); if (!r) { alert('请选择一行 Select a row'); } return r; }
-            $('#search').click(function () { grid.reload({ orderby: 'ID', name: $('#name').val() }); });
+            $('#search').click(function () { grid.reload({ orderby: 'ID asc', name: $('#name').val() }); });
             $('#add').click(function () { location.href = 'LogonConfigAdd.aspx'; });
             $('#edit').click(function () { var r = selected(); if (r) { location.href = 'LogonConfigUpdate.aspx?key=' + r.ID; } });
             $('#del').click(function () {

@@ -4,7 +4,7 @@
         var svc = '/Services/Platform/PartitionService.asmx/';
         function message(text) { $('#msg').text(text); }
         $(function () {
-            solvotra.callService('/Services/Platform/LinkManService.asmx/LoadGridData', { pageIndex: 0, pageSize: 1000, orderby: 'Key', name: '' }, function (data) {
+            solvotra.callService('/Services/Platform/LinkManService.asmx/LoadGridData', { pageIndex: 0, pageSize: 1000, orderby: 'Key asc', name: '' }, function (data) {
                 $.each(data.rows, function (i, m) { $('<option/>').val(m.Key).text(m.Name).appendTo('[name=LinkManKey]'); });
             });
             // Required fields, then the Code must not belong to another partition (AjaxValidate gives the owner's Key or -1).

@@ -4,7 +4,7 @@
         var svc = '/Services/Platform/PartitionService.asmx/';
         function message(text) { $('#msg').text(text); }
         $(function () {
-            solvotra.callService('/Services/Platform/LinkManService.asmx/LoadGridData', { pageIndex: 0, pageSize: 1000, orderby: 'Key', name: '' }, function (data) {
+            solvotra.callService('/Services/Platform/LinkManService.asmx/LoadGridData', { pageIndex: 0, pageSize: 1000, orderby: 'Key asc', name: '' }, function (data) {
                 $.each(data.rows, function (i, m) { $('<option/>').val(m.Key).text(m.Name).appendTo('[name=LinkManKey]'); });
                 solvotra.callService(svc + 'GetPartitionByKey', { Key: solvotra.query('key') }, function (p) { solvotra.fillForm('#form', p); });
             });

@@ -3,7 +3,7 @@
     <script type="text/javascript">
         $(function () {
             var svc = '/Services/Platform/PortletsService.asmx/';
-            var grid = solvotra.pagedTable('#portlets', svc + 'GetPagingData', { orderby: 'Key' }, [
+            var grid = solvotra.pagedTable('#portlets', svc + 'GetPagingData', { orderby: 'Key asc' }, [
                 { field: 'Key', title: '编号' }, { field: 'Title', title: '标题' }, { field: 'Href', title: '地址' },
                 { field: 'Height', title: '高度' }, { field: 'Iniframe', title: 'iframe' }, { field: 'Description', title: '描述' }]);
             function selected() {

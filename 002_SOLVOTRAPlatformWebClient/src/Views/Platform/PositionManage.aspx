@@ -3,10 +3,10 @@
     <script type="text/javascript">
         var svc = '/Services/Platform/PositionService.asmx/';
         $(function () {
-            var grid = solvotra.pagedTable('#grid', svc + 'LoadGridData', { orderby: 'Sort', name: '' }, [
+            var grid = solvotra.pagedTable('#grid', svc + 'LoadGridData', { orderby: 'Sort asc', name: '' }, [
                 { field: 'Code', title: '编码' }, { field: 'Name', title: '名称' }, { field: 'ShortName', title: '简称' }, { field: 'Summary', title: '摘要' }, { field: 'Sort', title: '排序' }]);
             function selected() { var r = grid.selected(); if (!r) { alert('请选择一行 Select a row'); } return r; }
-            $('#search').click(function () { grid.reload({ orderby: 'Sort', name: $('#name').val() }); });
+            $('#search').click(function () { grid.reload({ orderby: 'Sort asc', name: $('#name').val() }); });
             $('#add').click(function () { location.href = 'PositionAdd.aspx'; });
             $('#edit').click(function () { var r = selected(); if (r) { location.href = 'PositionUpdate.aspx?key=' + r.Key; } });
             $('#del').click(function () {

@@ -8,15 +8,15 @@
             function need(row) { if (!row) { message('请先选择一行 / Select a row first'); } return row; }
             var roleColumns = [{ field: 'Key', title: '编号' }, { field: 'Name', title: '角色' }, { field: 'ShortName', title: '简称' },
                 { field: 'Code', title: '编码' }, { field: 'Summary', title: '描述' }];
-            var roles = solvotra.pagedTable('#roles', roleSvc + 'LoadGridData', { orderby: 'Sort', name: '' }, roleColumns);
+            var roles = solvotra.pagedTable('#roles', roleSvc + 'LoadGridData', { orderby: 'Sort asc', name: '' }, roleColumns);
             // Users of the selected role (RoleKey -1 = all users).
-            var users = solvotra.pagedTable('#users', userSvc + 'LoadGridDataOfRole', { orderby: 'Key', name: '', RoleKey: -1 }, [
+            var users = solvotra.pagedTable('#users', userSvc + 'LoadGridDataOfRole', { orderby: 'Key asc', name: '', RoleKey: -1 }, [
                 { field: 'Code', title: '编码' }, { field: 'LoginCode', title: '登录名' }, { field: 'Name', title: '姓名' },
                 { field: 'IsValid', title: '有效' }, { field: 'IsLocked', title: '锁定' }]);
             function roleKey() { var row = roles.selected(); return row ? row.Key : -1; }
-            function reloadUsers() { users.reload({ orderby: 'Key', name: $('#userName').val(), RoleKey: roleKey() }); }
+            function reloadUsers() { users.reload({ orderby: 'Key asc', name: $('#userName').val(), RoleKey: roleKey() }); }
             $('#roles').on('click', 'tr[data-row]', function () { message(''); $('#roleTitle').text(roles.selected().Name); reloadUsers(); });
-            $('#btnRoleSearch').click(function () { roles.reload({ orderby: 'Sort', name: $('#roleName').val() }); });
+            $('#btnRoleSearch').click(function () { roles.reload({ orderby: 'Sort asc', name: $('#roleName').val() }); });
             $('#btnRoleAdd').click(function () { location.href = 'RoleUpdate.aspx'; });
             $('#btnRoleUpdate').click(function () { if (need(roles.selected())) { location.href = 'RoleUpdate.aspx?key=' + roleKey(); } });
             $('#btnRoleDelete').click(function () {

@@ -3,7 +3,7 @@
     <script type="text/javascript">
         $(function () {
             var svc = '/Services/Platform/UserGroupService.asmx/';
-            var grid = solvotra.pagedTable('#groups', svc + 'LoadGridData', { orderby: 'Sort', name: '' }, [
+            var grid = solvotra.pagedTable('#groups', svc + 'LoadGridData', { orderby: 'Sort asc', name: '' }, [
                 { field: 'Key', title: '编号' }, { field: 'Name', title: '名称' }, { field: 'ShortName', title: '简称' },
                 { field: 'Code', title: '编码' }, { field: 'Summary', title: '描述' }]);
             function selected() {
@@ -11,7 +11,7 @@
                 $('#message').text(row ? '' : '请先选择一行 / Select a row first');
                 return row;
             }
-            $('#btnSearch').click(function () { grid.reload({ orderby: 'Sort', name: $('#name').val() }); });
+            $('#btnSearch').click(function () { grid.reload({ orderby: 'Sort asc', name: $('#name').val() }); });
             $('#btnAdd').click(function () { location.href = 'UserGroupAdd.aspx'; });
             $('#btnUpdate').click(function () { var row = selected(); if (row) { location.href = 'UserGroupUpdate.aspx?key=' + row.Key; } });
             $('#btnDelete').click(function () {

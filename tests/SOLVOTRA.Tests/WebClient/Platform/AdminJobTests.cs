@@ -6,6 +6,7 @@ using SOLVOTRA.Platform.Controller;
 using SOLVOTRA.Platform.WebClient.Services.Platform;
 using SOLVOTRA.Tests.Support;
 using Xunit;
+using CaptchaPage = SOLVOTRA.Platform.WebClient.Services.Platform.VerifyCode;
 
 namespace SOLVOTRA.Tests.WebClient.Platform
 {
@@ -25,7 +26,7 @@ namespace SOLVOTRA.Tests.WebClient.Platform
         static int LogIn(string loginCode = "admin", string password = "admin123")
         {
             FakeWeb web = new FakeWeb("MainForm.aspx");
-            new VerifyCode().ProcessRequest(web.Context);
+            new CaptchaPage().ProcessRequest(web.Context);
             return new LoginService().Login(loginCode, password, (string)web.Session["loginVerifyCode"]);
         }
 
@@ -50,7 +51,7 @@ namespace SOLVOTRA.Tests.WebClient.Platform
             Assert.True(portlets.UpdatePortlets(a, "J4 门户丙", 1, "Views/Platform/Welcome.aspx", "300", 0, "丙"));
             Assert.Equal(a, portlets.AjaxValidate("Title", "J4 门户丙"));
             Assert.Equal(false, Obj(portlets.GetPortletsByKey(a))["Iniframe"]);
-            Assert.Contains(Rows(portlets.GetPagingData(0, 1000, "Key")), p => (int)p["Key"] == b);
+            Assert.Contains(Rows(portlets.GetPagingData(0, 1000, "Key asc")), p => (int)p["Key"] == b);
 
             Assert.True(portlets.SetPortletsRoles(a, "1"));
             Assert.Equal("1", portlets.GetPortletsRoles(a));
@@ -145,14 +146,14 @@ namespace SOLVOTRA.Tests.WebClient.Platform
             int a = roles.AjaxValidate("Name", "J8 角色甲"), b = roles.AjaxValidate("Name", "J8 角色乙");
             Assert.True(roles.UpdateRole(a, "J8 角色甲", "甲甲", "J8A", "说明"));
             Assert.Equal("甲甲", Obj(roles.GetRoleByKey(a))["ShortName"]);
-            Assert.Equal(new[] { a, b }, Rows(roles.LoadGridData(0, 10, "Sort", "J8 角色")).Select(r => (int)r["Key"]));
+            Assert.Equal(new[] { a, b }, Rows(roles.LoadGridData(0, 10, "Sort asc", "J8 角色")).Select(r => (int)r["Key"]));
             Assert.True(roles.MoveNode(a, b));
-            Assert.Equal(new[] { b, a }, Rows(roles.LoadGridData(0, 10, "Sort", "J8 角色")).Select(r => (int)r["Key"]));
+            Assert.Equal(new[] { b, a }, Rows(roles.LoadGridData(0, 10, "Sort asc", "J8 角色")).Select(r => (int)r["Key"]));
 
             Assert.True(users.AddUser("J8U", "j8user", "J8 用户", 0, a, 0, 1, 0));
             int user = users.AjaxValidate("LoginCode", "j8user");
-            Assert.Equal(new[] { user }, Rows(users.LoadGridDataOfRole(0, 10, "Key", "", a)).Select(u => (int)u["Key"]));
-            Assert.Empty(Rows(users.LoadGridDataOfRole(0, 10, "Key", "", b)));
+            Assert.Equal(new[] { user }, Rows(users.LoadGridDataOfRole(0, 10, "Key asc", "", a)).Select(u => (int)u["Key"]));
+            Assert.Empty(Rows(users.LoadGridDataOfRole(0, 10, "Key asc", "", b)));
 
             Assert.False(roles.DeleteRole(a));
             Assert.NotEqual(-1, roles.AjaxValidate("Name", "J8 角色甲"));
@@ -196,13 +197,13 @@ namespace SOLVOTRA.Tests.WebClient.Platform
             Assert.Equal("乙乙", Obj(groups.GetUserGroupByKey(b))["ShortName"]);
             Assert.Contains(json.Deserialize<List<Dictionary<string, object>>>(groups.LoadTreeData()), g => (int)g["Key"] == a);
 
-            Assert.Equal(new[] { a, b }, Rows(groups.LoadGridData(0, 10, "Sort", "J10 组")).Select(g => (int)g["Key"]));
+            Assert.Equal(new[] { a, b }, Rows(groups.LoadGridData(0, 10, "Sort asc", "J10 组")).Select(g => (int)g["Key"]));
             Assert.True(groups.MoveNode(a, b));
-            Assert.Equal(new[] { b, a }, Rows(groups.LoadGridData(0, 10, "Sort", "J10 组")).Select(g => (int)g["Key"]));
+            Assert.Equal(new[] { b, a }, Rows(groups.LoadGridData(0, 10, "Sort asc", "J10 组")).Select(g => (int)g["Key"]));
 
             Assert.True(groups.DeleteUserGroup(a));
             Assert.True(groups.DeleteUserGroup(b));
-            Assert.Empty(Rows(groups.LoadGridData(0, 10, "Sort", "J10 组")));
+            Assert.Empty(Rows(groups.LoadGridData(0, 10, "Sort asc", "J10 组")));
         }
     }
 }

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="BiddingService.asmx.cs" Class="SOLVOTRA.Platform.WebClient.Services.Business.BiddingService" %>

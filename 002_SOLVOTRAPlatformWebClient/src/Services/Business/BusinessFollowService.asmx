@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="BusinessFollowService.asmx.cs" Class="SOLVOTRA.Platform.WebClient.Services.Business.BusinessFollowService" %>

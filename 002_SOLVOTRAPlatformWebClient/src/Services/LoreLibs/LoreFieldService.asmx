@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="LoreFieldService.asmx.cs" Class="SOLVOTRA.Platform.WebClient.Services.LoreLibs.LoreFieldService" %>

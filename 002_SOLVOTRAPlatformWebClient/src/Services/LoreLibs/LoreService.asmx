@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="LoreService.asmx.cs" Class="SOLVOTRA.Platform.WebClient.Services.LoreLibs.LoreService" %>

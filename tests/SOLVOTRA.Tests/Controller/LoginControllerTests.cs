@@ -1,0 +1,117 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using SOLVOTRA.Platform.Controller;
+using SOLVOTRA.Platform.Data;
+using SOLVOTRA.Platform.Data.Account;
+using SOLVOTRA.Platform.Data.Entities;
+using SOLVOTRA.Tests.Support;
+using SOLVOTRA.VerifyCode.ImageVerifyCode;
+using Xunit;
+
+namespace SOLVOTRA.Tests.Controller
+{
+    /// <summary>
+    /// LoginController.Login through the real AccountDal on the seeded database, with the captcha
+    /// page's code in the session.
+    /// </summary>
+    public class LoginControllerTests
+    {
+        public LoginControllerTests()
+        {
+            TestSite.Init();
+        }
+
+        /// <summary>A captcha page that sets its own size and length, as the site's VerifyCode page does.</summary>
+        class SizedCaptcha : WebImageVerifyCodeHandler
+        {
+            protected override SOLVOTRA.VerifyCode.VerifyCodeParameter GetVerifyCodeParameter()
+            {
+                ImageVerifyCodeParameter result = (ImageVerifyCodeParameter)base.GetVerifyCodeParameter();
+                result.ImageWidth = 120;
+                result.ImageHeight = 30;
+                result.TextLength = 5;
+                return result;
+            }
+        }
+
+        static string ShowCaptcha(FakeWeb web)
+        {
+            new WebImageVerifyCodeHandler().ProcessRequest(web.Context);
+            return (string)web.Session["loginVerifyCode"];
+        }
+
+        /// <summary>Adds a user with password "pw" once.</summary>
+        static void EnsureUser(int key, string loginCode, bool isValid, bool isLocked)
+        {
+            var users = new EntityObjectAccessor<ComUser>();
+            if (users.EntitiesAccessor.Query("Key", key).Count > 0) return;
+            ComUser user = users.EntitiesAccessor.CreateEntity();
+            user.Key = key;
+            user.Code = user.LoginCode = user.Name = loginCode;
+            user.IsValid = isValid;
+            user.IsLocked = isLocked;
+            users.EntitiesAccessor.AddEntity(user);
+            var infos = new EntityObjectAccessor<ComUserSecInfo>();
+            ComUserSecInfo info = infos.EntitiesAccessor.CreateEntity();
+            info.UserKey = key;
+            info.Password = "pw";
+            infos.EntitiesAccessor.AddEntity(info);
+        }
+
+        [Fact]
+        public void CaptchaPage_WritesAPngOfTheCode_ThatCheckVerifyCodeAccepts()
+        {
+            FakeWeb web = new FakeWeb("VerifyCode.aspx");
+            new SizedCaptcha().ProcessRequest(web.Context);
+            byte[] png = web.ResponseBytes();
+            string code = (string)web.Session["loginVerifyCode"];
+
+            Assert.Equal("image/png", web.Context.Response.ContentType);
+            using (Bitmap image = new Bitmap(new MemoryStream(png)))
+            {
+                Assert.Equal(new Size(120, 30), image.Size);
+            }
+            Assert.Equal(5, code.Length);
+            Assert.True(WebImageVerifyCodeHandler.CheckVerifyCode(code.ToLowerInvariant(), "loginVerifyCode", StringComparison.CurrentCultureIgnoreCase));
+            Assert.False(WebImageVerifyCodeHandler.CheckVerifyCode(code.ToLowerInvariant(), "loginVerifyCode", StringComparison.Ordinal));
+            Assert.False(WebImageVerifyCodeHandler.CheckVerifyCode(code, "otherKey", StringComparison.Ordinal));
+        }
+
+        [Fact]
+        public void Login_Succeeds_AndKeepsTheUserInTheSession()
+        {
+            FakeWeb web = new FakeWeb("Login.aspx");
+            string code = ShowCaptcha(web);
+            DateTime before = DateTime.Now.AddSeconds(-1);
+
+            Assert.Equal(VerifyLoginResult.Success, new LoginController().Login("admin", "admin123", code.ToLowerInvariant()));
+            Assert.Equal((object)1, web.Session["userKey"]);
+            Assert.Equal("admin", web.Session["loginCode"]);
+            Assert.Equal((object)LoginStatus.Logined, web.Session["loginStatus"]);
+            Assert.True((DateTime)web.Session["loginTime"] >= before);
+            Assert.True(new AccountDal().GetUser(1).LoginDate >= before);
+        }
+
+        [Theory]
+        [InlineData("admin", "wrong", true, VerifyLoginResult.CertificateInvaild, 1)]
+        [InlineData("admin", "admin123", false, VerifyLoginResult.VerifyCodeInvalid, 2)]
+        [InlineData("h4.invalid", "pw", true, VerifyLoginResult.AccountInvalid, 5)]
+        [InlineData("h4.locked", "pw", true, VerifyLoginResult.AccountLocked, 6)]
+        public void Login_Fails_AndLeavesOnlyTheCaptchaInTheSession(string loginCode, string password, bool rightCaptcha, VerifyLoginResult expected, int sentToBrowser)
+        {
+            EnsureUser(9401, "h4.invalid", false, false);
+            EnsureUser(9402, "h4.locked", true, true);
+            FakeWeb web = new FakeWeb("Login.aspx");
+            string code = ShowCaptcha(web);
+            LoginController login = new LoginController();
+
+            VerifyLoginResult result = login.Login(loginCode, password, rightCaptcha ? code : code + "X");
+            Assert.Equal(expected, result);
+            Assert.Equal(sentToBrowser, (int)result);
+            Assert.Equal(new[] { "loginVerifyCode" }, web.Session.Keys.Cast<string>());
+            Assert.Equal(LoginStatus.Unlogin, login.LoginStatus);
+        }
+    }
+}
