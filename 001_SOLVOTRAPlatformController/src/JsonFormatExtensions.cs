@@ -33,7 +33,7 @@ namespace SOLVOTRA.Platform.Controller
             }
             else if (typeof(DateTime).IsInstanceOfType(obj))
             {
-                json = JsonConvert.SerializeObject(Convert.ToDateTime(obj).ToString("yyyy/MM/dd hh:mm:ss"));
+                json = JsonConvert.SerializeObject(Convert.ToDateTime(obj).ToString("yyyy/MM/dd HH:mm:ss"));
             }
             else if (((IList<Type>)interfaces).Contains(typeof(IViewModel)))
             {
@@ -55,7 +55,7 @@ namespace SOLVOTRA.Platform.Controller
                 var collection = (obj as NameObjectCollection);
                 json = collection.ToJson();
             }
-            else if (type.IsSubclassOf(typeof(IEnumerable)))
+            else if (type != typeof(string) && typeof(IEnumerable).IsAssignableFrom(type))
             {
                 var enumerable = (obj as IEnumerable);
                 json = enumerable.ToJson();

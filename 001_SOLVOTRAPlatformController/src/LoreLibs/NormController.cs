@@ -634,7 +634,7 @@ namespace SOLVOTRA.Platform.Controller.LoreLibs
             entity.Name = Name;
             entity.Key = Convert.ToInt32(LibsTradeDal.GetMaxValue("Key")) + 1;
             // Sort is the count of trades plus one.
-            entity.Sort =  LibsItemDal.EntitiesAccessor.QueryAll().Count+ 1;
+            entity.Sort =  LibsTradeDal.EntitiesAccessor.QueryAll().Count+ 1;
             entity.Remark = "";
             entity.CreateUser = Convert.ToInt32(PlatformContext.Current.LoginController.CurrentUserKey);
             entity.CreateDate = DateTime.Now;

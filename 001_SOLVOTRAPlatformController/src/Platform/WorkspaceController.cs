@@ -222,7 +222,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
             UserPM.PortletKey = Key;
             UserPM.ColumnIndex = colIndex;
             // Sort is counted within the target column.
-            IList<ComUserPortletsMapping> upmList = GetUserPortletsInColumn(UserKey,0);
+            IList<ComUserPortletsMapping> upmList = GetUserPortletsInColumn(UserKey, colIndex);
             UserPM.Sort = upmList.Count + 1;
             UserPM.CreateUser = UserKey;
             UserPM.CreateDate = DateTime.Now;

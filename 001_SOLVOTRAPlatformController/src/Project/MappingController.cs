@@ -172,7 +172,7 @@ namespace SOLVOTRA.Platform.Controller.Project
             var q = from subProj in listSubProj
                     join subProjEmp in listSubProjEmp
                     on subProj.Key equals subProjEmp.SubProjectRoleMappingKey
-                    where subProj.RoleKey == RoleKey && subProj.Key == SubProjKey
+                    where subProj.RoleKey == RoleKey && subProj.SubProjectKey == SubProjKey
                     select new
                     {
                         SpRKey = subProj.Key,
