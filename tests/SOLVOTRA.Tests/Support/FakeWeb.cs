@@ -34,6 +34,27 @@ namespace SOLVOTRA.Tests.Support
             HttpContext.Current = Context;
         }
 
+        byte[] posted;
+        string postedType;
+
+        /// <summary>New POST context for page whose body is posted as contentType (e.g. a multipart form), made current.</summary>
+        public FakeWeb(string page, string contentType, byte[] body) : this(page)
+        {
+            posted = body;
+            postedType = contentType;
+        }
+
+        public override string GetHttpVerbName() => posted == null ? base.GetHttpVerbName() : "POST";
+
+        public override string GetKnownRequestHeader(int index) =>
+            posted == null ? base.GetKnownRequestHeader(index)
+            : index == HeaderContentType ? postedType
+            : index == HeaderContentLength ? posted.Length.ToString() : base.GetKnownRequestHeader(index);
+
+        public override byte[] GetPreloadedEntityBody() => posted ?? base.GetPreloadedEntityBody();
+
+        public override bool IsEntireEntityBodyIsPreloaded() => posted != null || base.IsEntireEntityBodyIsPreloaded();
+
         public override string MapPath(string virtualPath) => Path.Combine(Path.GetTempPath(), virtualPath.TrimStart('/'));
 
         public override void SendResponseFromMemory(byte[] data, int length) => body.Write(data, 0, length);
