@@ -278,13 +278,13 @@ namespace SOLVOTRA.Platform.Controller.Project
         public ORM.Engine.Common.EntityPagingData<ProjSubProject> GetPagingData(int pageIndex, int pageSize, string orderby, string Name, int TypeKey, int ProgressKey, string StartDate, string StopDate)
         {
             // Name is a substring match; the value is bound and the % signs are added in SQL. A
-            // value of -1 for TypeKey or ProgressKey turns that filter off.
+            // value of -1 for TypeKey or ProgressKey, or an empty date, turns that filter off.
             ORM.Engine.Common.EntityPagingData<ProjSubProject> pageData = SubProjectDal.EntitiesAccessor.QueryPaging("Name like N'%'+@name+N'%' and (TypeKey=@typeKey OR @typeKey=-1) and (ProgressKey=@progressKey OR @progressKey=-1) and (StartDate=@startDate OR @startDate='') and (StopDate=@stopDate OR @stopDate='')", pageSize, pageIndex, CheckOrderBy(orderby),
                 SubProjectDal.Database.CreateParameter("@name", Name),
                 SubProjectDal.Database.CreateParameter("@typeKey", TypeKey),
                 SubProjectDal.Database.CreateParameter("@progressKey", ProgressKey),
-                SubProjectDal.Database.CreateParameter("@startDate", Convert.ToDateTime(StartDate)),
-                SubProjectDal.Database.CreateParameter("@stopDate", Convert.ToDateTime(StopDate))
+                SubProjectDal.Database.CreateParameter("@startDate", string.IsNullOrEmpty(StartDate) ? (object)"" : Convert.ToDateTime(StartDate)),
+                SubProjectDal.Database.CreateParameter("@stopDate", string.IsNullOrEmpty(StopDate) ? (object)"" : Convert.ToDateTime(StopDate))
                 );
             return pageData;
         }

@@ -463,12 +463,12 @@ namespace SOLVOTRA.Platform.Controller.Project
         /// 矩阵分表数据展示
         /// </summary>
         /// <returns></returns>
-        public string GetSubProjectRecordMultyTableByTemplateKey(int TemplateKey)
+        public string GetSubProjectRecordMultyTableByTemplateKey(int TemplateKey, int SubProjKey)
         {
-            IList<ProjSubProjectRectiRecord> subRecord = ProjSubProjectRectiRecordDal.EntitiesAccessor.Query("");//子项目矩阵记录表
+            IList<ProjSubProjectRectiRecord> subRecord = ProjSubProjectRectiRecordDal.EntitiesAccessor.Query("SubProjKey", SubProjKey);//子项目矩阵记录表
             IList<ProjSubProjectRectiTemplate> subRectiTemplate = ProjSubProjectRectiTemplateDal.EntitiesAccessor.Query(" TemplateKey = " + TemplateKey);//子项目矩阵字段模板表
-            int[] arrSubProjKey = subRectiTemplate.Join(subRecord, spRectiTemplate => spRectiTemplate.Key, spRectiRecord => spRectiRecord.MainKey, (spRectiTemplate, spRectiRecord) => new { spRectiTemplate, spRectiRecord }).GroupBy(e => e.spRectiRecord.MainKey, e => e.spRectiRecord.MainKey)
-                                            .SelectMany(spRecti => spRecti.DefaultIfEmpty(), (spRecti, spRectiList) => spRecti.Count()).ToArray();//查出当前模板相关字段查询行数
+            // Rows run up to the highest RowIndex, so a row after a deleted one is still shown.
+            int[] arrSubProjKey = subRectiTemplate.Join(subRecord, spRectiTemplate => spRectiTemplate.Key, spRectiRecord => spRectiRecord.MainKey, (spRectiTemplate, spRectiRecord) => spRectiRecord.RowIndex + 1).ToArray();//查出当前模板相关字段查询行数
             int Count = 0;
             if (arrSubProjKey.Count() > 0)//当前模板相关字段有数据行数
             {

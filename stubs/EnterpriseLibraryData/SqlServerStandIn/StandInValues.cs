@@ -24,6 +24,11 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data.SqlServerStandIn
         public static object ToSqlite(object value)
         {
             if (value == null || value is DBNull) return DBNull.Value;
+            // SQL Server turns a text value compared with a number into that number (@text = -1). A text
+            // that is exactly an integer is bound as one; SQLite's text columns turn it back into the same text.
+            long number;
+            if (value is string && long.TryParse((string)value, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out number)
+                && number.ToString(CultureInfo.InvariantCulture) == (string)value) return number;
             if (value is string || value is byte[] || value is double) return value;
             if (value is DateTime) return ((DateTime)value).ToString(DateTimeFormat, CultureInfo.InvariantCulture);
             if (value is bool) return (bool)value ? 1L : 0L;

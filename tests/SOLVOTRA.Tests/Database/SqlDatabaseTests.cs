@@ -38,6 +38,19 @@ namespace SOLVOTRA.Tests.Database
         }
 
         [Fact]
+        public void TextParameter_ComparedWithANumber_IsThatNumber_AndStillMatchesText()
+        {
+            temp.Database.ExecuteNonQuery("INSERT INTO [Com_Photo] ([Key], [Name]) VALUES (1, N'12'); INSERT INTO [Com_Photo] ([Key], [Name]) VALUES (2, N'007')");
+
+            // As DataDictionaryController: a string key where -1 means all rows.
+            object all = temp.Database.ExecuteScalar("SELECT COUNT(0) FROM [Com_Photo] WHERE ([Key] = @k OR @k = -1)", new SqlParameter("@k", "-1"));
+            object byName = temp.Database.ExecuteScalar("SELECT COUNT(0) FROM [Com_Photo] WHERE [Name] = @n OR [Name] = @z", new SqlParameter("@n", "12"), new SqlParameter("@z", "007"));
+
+            Assert.Equal(2, all);
+            Assert.Equal(2, byName);
+        }
+
+        [Fact]
         public void DeleteWithoutFrom_DeletesTheRow()
         {
             temp.Database.ExecuteNonQuery("INSERT INTO [Com_Photo] ([Key]) VALUES (1); INSERT INTO [Com_Photo] ([Key]) VALUES (2)");

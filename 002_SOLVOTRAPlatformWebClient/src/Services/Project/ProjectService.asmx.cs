@@ -111,7 +111,9 @@ namespace SOLVOTRA.Platform.WebClient.Services.Project
         [WebMethod(EnableSession = true)]
         public bool ajaxUpdateValid(int Key, string DBField, string Value)
         {
-            return true;
+            // Valid when no other row holds the value (AjaxValidate gives the owner's key or -1).
+            int owner = ProjectControllerContext.Current.ProjectController.AjaxValidate(DBField, Value);
+            return owner == -1 || owner == Key;
         }
         #endregion
     }

@@ -234,14 +234,12 @@ namespace SOLVOTRA.Platform.WebClient.Services.Project
             if (Solution != null) {
                 ProjectControllerContext.Current.DocumentController.UpdateDocumentFile(Solution.DocumentFileKey, documentName,
                                                                                        document, ".doc");
-                ProjectControllerContext.Current.SubProjectSolutionController.UpdateSolution(Solution.Key, DocumentCode);
+                return ProjectControllerContext.Current.SubProjectSolutionController.UpdateSolution(Solution.Key, DocumentCode);
             }
             else { // 如果不存在，则添加文档数据，构造测评方案
                 int documentFileKey = ProjectControllerContext.Current.DocumentController.AddDocumentFile(documentName, document, ".doc");
-                ProjectControllerContext.Current.SubProjectSolutionController.AddSolution(SubProjectKey, documentName, DocumentCode, documentFileKey);
+                return ProjectControllerContext.Current.SubProjectSolutionController.AddSolution(SubProjectKey, documentName, DocumentCode, documentFileKey);
             }
-
-            return true;
         }
 
         /// <summary>

@@ -209,9 +209,9 @@ namespace SOLVOTRA.Platform.WebClient.Services.Project
         /// </summary>
         [WebMethod]
         [ScriptMethod(ResponseFormat = ResponseFormat.Json)]
-        public string GetSubProjectRecordMultyTableByTemplateKey(int TemplateKey)
+        public string GetSubProjectRecordMultyTableByTemplateKey(int TemplateKey, int SubProjKey)
         {
-            return ProjectControllerContext.Current.SubProjectRectMappingController.GetSubProjectRecordMultyTableByTemplateKey(TemplateKey);
+            return ProjectControllerContext.Current.SubProjectRectMappingController.GetSubProjectRecordMultyTableByTemplateKey(TemplateKey, SubProjKey);
         }
 
         /// <summary>

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="SubProjectWorkInstructionService.asmx.cs" Class="SOLVOTRA.Platform.WebClient.Services.Project.SubProjectWorkInstructionService" %>
