@@ -11,5 +11,4 @@
 </asp:Content>
 <asp:Content ContentPlaceHolderID="ContentBody" runat="server">
     <table id="follows"></table>
-    <a href="../Business/BusinessFollowManage.aspx">更多 More</a>
 </asp:Content>
