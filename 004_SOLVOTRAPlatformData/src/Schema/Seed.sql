@@ -171,3 +171,18 @@ GO
 INSERT INTO [dbo].[Libs_Tier] ([Key], [Name], [Level], [ParentKey], [Sort], [Flag], [CreateDate], [CreateUser], [ModifyDate], [ModifyUser], [Remark])
 VALUES (0, N'测评层面', 0, -1, 0, 0, GETDATE(), 1, GETDATE(), 1, N'')
 GO
+-- First-level tiers the project code reads by key: 3-6 are the roots of the four evaluation object types
+-- (SubProjectSolutionController.AddSelectObject, NormController.AddTier flags their sub-tiers), 7-12 the tiers
+-- SubProjectSolutionService.CreateWorkInstru builds its remote-test and management instructions under.
+INSERT INTO [dbo].[Libs_Tier] ([Key], [Name], [Level], [ParentKey], [Sort], [Flag], [CreateDate], [CreateUser], [ModifyDate], [ModifyUser], [Remark]) VALUES
+(3, N'物理环境', 1, 0, 3, 0, GETDATE(), 1, GETDATE(), 1, N''),
+(4, N'网络拓扑', 1, 0, 4, 0, GETDATE(), 1, GETDATE(), 1, N''),
+(5, N'服务器设备', 1, 0, 5, 0, GETDATE(), 1, GETDATE(), 1, N''),
+(6, N'应用系统', 1, 0, 6, 0, GETDATE(), 1, GETDATE(), 1, N''),
+(7, N'远程测试', 1, 0, 7, 0, GETDATE(), 1, GETDATE(), 1, N''),
+(8, N'环境', 1, 0, 8, 0, GETDATE(), 1, GETDATE(), 1, N''),
+(9, N'管理', 1, 0, 9, 0, GETDATE(), 1, GETDATE(), 1, N''),
+(10, N'实施', 1, 0, 10, 0, GETDATE(), 1, GETDATE(), 1, N''),
+(11, N'运维', 1, 0, 11, 0, GETDATE(), 1, GETDATE(), 1, N''),
+(12, N'服务', 1, 0, 12, 0, GETDATE(), 1, GETDATE(), 1, N'')
+GO
