@@ -17,9 +17,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 
         protected Database(string connectionString, DbProviderFactory dbProviderFactory, IDataInstrumentationProvider instrumentationProvider)
         {
-            if (string.IsNullOrEmpty(connectionString)) throw new ArgumentException("connectionString");
-            if (dbProviderFactory == null) throw new ArgumentNullException("dbProviderFactory");
-            if (instrumentationProvider == null) throw new ArgumentNullException("instrumentationProvider");
             this.connectionString = connectionString;
             this.dbProviderFactory = dbProviderFactory;
             this.instrumentationProvider = instrumentationProvider;
@@ -97,15 +94,11 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 
         protected static void PrepareCommand(DbCommand command, DbConnection connection)
         {
-            if (command == null) throw new ArgumentNullException("command");
-            if (connection == null) throw new ArgumentNullException("connection");
             command.Connection = connection;
         }
 
         protected static void PrepareCommand(DbCommand command, DbTransaction transaction)
         {
-            if (command == null) throw new ArgumentNullException("command");
-            if (transaction == null) throw new ArgumentNullException("transaction");
             PrepareCommand(command, transaction.Connection);
             command.Transaction = transaction;
         }
@@ -203,7 +196,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
         // The i-th result set goes to the i-th name; an empty name array keeps the adapter's names.
         private void DoLoadDataSet(DbCommand command, DataSet dataSet, string[] tableNames)
         {
-            if (tableNames == null) throw new ArgumentNullException("tableNames");
             using (DbDataAdapter adapter = GetDataAdapter(UpdateBehavior.Standard))
             {
                 ((IDbDataAdapter)adapter).SelectCommand = command;
@@ -348,11 +340,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data
 
         private int DoUpdateDataSet(UpdateBehavior behavior, DataSet dataSet, string tableName, DbCommand insertCommand, DbCommand updateCommand, DbCommand deleteCommand)
         {
-            if (string.IsNullOrEmpty(tableName)) throw new ArgumentException("tableName");
-            if (insertCommand == null && updateCommand == null && deleteCommand == null)
-            {
-                throw new ArgumentException("At least one command must be given.");
-            }
             using (DbDataAdapter adapter = GetDataAdapter(behavior))
             {
                 IDbDataAdapter explicitAdapter = adapter;

@@ -1,5 +1,3 @@
-using SOLVOTRA.Utility.DataAccess.Instrumentation;
-
 namespace SOLVOTRA.Utility.DataAccess
 {
     /// <summary>
@@ -7,8 +5,5 @@ namespace SOLVOTRA.Utility.DataAccess
     /// </summary>
     public interface IDatabaseFactory
     {
-        IDatabase CreateDatabase();
-        IDatabase CreateDatabase(string connectionStringName);
-        IDatabase CreateDatabase(string connectionStringName, DataInstrumentationProvider instrumentationProvider);
     }
 }

@@ -7,16 +7,14 @@ namespace SOLVOTRA.Utility.Pooling
     /// </summary>
     public interface IPool<T> : IPool where T : class
     {
-        T Pop(params object[] parameterValues);
         bool Push(T poolObject);
     }
 
     /// <summary>
-    /// Creates the objects of a pool and counts them.
+    /// Creates the objects of a pool.
     /// </summary>
     public interface IPoolObjectBuilder<T> where T : class
     {
-        int Count { get; }
         T CreateInstance(params object[] parameterValues);
     }
 
@@ -25,11 +23,5 @@ namespace SOLVOTRA.Utility.Pooling
     /// </summary>
     public interface IPoolObjectWrapper<T> : IDisposable where T : class
     {
-        Guid Guid { get; }
-        DateTime LastUsedTime { get; }
-        DateTime LastFreeTime { get; }
-        T Object { get; }
-        IPool<T> Pool { get; }
-        bool Put();
     }
 }

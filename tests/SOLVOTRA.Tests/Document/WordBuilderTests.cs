@@ -2,13 +2,11 @@ using System;
 using System.IO;
 using NPOI.XWPF.Extractor;
 using NPOI.XWPF.UserModel;
-using SOLVOTRA.ORM.Annotations;
-using SOLVOTRA.ORM.Engine;
-using SOLVOTRA.Platform.Data;
 using SOLVOTRA.Platform.Data.Entities;
 using SOLVOTRA.Platform.Document.WordBuilder.Impl;
 using SOLVOTRA.Tests.Support;
 using Xunit;
+using static SOLVOTRA.Tests.Support.TestSite;
 
 namespace SOLVOTRA.Tests.Document
 {
@@ -39,15 +37,6 @@ namespace SOLVOTRA.Tests.Document
             Add(new ProjSubProjectWorkInstruction { Key = 6102, SubProjectKey = 6101, TierKey = 6101, Name = "安全管理制度作业指导书", ObjectName = "" });
             Add(new ProjWorkInstrUnit { Key = 6102, InstrKey = 6102, Name = "管理制度" });
             Add(new ProjWorkInstrItem { Key = 6102, UnitKey = 6102, Name = "制度发布", Process = "查看发文记录", Result = "有正式发文" });
-        }
-
-        // Writes the row, with "" in every string column left null (the schema holds them NOT NULL).
-        static void Add<T>(T entity) where T : EntityObject, new()
-        {
-            foreach (var p in typeof(T).GetProperties())
-                if (p.PropertyType == typeof(string) && p.GetValue(entity) == null && p.IsDefined(typeof(ColumnAttribute), true))
-                    p.SetValue(entity, "");
-            Assert.Equal(1, new EntityObjectAccessor<T>().EntitiesAccessor.AddEntity(entity));
         }
 
         static string Text(byte[] document) => new XWPFWordExtractor(new XWPFDocument(new MemoryStream(document))).Text;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text;
 using System.Web;
 using System.Web.Hosting;
 using System.Web.SessionState;
@@ -42,6 +43,19 @@ namespace SOLVOTRA.Tests.Support
         {
             posted = body;
             postedType = contentType;
+        }
+
+        /// <summary>New POST context for page with a multipart form: the fields, then one file part named "file".</summary>
+        public static FakeWeb Multipart(string page, string boundary, string fileName, string fileType, byte[] file, params (string Name, object Value)[] fields)
+        {
+            MemoryStream body = new MemoryStream();
+            Action<string> write = s => { byte[] x = Encoding.UTF8.GetBytes(s); body.Write(x, 0, x.Length); };
+            foreach (var field in fields)
+                write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + field.Name + "\"\r\n\r\n" + field.Value + "\r\n");
+            write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"file\"; filename=\"" + fileName + "\"\r\nContent-Type: " + fileType + "\r\n\r\n");
+            body.Write(file, 0, file.Length);
+            write("\r\n--" + boundary + "--\r\n");
+            return new FakeWeb(page, "multipart/form-data; boundary=" + boundary, body.ToArray());
         }
 
         public override string GetHttpVerbName() => posted == null ? base.GetHttpVerbName() : "POST";

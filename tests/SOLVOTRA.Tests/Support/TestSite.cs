@@ -9,6 +9,9 @@
 // a time (one SQLite file).
 using System;
 using System.IO;
+using SOLVOTRA.ORM.Annotations;
+using SOLVOTRA.ORM.Engine;
+using SOLVOTRA.Platform.Data;
 using SOLVOTRA.Platform.Data.Provider;
 using Xunit;
 
@@ -34,6 +37,15 @@ namespace SOLVOTRA.Tests.Support
                 DatabaseProvider provider = DatabaseProvider.DefaultInstance;
                 DatabasePath = Path.Combine(folder, "SOLVOTRA.Tests.db");
             }
+        }
+
+        /// <summary>Writes the row, with "" in every string column left null (the schema holds them NOT NULL).</summary>
+        public static void Add<T>(T entity) where T : EntityObject, new()
+        {
+            foreach (var p in typeof(T).GetProperties())
+                if (p.PropertyType == typeof(string) && p.GetValue(entity) == null && p.IsDefined(typeof(ColumnAttribute), true))
+                    p.SetValue(entity, "");
+            Assert.Equal(1, new EntityObjectAccessor<T>().EntitiesAccessor.AddEntity(entity));
         }
     }
 }

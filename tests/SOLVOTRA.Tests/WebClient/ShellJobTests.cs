@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Web.Script.Serialization;
 using SOLVOTRA.Platform.WebClient.Services.Platform;
 using SOLVOTRA.Tests.Support;
 using Xunit;
+using static SOLVOTRA.Tests.Support.ServiceSession;
 
 namespace SOLVOTRA.Tests.WebClient
 {
@@ -15,13 +15,6 @@ namespace SOLVOTRA.Tests.WebClient
         public ShellJobTests()
         {
             TestSite.Init();
-        }
-
-        /// <summary>Shows the captcha page (which keeps its code in the session) and returns the code.</summary>
-        static string ShowCaptcha(FakeWeb web)
-        {
-            new SOLVOTRA.Platform.WebClient.Services.Platform.VerifyCode().ProcessRequest(web.Context);
-            return (string)web.Session["loginVerifyCode"];
         }
 
         [Fact]
@@ -47,15 +40,13 @@ namespace SOLVOTRA.Tests.WebClient
         [Fact]
         public void MainMenus_AreTheMenusOfTheAdministratorsRole()
         {
-            FakeWeb web = new FakeWeb("MainForm.aspx");
-            Assert.Equal(0, new LoginService().Login("admin", "admin123", ShowCaptcha(web)));
+            Assert.Equal(0, LogIn());
             MenuService menus = new MenuService();
-            JavaScriptSerializer json = new JavaScriptSerializer();
 
-            var roots = json.Deserialize<List<Dictionary<string, object>>>(menus.GetChildrenMenu(0));
+            var roots = Json.Deserialize<List<Dictionary<string, object>>>(menus.GetChildrenMenu(0));
             Assert.Contains(roots, m => (int)m["Key"] == 11 && (string)m["Name"] == "平台管理");
 
-            var platform = json.Deserialize<List<Dictionary<string, object>>>(menus.GetChildrenMenu(11));
+            var platform = Json.Deserialize<List<Dictionary<string, object>>>(menus.GetChildrenMenu(11));
             Assert.Equal(1101, (int)platform[0]["Key"]);
             Assert.Equal("Views/Platform/WorkSpace.aspx", platform[0]["NavigateUrl"]);
             Assert.All(platform, m => Assert.Equal(11, (int)m["ParentKey"]));

@@ -7,11 +7,5 @@ namespace SOLVOTRA.Utility.Threading.Timers
     /// </summary>
     public interface ITimer : IDisposable
     {
-        double Delay { get; set; }
-        double Interval { get; set; }
-        void Start();
-        void Stop();
-        void OnTick();
-        void OnTickAndStop();
     }
 }

@@ -1,13 +1,10 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Web.Script.Serialization;
 using SOLVOTRA.Platform.WebClient.Services.Business;
-using SOLVOTRA.Platform.WebClient.Services.Platform;
 using SOLVOTRA.Tests.Support;
 using Xunit;
-using CaptchaPage = SOLVOTRA.Platform.WebClient.Services.Platform.VerifyCode;
+using static SOLVOTRA.Tests.Support.ServiceSession;
 
 namespace SOLVOTRA.Tests.WebClient.Business
 {
@@ -17,22 +14,14 @@ namespace SOLVOTRA.Tests.WebClient.Business
     /// </summary>
     public class BusinessJobTests
     {
-        static readonly JavaScriptSerializer json = new JavaScriptSerializer();
         readonly CustomerService customers = new CustomerService();
         readonly PlanProjectService plans = new PlanProjectService();
 
         public BusinessJobTests()
         {
             TestSite.Init();
-            FakeWeb web = new FakeWeb("MainForm.aspx");
-            new CaptchaPage().ProcessRequest(web.Context);
-            Assert.Equal(0, new LoginService().Login("admin", "admin123", (string)web.Session["loginVerifyCode"]));
+            Assert.Equal(0, LogIn());
         }
-
-        static Dictionary<string, object> Obj(string text) => json.Deserialize<Dictionary<string, object>>(text);
-
-        static List<Dictionary<string, object>> Rows(string paged) =>
-            ((ArrayList)Obj(paged)["rows"]).Cast<Dictionary<string, object>>().ToList();
 
         int Customer(string name)
         {

@@ -1,17 +1,11 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Text;
-using System.Threading;
-using System.Web.Script.Serialization;
 using SOLVOTRA.Platform.WebClient.Services.LoreLibs;
-using SOLVOTRA.Platform.WebClient.Services.Platform;
-using SOLVOTRA.Platform.WebClient.Services.Project;
 using SOLVOTRA.Tests.Support;
 using Xunit;
-using CaptchaPage = SOLVOTRA.Platform.WebClient.Services.Platform.VerifyCode;
+using static SOLVOTRA.Tests.Support.ServiceSession;
 
 namespace SOLVOTRA.Tests.WebClient.LoreLibs
 {
@@ -21,33 +15,15 @@ namespace SOLVOTRA.Tests.WebClient.LoreLibs
     /// </summary>
     public class LoreLibsJobTests
     {
-        static readonly JavaScriptSerializer json = new JavaScriptSerializer();
-
         public LoreLibsJobTests()
         {
             TestSite.Init();
         }
 
-        static FakeWeb LogIn(FakeWeb web = null)
-        {
-            web = web ?? new FakeWeb("MainForm.aspx");
-            new CaptchaPage().ProcessRequest(web.Context);
-            Assert.Equal(0, new LoginService().Login("admin", "admin123", (string)web.Session["loginVerifyCode"]));
-            return web;
-        }
-
-        static Dictionary<string, object> Obj(string text) => json.Deserialize<Dictionary<string, object>>(text);
-
-        static List<Dictionary<string, object>> List(string text) =>
-            json.Deserialize<ArrayList>(text).Cast<Dictionary<string, object>>().ToList();
-
-        static List<Dictionary<string, object>> Rows(string paged) =>
-            ((ArrayList)Obj(paged)["rows"]).Cast<Dictionary<string, object>>().ToList();
-
         [Fact]
         public void J31_NormLibrary_TierUnitsItems_TradeCopiesAndTierCopy()
         {
-            LogIn();
+            Assert.Equal(0, LogIn());
             NormService norm = new NormService();
             // First-level tiers hang from the seeded root tier 0.
             Assert.True(norm.AddTier("J31 层面", 0));
@@ -104,31 +80,15 @@ namespace SOLVOTRA.Tests.WebClient.LoreLibs
 
         static void Upload(int trade, int tier, int grade, string fileName, byte[] data)
         {
-            string boundary = "----j32";
-            MemoryStream body = new MemoryStream();
-            Action<string> write = s => { byte[] x = Encoding.UTF8.GetBytes(s); body.Write(x, 0, x.Length); };
-            foreach (var field in new[] { Tuple.Create("TradeKey", trade), Tuple.Create("TierKey", tier), Tuple.Create("Grade", grade) })
-            {
-                write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + field.Item1 + "\"\r\n\r\n" + field.Item2 + "\r\n");
-            }
-            write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"file\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
-            body.Write(data, 0, data.Length);
-            write("\r\n--" + boundary + "--\r\n");
-            LogIn(new FakeWeb("Services/LoreLibs/NormService.asmx", "multipart/form-data; boundary=" + boundary, body.ToArray()));
+            Assert.Equal(0, LogIn(web: FakeWeb.Multipart("Services/LoreLibs/NormService.asmx", "----j32", fileName, "application/octet-stream", data,
+                ("TradeKey", trade), ("TierKey", tier), ("Grade", grade))));
             new NormService().ImportWorkInstructionFile();
-        }
-
-        static byte[] Download(int fileKey)
-        {
-            FakeWeb web = new FakeWeb("Services/Project/DocumentService.asmx", "FileKey=" + fileKey);
-            try { new DocumentService().DownLoadFile(); } catch (ThreadAbortException) { Thread.ResetAbort(); }
-            return web.ResponseBytes();
         }
 
         [Fact]
         public void J33_KnowledgeSetUp_TypesNodesFieldsAndMappings()
         {
-            LogIn();
+            Assert.Equal(0, LogIn());
             LoreTypeService types = new LoreTypeService();
             Assert.True(types.AddLoreType("J33 类型", "J33T", 0, "", ""));
             int top = types.AjaxValidateType("Code", "J33T");
@@ -160,7 +120,7 @@ namespace SOLVOTRA.Tests.WebClient.LoreLibs
         [Fact]
         public void J34_KnowledgeEntries_ReferencesMovesStatisticsAndFieldsInUse()
         {
-            LogIn();
+            Assert.Equal(0, LogIn());
             LoreTypeService types = new LoreTypeService();
             LoreFieldService fields = new LoreFieldService();
             Assert.True(types.AddLoreType("J34 类型", "J34T", 0, "", ""));

@@ -1,12 +1,10 @@
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Web.Script.Serialization;
 using SOLVOTRA.Platform.Controller;
 using SOLVOTRA.Platform.WebClient.Services.Platform;
 using SOLVOTRA.Tests.Support;
 using Xunit;
-using CaptchaPage = SOLVOTRA.Platform.WebClient.Services.Platform.VerifyCode;
+using static SOLVOTRA.Tests.Support.ServiceSession;
 
 namespace SOLVOTRA.Tests.WebClient.Platform
 {
@@ -16,24 +14,10 @@ namespace SOLVOTRA.Tests.WebClient.Platform
     /// </summary>
     public class AdminJobTests
     {
-        static readonly JavaScriptSerializer json = new JavaScriptSerializer();
-
         public AdminJobTests()
         {
             TestSite.Init();
         }
-
-        static int LogIn(string loginCode = "admin", string password = "admin123")
-        {
-            FakeWeb web = new FakeWeb("MainForm.aspx");
-            new CaptchaPage().ProcessRequest(web.Context);
-            return new LoginService().Login(loginCode, password, (string)web.Session["loginVerifyCode"]);
-        }
-
-        static Dictionary<string, object> Obj(string text) => json.Deserialize<Dictionary<string, object>>(text);
-
-        static List<Dictionary<string, object>> Rows(string paged) =>
-            ((ArrayList)Obj(paged)["rows"]).Cast<Dictionary<string, object>>().ToList();
 
         [Fact]
         public void J4_Portlets_AddUpdateDelete_AndTheRolesThatSeeThem()
@@ -112,7 +96,7 @@ namespace SOLVOTRA.Tests.WebClient.Platform
 
             // 1102 leaves the role: it leaves the role's and its users' shortcuts too, the rest renumbered.
             Assert.True(menus.SetMenuKeyByRoleKey(role, "11,1101"));
-            Assert.Equal(new[] { 11, 1101 }, json.Deserialize<List<Dictionary<string, object>>>(menus.GetMenuByRoleKey(role)).Select(m => (int)m["Key"]).OrderBy(k => k));
+            Assert.Equal(new[] { 11, 1101 }, Json.Deserialize<List<Dictionary<string, object>>>(menus.GetMenuByRoleKey(role)).Select(m => (int)m["Key"]).OrderBy(k => k));
             var left = Rows(menus.GetShortcutRoleMenuByRoleKey(role)).Single();
             Assert.Equal(1101, left["MenuKey"]);
             Assert.Equal(1, left["Sort"]);
@@ -171,7 +155,7 @@ namespace SOLVOTRA.Tests.WebClient.Platform
             int user = users.AjaxValidate("LoginCode", "j9user");
             Assert.True(users.UpdateUser(user, "J9U", "j9user", "J9 用户改", 0, 1, 0, 1, 0));
             Assert.Equal("J9 用户改", Obj(users.GetUserByKey(user))["Name"]);
-            Assert.Contains(json.Deserialize<List<Dictionary<string, object>>>(users.GetAllUser()), u => (int)u["Key"] == user);
+            Assert.Contains(Json.Deserialize<List<Dictionary<string, object>>>(users.GetAllUser()), u => (int)u["Key"] == user);
 
             Assert.True(PlatformControllerContext.Current.SecurityInfoController.SetUserPassword(user, "changed"));
             Assert.Equal(1, LogIn("j9user", "j9user"));
@@ -195,7 +179,7 @@ namespace SOLVOTRA.Tests.WebClient.Platform
             int a = groups.AjaxValidate("Name", "J10 组甲"), b = groups.AjaxValidate("Name", "J10 组乙");
             Assert.True(groups.UpdateUserGroup(b, "J10 组乙", "乙乙", "J10B", "说明"));
             Assert.Equal("乙乙", Obj(groups.GetUserGroupByKey(b))["ShortName"]);
-            Assert.Contains(json.Deserialize<List<Dictionary<string, object>>>(groups.LoadTreeData()), g => (int)g["Key"] == a);
+            Assert.Contains(Json.Deserialize<List<Dictionary<string, object>>>(groups.LoadTreeData()), g => (int)g["Key"] == a);
 
             Assert.Equal(new[] { a, b }, Rows(groups.LoadGridData(0, 10, "Sort asc", "J10 组")).Select(g => (int)g["Key"]));
             Assert.True(groups.MoveNode(a, b));

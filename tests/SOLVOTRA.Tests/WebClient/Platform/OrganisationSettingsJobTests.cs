@@ -1,11 +1,10 @@
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Web.Script.Serialization;
 using SOLVOTRA.Platform.Controller;
 using SOLVOTRA.Platform.WebClient.Services.Platform;
 using SOLVOTRA.Tests.Support;
 using Xunit;
+using static SOLVOTRA.Tests.Support.ServiceSession;
 
 namespace SOLVOTRA.Tests.WebClient.Platform
 {
@@ -15,27 +14,13 @@ namespace SOLVOTRA.Tests.WebClient.Platform
     /// </summary>
     public class OrganisationSettingsJobTests
     {
-        static readonly JavaScriptSerializer json = new JavaScriptSerializer();
-
         public OrganisationSettingsJobTests()
         {
             TestSite.Init();
-            FakeWeb web = new FakeWeb("MainForm.aspx");
-            new SOLVOTRA.Platform.WebClient.Services.Platform.VerifyCode().ProcessRequest(web.Context);
-            Assert.Equal(0, new LoginService().Login("admin", "admin123", (string)web.Session["loginVerifyCode"]));
+            Assert.Equal(0, LogIn());
         }
 
-        static Dictionary<string, object> Obj(string text) => json.Deserialize<Dictionary<string, object>>(text);
-
-        /// <summary>The rows of a list answer or of a paged {total, rows} answer.</summary>
-        static List<Dictionary<string, object>> Rows(string text)
-        {
-            object value = json.DeserializeObject(text);
-            IEnumerable rows = value is Dictionary<string, object> page ? (IEnumerable)page["rows"] : (IEnumerable)value;
-            return rows.Cast<Dictionary<string, object>>().ToList();
-        }
-
-        static Dictionary<string, object> Row(string text, string field, object value) => Rows(text).Single(r => Equals(r[field], value));
+        static Dictionary<string, object> Row(List<Dictionary<string, object>> rows, string field, object value) => rows.Single(r => Equals(r[field], value));
 
         [Fact]
         public void Company_FirstSaveAddsTheOneRecord_LaterSavesUpdateIt()
@@ -101,7 +86,7 @@ namespace SOLVOTRA.Tests.WebClient.Platform
             Assert.True(s.AddDepartment("T13 市场部", "市", "T13-MK", 0, p, 0, 0, ""));
             int qa = s.AjaxValidate("Code", "T13-QA"), mk = s.AjaxValidate("Code", "T13-MK");
 
-            Dictionary<string, object> child = Row(s.LoadTreeDataOfPartition(p), "Key", qa);
+            Dictionary<string, object> child = Row(List(s.LoadTreeDataOfPartition(p)), "Key", qa);
             Assert.Equal(rd, child["ParentKey"]);
             Assert.Equal(1, child["Level"]);
             Assert.Equal(3, Rows(s.LoadGridData(0, 10, "Key asc", "T13 ")).Count);
@@ -124,7 +109,7 @@ namespace SOLVOTRA.Tests.WebClient.Platform
             Assert.True(s.UpdateDepartment(qa, "T13 测试部", "测", "T13-QA", 0, p, 0, 0, ""));
             Assert.Equal(0, Obj(s.GetDepartmentByKey(qa))["Level"]);
             foreach (int key in new[] { qa, mk, rd }) Assert.True(s.DeleteDepartment(key));
-            Assert.Empty(Rows(s.LoadTreeDataOfPartition(p)));
+            Assert.Empty(List(s.LoadTreeDataOfPartition(p)));
             Assert.True(new PartitionService().DeletePartition(p));
         }
 
@@ -140,7 +125,7 @@ namespace SOLVOTRA.Tests.WebClient.Platform
             Assert.True(s.MoveNode(eng, mgr));
             Assert.Equal(new[] { mgr, eng }, Rows(s.LoadGridData(0, 10, "Sort asc", "T14 ")).Select(r => (int)r["Key"]));
             Assert.True(s.UpdatePosition(eng, "T14 高级工程师", "工", "T14-ENG", "技术"));
-            Assert.Equal("T14 高级工程师", Row(s.LoadTreeData(), "Key", eng)["Name"]);
+            Assert.Equal("T14 高级工程师", Row(List(s.LoadTreeData()), "Key", eng)["Name"]);
             Assert.True(s.DeletePosition(eng));
             Assert.True(s.DeletePosition(mgr));
             Assert.Empty(Rows(s.LoadGridData(0, 10, "Sort asc", "T14 ")));
@@ -188,8 +173,8 @@ namespace SOLVOTRA.Tests.WebClient.Platform
             BugService s = new BugService();
             Assert.True(s.AddBug("T21 保存失败", "点保存无反应", "", 1, 2));
             Assert.True(s.AddBug("T21 页面空白", "", "", 2, 1));
-            int save = (int)Row(s.LoadGridData(0, 1000, "Key asc"), "Title", "T21 保存失败")["Key"];
-            int blank = (int)Row(s.LoadGridData(0, 1000, "Key asc"), "Title", "T21 页面空白")["Key"];
+            int save = (int)Row(Rows(s.LoadGridData(0, 1000, "Key asc")), "Title", "T21 保存失败")["Key"];
+            int blank = (int)Row(Rows(s.LoadGridData(0, 1000, "Key asc")), "Title", "T21 页面空白")["Key"];
 
             Assert.True(s.UpdateBug(save, "T21 保存失败", "点保存无反应", "已修复", 1, 3));
             Dictionary<string, object> bug = Obj(s.GetBugByKey(save));

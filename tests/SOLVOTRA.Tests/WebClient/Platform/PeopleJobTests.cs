@@ -1,12 +1,10 @@
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Web.Script.Serialization;
 using SOLVOTRA.Platform.Controller;
 using SOLVOTRA.Platform.WebClient.Services.Platform;
 using SOLVOTRA.Tests.Support;
 using Xunit;
-using CaptchaPage = SOLVOTRA.Platform.WebClient.Services.Platform.VerifyCode;
+using static SOLVOTRA.Tests.Support.ServiceSession;
 
 namespace SOLVOTRA.Tests.WebClient.Platform
 {
@@ -16,18 +14,9 @@ namespace SOLVOTRA.Tests.WebClient.Platform
     /// </summary>
     public class PeopleJobTests
     {
-        static readonly JavaScriptSerializer json = new JavaScriptSerializer();
-
         public PeopleJobTests()
         {
             TestSite.Init();
-        }
-
-        static int LogIn(string loginCode = "admin", string password = "admin123")
-        {
-            FakeWeb web = new FakeWeb("MainForm.aspx");
-            new CaptchaPage().ProcessRequest(web.Context);
-            return new LoginService().Login(loginCode, password, (string)web.Session["loginVerifyCode"]);
         }
 
         /// <summary>A new user (password = login code, as UserController sets it), logged in.</summary>
@@ -38,11 +27,6 @@ namespace SOLVOTRA.Tests.WebClient.Platform
             Assert.Equal(0, LogIn(loginCode, loginCode));
             return (int)new LoginService().CurrentUserKey();
         }
-
-        static Dictionary<string, object> Obj(string text) => json.Deserialize<Dictionary<string, object>>(text);
-
-        static List<Dictionary<string, object>> Rows(string paged) =>
-            ((ArrayList)Obj(paged)["rows"]).Cast<Dictionary<string, object>>().ToList();
 
         static bool AddEmployee(EmployeeService s, string name, string code, int sex) =>
             s.AddEmployee(0, name, "", "", code, sex, "", "1990-05-01", "", 1, 1, 44, 4403, "", "1", "1", "", "139", "", "", "", "",
@@ -170,7 +154,7 @@ namespace SOLVOTRA.Tests.WebClient.Platform
 
         /// <summary>The user's portlet keys, columns joined by '|'.</summary>
         static string Layout(WorkSpaceService w) =>
-            string.Join("|", json.Deserialize<List<List<Dictionary<string, object>>>>(w.GetUserPortlets())
+            string.Join("|", Json.Deserialize<List<List<Dictionary<string, object>>>>(w.GetUserPortlets())
                 .Select(column => string.Join(",", column.Select(p => p["Key"]))));
     }
 }

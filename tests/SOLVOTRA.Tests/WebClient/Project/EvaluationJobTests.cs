@@ -5,22 +5,19 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
-using System.Web.Script.Serialization;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using NPOI.XWPF.Extractor;
 using NPOI.XWPF.UserModel;
 using SOLVOTRA.ORM.Annotations;
-using SOLVOTRA.ORM.Engine;
 using SOLVOTRA.Platform.Controller;
-using SOLVOTRA.Platform.Data;
 using SOLVOTRA.Platform.Data.Entities;
 using SOLVOTRA.Platform.WebClient.Services.Project;
 using SOLVOTRA.Platform.WebClient.Services.Project.Office;
 using SOLVOTRA.Tests.Support;
 using Xunit;
-using CaptchaPage = SOLVOTRA.Platform.WebClient.Services.Platform.VerifyCode;
-using LoginService = SOLVOTRA.Platform.WebClient.Services.Platform.LoginService;
+using static SOLVOTRA.Tests.Support.ServiceSession;
+using static SOLVOTRA.Tests.Support.TestSite;
 
 namespace SOLVOTRA.Tests.WebClient.Project
 {
@@ -32,13 +29,12 @@ namespace SOLVOTRA.Tests.WebClient.Project
     /// </summary>
     public class EvaluationJobTests
     {
-        static readonly JavaScriptSerializer json = new JavaScriptSerializer();
         static bool seeded;
 
         public EvaluationJobTests()
         {
             TestSite.Init();
-            LogIn(new FakeWeb("MainForm.aspx"));
+            Assert.Equal(0, LogIn());
             if (seeded) return;
             seeded = true;
             Add(new BusiCustomer { Key = 9301, Name = "J41 客户", IndustryType = 93 });
@@ -50,26 +46,7 @@ namespace SOLVOTRA.Tests.WebClient.Project
             Import(9302, Workbook());
         }
 
-        static void LogIn(FakeWeb web)
-        {
-            new CaptchaPage().ProcessRequest(web.Context);
-            Assert.Equal(0, new LoginService().Login("admin", "admin123", (string)web.Session["loginVerifyCode"]));
-        }
-
-        // Writes the row, with "" in every string column left null (the schema holds them NOT NULL).
-        static void Add<T>(T entity) where T : EntityObject, new()
-        {
-            foreach (var p in typeof(T).GetProperties())
-                if (p.PropertyType == typeof(string) && p.GetValue(entity) == null && p.IsDefined(typeof(ColumnAttribute), true))
-                    p.SetValue(entity, "");
-            Assert.Equal(1, new EntityObjectAccessor<T>().EntitiesAccessor.AddEntity(entity));
-        }
-
-        static Dictionary<string, object> Obj(string text) => json.Deserialize<Dictionary<string, object>>(text);
-
         static List<Dictionary<string, object>> List(object list) => ((ArrayList)list).Cast<Dictionary<string, object>>().ToList();
-
-        static List<Dictionary<string, object>> Rows(string paged) => List(Obj(paged)["rows"]);
 
         static int KeyOf(List<Dictionary<string, object>> rows, string field, string value) => (int)rows.Single(r => (string)r[field] == value)["Key"];
 
@@ -105,25 +82,12 @@ namespace SOLVOTRA.Tests.WebClient.Project
         /// <summary>The page's form post: SubProjKey and the workbook.</summary>
         static void Import(int subProjKey, byte[] workbook)
         {
-            string boundary = "----j40";
-            MemoryStream body = new MemoryStream();
-            Action<string> write = s => { byte[] x = Encoding.UTF8.GetBytes(s); body.Write(x, 0, x.Length); };
-            write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"SubProjKey\"\r\n\r\n" + subProjKey + "\r\n");
-            write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"file\"; filename=\"调研表.xlsx\"\r\nContent-Type: application/octet-stream\r\n\r\n");
-            body.Write(workbook, 0, workbook.Length);
-            write("\r\n--" + boundary + "--\r\n");
-            LogIn(new FakeWeb("Services/Project/SubProjectSurtableService.asmx", "multipart/form-data; boundary=" + boundary, body.ToArray()));
+            Assert.Equal(0, LogIn(web: FakeWeb.Multipart("Services/Project/SubProjectSurtableService.asmx", "----j40", "调研表.xlsx", "application/octet-stream", workbook,
+                ("SubProjKey", subProjKey))));
             new SubProjectSurtableService().ImportSurveyTableFile();
         }
 
         static Dictionary<string, object> Survey(int subProjKey) => Obj(new SubProjectSurtableService().GetSurveyTableData(subProjKey));
-
-        static byte[] Download(int fileKey)
-        {
-            FakeWeb web = new FakeWeb("Services/Project/DocumentService.asmx", "FileKey=" + fileKey);
-            try { new DocumentService().DownLoadFile(); } catch (ThreadAbortException) { Thread.ResetAbort(); }
-            return web.ResponseBytes();
-        }
 
         [Fact]
         public void J40_SurveyTables_ImportThenSaveSections_SystemsKeepTheirKeys()
@@ -164,7 +128,7 @@ namespace SOLVOTRA.Tests.WebClient.Project
         public void J41_Solution_RelationsSelectedObjects_BuiltDocumentDownloads()
         {
             SubProjectSolutionService s = new SubProjectSolutionService();
-            var systems = json.Deserialize<List<Dictionary<string, object>>>(s.GetSystemRelationTree(9301));
+            var systems = Json.Deserialize<List<Dictionary<string, object>>>(s.GetSystemRelationTree(9301));
             int portal = (int)systems.Single(x => (string)x["text"] == "门户网站")["id"], oa = (int)systems.Single(x => (string)x["text"] == "OA系统")["id"];
             Assert.Equal(4, List(systems[0]["children"]).Count);
 
@@ -181,7 +145,7 @@ namespace SOLVOTRA.Tests.WebClient.Project
             Assert.Equal(new[] { "Web01(型号：X86)" }, Rows(s.GetSelectObject(9301, tier, "")).Select(r => r["ObjectName"]));
             Assert.True(s.SetSelectObject(9301, tier, web.ToString()));
             Assert.Empty(Rows(s.GetSelectObject(9301, tier, "")));
-            Assert.Contains(json.Deserialize<List<Dictionary<string, object>>>(s.GetSelectTierTreeData()), t => (int)t["Key"] == tier);
+            Assert.Contains(Json.Deserialize<List<Dictionary<string, object>>>(s.GetSelectTierTreeData()), t => (int)t["Key"] == tier);
 
             Assert.Equal("", s.GetSubProjectSolution(9301));
             Assert.True(s.CreateSolution(9301, "FA-01", "等级测评"));
@@ -300,9 +264,9 @@ namespace SOLVOTRA.Tests.WebClient.Project
                 Add(new ProjWorkInstrItem { Key = item++, UnitKey = 9305, Name = "检查项", Accord = accord });
             Add(new ProjSubProjectWorkInstruction { Key = 9306, SubProjectKey = 9305, Name = "J44 空指导书" });
 
-            var rows = json.Deserialize<List<Dictionary<string, object>>>(new SubProjectWorkInstructionService().ReportDataStatistics(9305));
+            var rows = Json.Deserialize<List<Dictionary<string, object>>>(new SubProjectWorkInstructionService().ReportDataStatistics(9305));
             Assert.Equal(new object[] { "J44 指导书", 2, 1, 1 }, new[] { rows[0]["_Name"], rows[0]["accord"], rows[0]["notaccord"], rows[0]["partaccord"] });
-            Assert.Empty(json.Deserialize<List<object>>(new SubProjectWorkInstructionService().ReportDataStatistics(9306)));
+            Assert.Empty(Json.Deserialize<List<object>>(new SubProjectWorkInstructionService().ReportDataStatistics(9306)));
         }
 
         [Fact]
@@ -331,7 +295,7 @@ namespace SOLVOTRA.Tests.WebClient.Project
             Assert.False(s.DeleteSubProjectRectTemplate(template.ToString()));
             Assert.False(s.DeleteSubProjectRectMain(main.ToString()));
             Assert.True(s.DeleteSubProjectRectField(field.ToString()));
-            Assert.Single(json.Deserialize<List<object>>(s.GetAllRectField(main)));
+            Assert.Single(Json.Deserialize<List<object>>(s.GetAllRectField(main)));
         }
 
         [Fact]
@@ -375,23 +339,9 @@ namespace SOLVOTRA.Tests.WebClient.Project
         /// <summary>The Office control's calls: a form post of the file saves (answering text), a plain request opens.</summary>
         static byte[] Handler(string templateKey, string templateName, byte[] file)
         {
-            FakeWeb web;
-            if (file == null)
-            {
-                web = new FakeWeb("Services/Project/Office/_DocumentTemplateHandler.ashx", "templateKey=" + templateKey);
-            }
-            else
-            {
-                string boundary = "----j48";
-                MemoryStream body = new MemoryStream();
-                Action<string> write = s => { byte[] x = Encoding.UTF8.GetBytes(s); body.Write(x, 0, x.Length); };
-                write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"templateKey\"\r\n\r\n" + templateKey + "\r\n");
-                write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"templateName\"\r\n\r\n" + templateName + "\r\n");
-                write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"file\"; filename=\"t.doc\"\r\nContent-Type: application/msword\r\n\r\n");
-                body.Write(file, 0, file.Length);
-                write("\r\n--" + boundary + "--\r\n");
-                web = new FakeWeb("Services/Project/Office/_DocumentTemplateHandler.ashx", "multipart/form-data; boundary=" + boundary, body.ToArray());
-            }
+            string page = "Services/Project/Office/_DocumentTemplateHandler.ashx";
+            FakeWeb web = file == null ? new FakeWeb(page, "templateKey=" + templateKey)
+                : FakeWeb.Multipart(page, "----j48", "t.doc", "application/msword", file, ("templateKey", templateKey), ("templateName", templateName));
             web.Session["userKey"] = 1;
             try { new _DocumentTemplateHandler().ProcessRequest(web.Context); } catch (ThreadAbortException) { Thread.ResetAbort(); }
             return web.ResponseBytes();

@@ -1,12 +1,9 @@
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Web.Script.Serialization;
-using LoginService = SOLVOTRA.Platform.WebClient.Services.Platform.LoginService;
 using SOLVOTRA.Platform.WebClient.Services.Project;
 using SOLVOTRA.Tests.Support;
 using Xunit;
-using CaptchaPage = SOLVOTRA.Platform.WebClient.Services.Platform.VerifyCode;
+using static SOLVOTRA.Tests.Support.ServiceSession;
 
 namespace SOLVOTRA.Tests.WebClient.Project
 {
@@ -16,20 +13,11 @@ namespace SOLVOTRA.Tests.WebClient.Project
     /// </summary>
     public class ProjectJobTests
     {
-        static readonly JavaScriptSerializer json = new JavaScriptSerializer();
-
         public ProjectJobTests()
         {
             TestSite.Init();
-            FakeWeb web = new FakeWeb("MainForm.aspx");
-            new CaptchaPage().ProcessRequest(web.Context);
-            Assert.Equal(0, new LoginService().Login("admin", "admin123", (string)web.Session["loginVerifyCode"]));
+            Assert.Equal(0, LogIn());
         }
-
-        static Dictionary<string, object> Obj(string text) => json.Deserialize<Dictionary<string, object>>(text);
-
-        static List<Dictionary<string, object>> Rows(string paged) =>
-            ((ArrayList)Obj(paged)["rows"]).Cast<Dictionary<string, object>>().ToList();
 
         static int NewProject(ProjectService projects, string code, int isApproval = 1)
         {
@@ -108,13 +96,13 @@ namespace SOLVOTRA.Tests.WebClient.Project
             Assert.True(subs.SetSubProjRoles(b, "1"));
             Assert.Equal("1,2", subs.GetSubProjRoles(a));
 
-            var team = json.Deserialize<List<Dictionary<string, object>>>(new SubProjectRoleMappingService().GetAllSubProjectRoleMappingBySubProjKey(a));
+            var team = Json.Deserialize<List<Dictionary<string, object>>>(new SubProjectRoleMappingService().GetAllSubProjectRoleMappingBySubProjKey(a));
             int role1 = (int)team.Single(m => (int)m["RoleKey"] == 1)["Key"];
             Assert.True(subs.SetSubProjRoleEmp(role1, "1,2"));
             Assert.Equal("1,2", subs.GetSubProjRoleEmp(role1));
-            var people = json.Deserialize<List<Dictionary<string, object>>>(subs.GetSubProjRoleEmpBySubProjKey(1, a));
+            var people = Json.Deserialize<List<Dictionary<string, object>>>(subs.GetSubProjRoleEmpBySubProjKey(1, a));
             Assert.Equal(new[] { 1, 2 }, people.Select(p => (int)p["SpRSPEMKey"]));
-            Assert.Empty(json.Deserialize<List<object>>(subs.GetSubProjRoleEmpBySubProjKey(1, b)));
+            Assert.Empty(Json.Deserialize<List<object>>(subs.GetSubProjRoleEmpBySubProjKey(1, b)));
 
             Assert.True(subs.SetSubProjRoles(a, "2"));
             Assert.Equal("2", subs.GetSubProjRoles(a));

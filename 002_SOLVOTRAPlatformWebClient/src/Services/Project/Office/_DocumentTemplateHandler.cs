@@ -31,7 +31,7 @@ namespace SOLVOTRA.Platform.WebClient.Services.Project.Office
                     {
                         // The stored bytes are sent exactly as stored; no content type is set
                         // here.
-                        context.Response.BinaryWrite((byte[])templateFile.Body);
+                        context.Response.BinaryWrite(templateFile.Body);
                     }
                 }
             }
