@@ -21,6 +21,9 @@ namespace SOLVOTRA.OfficeControl
             }
             else
             {
+                // The plug-in read the bytes itself; here the browser gets them as a Word download.
+                context.Response.ContentType = "application/msword";
+                context.Response.AddHeader("Content-Disposition", "attachment;filename=document.doc");
                 ProcessOpen(context);
             }
         }

@@ -186,3 +186,23 @@ INSERT INTO [dbo].[Libs_Tier] ([Key], [Name], [Level], [ParentKey], [Sort], [Fla
 (11, N'运维', 1, 0, 11, 0, GETDATE(), 1, GETDATE(), 1, N''),
 (12, N'服务', 1, 0, 12, 0, GETDATE(), 1, GETDATE(), 1, N'')
 GO
+-- Knowledge node the report reads by fixed key: node 31 holds the threats (SubProjectReportController.GetRelationThreaten
+-- reads each entry's details by position: name, type, description, value).
+INSERT INTO [dbo].[Libs_LoreType] ([Key], [Code], [Name], [Level], [ParentKey], [Sort], [Description], [Summary], [CreateDate], [CreateUser], [ModifyDate], [Remark])
+VALUES (1, 'Risk', N'风险评估', 0, 0, 1, N'', N'', GETDATE(), 1, GETDATE(), N'')
+GO
+INSERT INTO [dbo].[Libs_LoreNode] ([Key], [Code], [Name], [TypeKey], [Sort], [Description], [Summary], [CreateDate], [CreateUser], [ModifyDate], [Remark])
+VALUES (31, 'Threaten', N'威胁', 1, 1, N'', N'', GETDATE(), 1, GETDATE(), N'')
+GO
+INSERT INTO [dbo].[Libs_LoreField] ([Key], [Code], [Name], [DataType], [IsNullable], [ValidType], [MaxLength], [Rows], [Cols], [Description], [Summary], [CreateDate], [CreateUser], [ModifyDate], [ModifyUser], [Remark]) VALUES
+(1, 'ThreatenName', N'威胁名称', 0, 0, N'', 50, 1, 40, N'', N'', GETDATE(), 1, GETDATE(), 1, N''),
+(2, 'ThreatenType', N'威胁分类', 0, 0, N'', 50, 1, 40, N'', N'', GETDATE(), 1, GETDATE(), 1, N''),
+(3, 'ThreatenDescription', N'威胁描述', 1, 1, N'', 500, 3, 50, N'', N'', GETDATE(), 1, GETDATE(), 1, N''),
+(4, 'ThreatenValue', N'威胁赋值', 2, 0, N'', 10, 1, 10, N'', N'', GETDATE(), 1, GETDATE(), 1, N'')
+GO
+INSERT INTO [dbo].[Libs_LoreNodeFieldMapping] ([Key], [NodeKey], [MappingNodeKey], [MappingFieldKey], [MappingName], [FieldType], [ShowType], [IsNullable], [IsMultiple], [Cols], [CreateDate], [CreateUser], [ModifyDate], [ModifyUser], [Remark]) VALUES
+(1, 31, 0, 1, N'威胁名称', 0, 0, 0, 0, 0, GETDATE(), 1, GETDATE(), 1, N''),
+(2, 31, 0, 2, N'威胁分类', 0, 0, 0, 0, 0, GETDATE(), 1, GETDATE(), 1, N''),
+(3, 31, 0, 3, N'威胁描述', 0, 0, 1, 0, 0, GETDATE(), 1, GETDATE(), 1, N''),
+(4, 31, 0, 4, N'威胁赋值', 0, 0, 0, 0, 0, GETDATE(), 1, GETDATE(), 1, N'')
+GO

@@ -100,6 +100,7 @@ namespace SOLVOTRA.ORM.Engine
     public static class Extensions
     {
         private static Dictionary<EntityTable, DbTable> dbTableCache;
+        private static readonly object dbTableCacheLocker = new object();
 
         /// <summary>
         /// 获取实体表与数据库表的缓存。
@@ -126,13 +127,17 @@ namespace SOLVOTRA.ORM.Engine
         {
             DbTable dbTable = null;
 
-            if (DbTableCache.TryGetValue(entityTable, out dbTable))
+            // Requests run in parallel: lookup and insert share one lock, as in EntityTableFactory.
+            lock (dbTableCacheLocker)
             {
-                return dbTable;
-            }
+                if (DbTableCache.TryGetValue(entityTable, out dbTable))
+                {
+                    return dbTable;
+                }
 
-            dbTable = new DbTable(entityTable, entityTable.ColumnCollection);
-            DbTableCache.Add(entityTable, dbTable);
+                dbTable = new DbTable(entityTable, entityTable.ColumnCollection);
+                DbTableCache.Add(entityTable, dbTable);
+            }
             return dbTable;
         }
 

@@ -77,6 +77,14 @@
                     .done(function () { message('已导入 / Imported'); $('#file').val(''); load(); })
                     .fail(function (x) { message('导入失败 / Import failed: ' + x.statusText); });
             });
+            // Accepting stage 2 (规划) moves the sub-project on to stage 3 (实施).
+            $('#btnConfirm').click(function () {
+                if (!subProj()) { message('请选择子项目 / Choose a sub-project'); return; }
+                if (!confirm('确认规划阶段完成 Confirm stage 2 finished?')) { return; }
+                solvotra.callService('/Services/Project/SubProjectService.asmx/ConfirmStageFinish', { SubProjectKey: subProj(), Stage: 2 }, function (ok) {
+                    message(ok ? '已进入实施阶段 / Moved to stage 3' : '未确认（不在规划阶段）/ Not confirmed (not in stage 2)');
+                });
+            });
             $('#SubProjKey').change(function () { message(''); load(); });
             solvotra.fillSelect('#SubProjKey', '/Services/Project/SubProjectService.asmx/GetAllSubProject', {}).then(function () {
                 $('#SubProjKey').val(solvotra.query('key') || '').change();
@@ -90,6 +98,7 @@
         <input type="hidden" name="SubProjKey" />
         调研表 Survey workbook <input type="file" name="file" id="file" accept=".xls,.xlsx" />
         <button type="button" id="btnImport">导入 Import</button>
+        <button type="button" id="btnConfirm">确认规划完成 Confirm stage finished</button>
     </form>
     <fieldset>
         <legend>单位基本信息 Unit</legend>

@@ -34,7 +34,7 @@ namespace SOLVOTRA.ORM.Engine.Common
         }
 
         private static EntityTableFactory instance;
-        private object locker = new object();
+        private static object locker = new object();
 
         /// <summary>
         ///  构造器
