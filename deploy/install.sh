@@ -1,5 +1,6 @@
 #!/bin/bash
-# Installs what a clean Debian machine lacks for building, testing and serving the site.
+# Installs what a clean Debian machine lacks for building, testing and serving the site; the .NET SDK
+# (dotnet) and Node.js with npm must be there already.
 set -euo pipefail
 export DEBIAN_FRONTEND=noninteractive
 SUDO=""; [ "$(id -u)" = 0 ] || SUDO=sudo

@@ -1,7 +1,7 @@
 <%@ Page Language="C#" MasterPageFile="~/InnerAjaxPage.master" AutoEventWireup="true" CodeBehind="MenuFavorites.aspx.cs" Inherits="SOLVOTRA.Platform.WebClient.MenuFavorites" %>
 <asp:Content ContentPlaceHolderID="ContentHead" runat="server">
     <script type="text/javascript">
-        // The shortcut menus (MenuService.GetShortcutMenu answers {total, rows}).
+        // The system's shortcut menus, the user's role's and the user's own (MenuService.GetShortcutMenu answers {total, rows}).
         $(function () {
             solvotra.callService('/Services/Platform/MenuService.asmx/GetShortcutMenu', {}, function (data) {
                 $.each((data && data.rows) || [], function (i, menu) {

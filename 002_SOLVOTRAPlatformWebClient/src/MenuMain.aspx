@@ -11,6 +11,12 @@
                             e.preventDefault();
                             parent.openScreen(menu.Name, '/' + menu.NavigateUrl.replace(/^~?\//, ''));
                         });
+                        $('<a href="#" class="favorite" title="加入收藏夹">[+]</a>').appendTo($item.append(' ')).click(function (e) {
+                            e.preventDefault();
+                            solvotra.callService('/Services/Platform/MenuService.asmx/AddToFavoritesByMenuKey', { menuKey: menu.Key }, function (saved) {
+                                alert(saved ? '已加入收藏夹' : '加入收藏夹失败');
+                            });
+                        });
                     } else {
                         $('<b/>').text(menu.Name).appendTo($item);
                     }

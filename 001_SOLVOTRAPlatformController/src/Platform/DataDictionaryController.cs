@@ -285,7 +285,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
         {
             SysDataDictDetail dataDictDetail = DataDictDetailDal.CreateEntity();
             dataDictDetail.MainKey = MainKey;
-            int num = Convert.ToByte(GetDataDictDetailByMainKey(MainKey).Count);
+            int num = GetDataDictDetailByMainKey(MainKey).Select(d => (int)d.Key).DefaultIfEmpty().Max() + 1;
             dataDictDetail.Key = Convert.ToByte(num);
             dataDictDetail.Name = Name;
             dataDictDetail.Code = Code;

@@ -286,6 +286,11 @@ namespace SOLVOTRA.Platform.Controller.Project
         public bool DeleteProperty(int Key)
         {
             ProjSubProjectProperty matter = ProjSubProjectPropertyDal.CreateEntity("Key", Key);
+            foreach (var mapping in ProblemPropertyMappingDal.EntitiesAccessor.Query("PropertyKey", Key))
+            {
+                DeleteProblemPropertyThreatenMappingByMappingKey(mapping.Key);
+                ProblemPropertyMappingDal.EntitiesAccessor.DeleteEntity(mapping.PrimaryKey);
+            }
             var entityKey = matter.PrimaryKey;
             int count = ProjSubProjectPropertyDal.EntitiesAccessor.DeleteEntity(entityKey);
             return count > 0;

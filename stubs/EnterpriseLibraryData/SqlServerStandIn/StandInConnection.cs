@@ -18,7 +18,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data.SqlServerStandIn
         static StandInConnection()
         {
             SqliteFunction.RegisterFunction(typeof(GetDateFunction));
-            SqliteFunction.RegisterFunction(typeof(NewIdFunction));
         }
 
         public override string ConnectionString
@@ -167,16 +166,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data.SqlServerStandIn
         public override object Invoke(object[] args)
         {
             return StandInValues.ToSqlite(DateTime.Now);
-        }
-    }
-
-    // Stands in for T-SQL NEWID().
-    [SqliteFunction(Name = "NEWID", Arguments = 0, FuncType = FunctionType.Scalar)]
-    internal sealed class NewIdFunction : SqliteFunction
-    {
-        public override object Invoke(object[] args)
-        {
-            return StandInValues.ToSqlite(Guid.NewGuid());
         }
     }
 }

@@ -17,7 +17,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data.SqlServerStandIn
             { "bit", typeof(bool) }, { "datetime", typeof(DateTime) }, { "decimal", typeof(decimal) }, { "money", typeof(decimal) },
             { "float", typeof(double) }, { "nvarchar", typeof(string) }, { "varchar", typeof(string) },
             { "text", typeof(string) }, { "ntext", typeof(string) }, { "varbinary", typeof(byte[]) }, { "image", typeof(byte[]) },
-            { "uniqueidentifier", typeof(Guid) },
         };
 
         // A value as it is bound to a SQLite statement: integers, doubles, text or blobs.
@@ -32,7 +31,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data.SqlServerStandIn
             if (value is string || value is byte[] || value is double) return value;
             if (value is DateTime) return ((DateTime)value).ToString(DateTimeFormat, CultureInfo.InvariantCulture);
             if (value is bool) return (bool)value ? 1L : 0L;
-            if (value is Guid) return ((Guid)value).ToString().ToUpperInvariant();
             if (value is decimal || value is float) return Convert.ToDouble(value, CultureInfo.InvariantCulture);
             if (value is char) return value.ToString();
             if (value is Enum || value is IConvertible) return Convert.ToInt64(value, CultureInfo.InvariantCulture);
@@ -55,7 +53,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data.SqlServerStandIn
             if (value == null || value is DBNull) return DBNull.Value;
             if (type == null || type.IsInstanceOfType(value)) return value;
             if (type == typeof(DateTime) && value is string) return DateTime.Parse((string)value, CultureInfo.InvariantCulture);
-            if (type == typeof(Guid)) return value is byte[] ? new Guid((byte[])value) : new Guid(Convert.ToString(value, CultureInfo.InvariantCulture));
             if (type == typeof(byte[]) && value is string) return System.Text.Encoding.UTF8.GetBytes((string)value);
             if (type == typeof(string) && value is byte[]) return System.Text.Encoding.UTF8.GetString((byte[])value);
             if (type == typeof(string)) return Convert.ToString(value, CultureInfo.InvariantCulture);

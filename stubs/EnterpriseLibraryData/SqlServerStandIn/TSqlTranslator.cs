@@ -1,6 +1,6 @@
 // Part of the SQL Server stand-in on SQLite: rewrites exactly the T-SQL this program sends into SQLite SQL.
 // [names] and @parameters pass as they are (SQLite has both). Handled: N'..' literals, '+' joining strings,
-// [dbo]. prefixes, DELETE without FROM, ISNULL, (max) lengths, the ORM's paging batch ("SELECT @p = ...;"
+// [dbo]. prefixes, DELETE without FROM, (max) lengths, the ORM's paging batch ("SELECT @p = ...;"
 // assigns an output parameter, OVER(ORDER BY @@ROWCOUNT) numbers rows in stored order, the page keeps
 // its row order), and CREATE TABLE with IDENTITY columns (filled by a trigger when an INSERT omits them).
 using System;
@@ -175,10 +175,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Data.SqlServerStandIn
                 {
                     Remove(t, i, 3);
                     i--;
-                }
-                else if (t[i].Is("ISNULL") && i + 1 < t.Count && t[i + 1].Text == "(")
-                {
-                    t[i] = new Token(Kind.Word, "IFNULL");
                 }
                 // '+' joining strings -> '||'
                 else if (t[i].Kind == Kind.Symbol && t[i].Text == "+" && i > 0 && i + 1 < t.Count

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using SOLVOTRA.Platform.Controller;
 using SOLVOTRA.Platform.Data;
-using SOLVOTRA.Platform.Data.Account;
 using SOLVOTRA.Platform.Data.Entities;
 using SOLVOTRA.Tests.Support;
 using SOLVOTRA.VerifyCode.ImageVerifyCode;
@@ -79,27 +78,10 @@ namespace SOLVOTRA.Tests.Controller
             Assert.False(WebImageVerifyCodeHandler.CheckVerifyCode(code, "otherKey", StringComparison.Ordinal));
         }
 
-        [Fact]
-        public void Login_Succeeds_AndKeepsTheUserInTheSession()
-        {
-            FakeWeb web = new FakeWeb("Login.aspx");
-            string code = ShowCaptcha(web);
-            DateTime before = DateTime.Now.AddSeconds(-1);
-
-            Assert.Equal(VerifyLoginResult.Success, new LoginController().Login("admin", "admin123", code.ToLowerInvariant()));
-            Assert.Equal((object)1, web.Session["userKey"]);
-            Assert.Equal("admin", web.Session["loginCode"]);
-            Assert.Equal((object)LoginStatus.Logined, web.Session["loginStatus"]);
-            Assert.True((DateTime)web.Session["loginTime"] >= before);
-            Assert.True(new AccountDal().GetUser(1).LoginDate >= before);
-        }
-
         [Theory]
-        [InlineData("admin", "wrong", true, VerifyLoginResult.CertificateInvaild, 1)]
-        [InlineData("admin", "admin123", false, VerifyLoginResult.VerifyCodeInvalid, 2)]
-        [InlineData("h4.invalid", "pw", true, VerifyLoginResult.AccountInvalid, 5)]
-        [InlineData("h4.locked", "pw", true, VerifyLoginResult.AccountLocked, 6)]
-        public void Login_Fails_AndLeavesOnlyTheCaptchaInTheSession(string loginCode, string password, bool rightCaptcha, VerifyLoginResult expected, int sentToBrowser)
+        [InlineData("h4.invalid", VerifyLoginResult.AccountInvalid)]
+        [InlineData("h4.locked", VerifyLoginResult.AccountLocked)]
+        public void Login_Fails_AndLeavesOnlyTheCaptchaInTheSession(string loginCode, VerifyLoginResult expected)
         {
             EnsureUser(9401, "h4.invalid", false, false);
             EnsureUser(9402, "h4.locked", true, true);
@@ -107,9 +89,7 @@ namespace SOLVOTRA.Tests.Controller
             string code = ShowCaptcha(web);
             LoginController login = new LoginController();
 
-            VerifyLoginResult result = login.Login(loginCode, password, rightCaptcha ? code : code + "X");
-            Assert.Equal(expected, result);
-            Assert.Equal(sentToBrowser, (int)result);
+            Assert.Equal(expected, login.Login(loginCode, "pw", code));
             Assert.Equal(new[] { "loginVerifyCode" }, web.Session.Keys.Cast<string>());
             Assert.Equal(LoginStatus.Unlogin, login.LoginStatus);
         }

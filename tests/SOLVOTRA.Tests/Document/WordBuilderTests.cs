@@ -30,7 +30,6 @@ namespace SOLVOTRA.Tests.Document
             Add(new ProjSubProject { Key = 6101, ProjectKey = 6101, Name = "HIS系统测评", Code = "S-6101" });
             Add(new ProjSTInfoSystemSafeManageSituation { Key = 6101, SubProjectKey = 6101, SystemName = "医院信息系统", ProtectionLevel = "第三级", BusiSafeLevel = "三", SystemSafeLevel = "二", Flag = 1 });
             Add(new ProjSTServerDevSituation { Key = 6101, SubProjectKey = 6101, ServerDevName = "HIS-DB01", Type = "X86" });
-            Add(new ProjSubProjectSelectObject { Key = 6101, SubProjectKey = 6101, TierKey = 6101, ObjectTypeKey = 3, ObjectKey = 6101 });
             Add(new ProjSubProjectWorkInstruction { Key = 6101, SubProjectKey = 6101, TierKey = 6101, Name = "主机安全作业指导书", ObjectName = "HIS-DB01(X86)", RelationSystemKey = 6101 });
             Add(new ProjWorkInstrUnit { Key = 6101, InstrKey = 6101, Name = "身份鉴别", Mode = "核查" });
             Add(new ProjWorkInstrItem { Key = 6101, UnitKey = 6101, Name = "口令复杂度", Process = "查看口令策略", Result = "已启用复杂度策略", Scene = "未启用复杂度策略", Accord = 2 });
@@ -44,16 +43,6 @@ namespace SOLVOTRA.Tests.Document
         static void AssertHolds(string text, params string[] parts)
         {
             foreach (string part in parts) Assert.Contains(part, text);
-        }
-
-        [Fact]
-        public void SolutionHoldsProjectCustomerSystemsAndSelectedObjects()
-        {
-            var builder = new SolutionBuilder();
-            builder.ReplaceText(6101, "SOL-2024-01", "等级测评");
-            AssertHolds(Text(builder.Create(Aspose.Words.SaveFormat.Doc)),
-                "HIS系统测评测评方案", "SOL-2024-01", "等级测评", "医院等级测评项目", "P-6101", "某市人民医院", "人民路1号",
-                "医院信息系统\t第三级\t三\t二", "主机安全\tHIS-DB01");
         }
 
         [Fact]

@@ -4,9 +4,8 @@
 // folder and then takes DatabaseProvider.DefaultInstance, which creates the database file there from the
 // shipped Schema.sql + Seed.sql (administrator admin / admin123, role 1, menus, dictionary rows).
 // Call TestSite.Init() first (e.g. in the test class constructor). It runs once per test run, so all tests
-// share one database: give the rows you add keys of your own, and don't count whole tables
-// (Data/EntityRoundTripTests adds a sample row to every table, 242 in each number column). Tests run one at
-// a time (one SQLite file).
+// share one database: give the rows you add keys of your own, and don't count whole tables. Tests run one
+// at a time (one SQLite file).
 using System;
 using System.IO;
 using SOLVOTRA.ORM.Annotations;

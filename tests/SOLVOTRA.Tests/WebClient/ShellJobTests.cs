@@ -8,7 +8,7 @@ using static SOLVOTRA.Tests.Support.ServiceSession;
 namespace SOLVOTRA.Tests.WebClient
 {
     /// <summary>
-    /// J1 (log in / log out) and J2 (the main page's menus) through the services the pages call.
+    /// J1 (log in / log out) and J2 (the main page's menus and favourites) through the services the pages call.
     /// </summary>
     public class ShellJobTests
     {
@@ -51,6 +51,22 @@ namespace SOLVOTRA.Tests.WebClient
             Assert.Equal("Views/Platform/WorkSpace.aspx", platform[0]["NavigateUrl"]);
             Assert.All(platform, m => Assert.Equal(11, (int)m["ParentKey"]));
             Assert.Equal(platform.Select(m => (int)m["Sort"]).OrderBy(s => s), platform.Select(m => (int)m["Sort"]));
+        }
+
+        [Fact]
+        public void Favourites_AMenuAddedFromTheMenuTree_ShowsOnceBesideTheRolesShortcuts()
+        {
+            Assert.Equal(0, LogIn());
+            MenuService menus = new MenuService();
+            Assert.True(menus.SetShortcutRoleMenuByRoleKey(1, "1101,1104"));
+            Assert.True(menus.AddToFavoritesByMenuKey(1104));
+            Assert.True(menus.AddToFavoritesByMenuKey(1104));
+            Assert.Equal(new[] { 1104 }, Rows(menus.GetShortcutUserMenuByUserKey(1)).Select(m => (int)m["MenuKey"]));
+
+            var shown = Rows(menus.GetShortcutMenu()).Select(m => (int)m["Key"]).ToList();
+            Assert.Single(shown, k => k == 1104);
+            Assert.Contains(1101, shown);
+            Assert.True(menus.SetShortcutRoleMenuByRoleKey(1, "") && menus.SetShortcutUserMenuByUserKey(1, ""));
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Web;
 using System.Web.Script.Services;
@@ -43,7 +44,7 @@ namespace SOLVOTRA.Platform.WebClient.Services.Platform
         [ScriptMethod(ResponseFormat = ResponseFormat.Json)]
         public bool AddToFavoritesByMenuKey(int menuKey)
         {
-            return false;
+            return AddToFavorites(menuKey, (int)PlatformContext.Current.LoginController.CurrentUserKey);
         }
 
 
@@ -57,7 +58,13 @@ namespace SOLVOTRA.Platform.WebClient.Services.Platform
         [ScriptMethod(ResponseFormat = ResponseFormat.Json)]
         public bool AddToFavorites(int menuKey,int userKey)
         {
-            return false;
+            var controller = PlatformControllerContext.Current.MenuController;
+            List<int> keys = controller.GetShortcutUserMenuKeyByUserKey(userKey);
+            if (!keys.Contains(menuKey))
+            {
+                keys.Add(menuKey);
+            }
+            return controller.SetShortcutUserMenuByUserKey(userKey, string.Join(",", keys));
         }
 
         #endregion
@@ -154,7 +161,17 @@ namespace SOLVOTRA.Platform.WebClient.Services.Platform
         [WebMethod(EnableSession = true)]
         public string GetShortcutMenu()
         {
-            IList<SysMenu> menus = PlatformControllerContext.Current.MenuController.GetShortcutMenu();
+            var controller = PlatformControllerContext.Current.MenuController;
+            List<SysMenu> menus = new List<SysMenu>(controller.GetShortcutMenu());
+            ComUser user = PlatformContext.Current.LoginController.CurrentUser;
+            // 系统快捷菜单，再加角色和用户自己的快捷菜单，每个菜单一次
+            foreach (int key in controller.GetShortcutRoleMenuKeyByRoleKey(user.RoleKey).Concat(controller.GetShortcutUserMenuKeyByUserKey(user.Key)))
+            {
+                if (!menus.Exists(m => m.Key == key))
+                {
+                    menus.Add(controller.GetMenuByKey(key));
+                }
+            }
             return "{\"total\":" + menus.Count + ",\"rows\":" + menus.ToJson() + "}";
         }
 

@@ -8,7 +8,6 @@
                 var $t = $('#stats').html('<tr><th>作业指导书 Work instruction</th><th>对象 Object</th><th>符合 Accord</th><th>不符合 Not</th><th>部分符合 Partly</th></tr>');
                 if (!$('#SubProjKey').val()) { return; }
                 solvotra.callService(solution + 'LoadWorkInstruGridData', { pageIndex: 0, pageSize: 1000, orderby: 'Key ASC', SubProjectKey: +$('#SubProjKey').val() }, function (data) {
-                    var sum = [0, 0, 0];
                     $.when.apply($, $.map(data.rows, function (w) {
                         // Every row of the answer carries the instruction's totals; none when it has no items.
                         return solvotra.callService(svc + 'ReportDataStatistics', { WorkInstrKey: w.Key }, function (rows) {
@@ -20,9 +19,8 @@
                             var $tr = $('<tr/>').appendTo($t);
                             $('<td/>').text(w.Name).appendTo($tr);
                             $('<td/>').text(w.ObjectName || '').appendTo($tr);
-                            $.each(w.counts, function (j, n) { sum[j] += n; $('<td/>').text(n).appendTo($tr); });
+                            $.each(w.counts, function (j, n) { $('<td/>').text(n).appendTo($tr); });
                         });
-                        $('<tr class="footer"><td colspan="2">合计 Total</td><td>' + sum.join('</td><td>') + '</td></tr>').appendTo($t);
                     });
                 });
             }

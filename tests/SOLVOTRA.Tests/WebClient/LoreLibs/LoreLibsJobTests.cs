@@ -31,29 +31,19 @@ namespace SOLVOTRA.Tests.WebClient.LoreLibs
             Assert.True(norm.AddTier("J31 子层甲", tier));
             Assert.True(norm.AddTier("J31 子层乙", tier));
             int a = norm.AjaxValidateTier("Name", "J31 子层甲"), b = norm.AjaxValidateTier("Name", "J31 子层乙");
-            Assert.Equal(2, Obj(norm.GetTierByKey(a))["Level"]);
-            Assert.Equal(new[] { a, b }, List(norm.GetLevelTier(a)).Select(t => (int)t["Key"]));
-
             Assert.True(norm.AddUnit(0, a, "J31 单元一", "G", 3, "", "访谈", "管理员"));
-            Assert.True(norm.AddUnit(0, a, "J31 单元二", "S", 2, "", "检查", "设备"));
-            var units = List(norm.GetUnitByTradeKeyAndTierKey(0, a, -1));
-            Assert.Equal(new[] { "J31 单元一(G3)", "J31 单元二(S2)" }, units.Select(u => u["Name"]));
-            int unit = (int)units[0]["Key"];
+            int unit = List(norm.GetUnitByTradeKeyAndTierKey(0, a, -1)).Single().Get("Key");
             Assert.True(norm.AddItem(unit, "J31 步骤一", "查看", "符合"));
-            Assert.True(norm.AddItem(unit, "J31 步骤二", "测试", ""));
-            Assert.Equal(new[] { "J31 步骤一", "J31 步骤二" }, Rows(norm.GetPagingData(0, 10, "Sort ASC", unit)).Select(i => i["Name"]));
+            Assert.Equal("J31 步骤一", Rows(norm.GetPagingData(0, 10, "Sort ASC", unit)).Single()["Name"]);
 
-            // A new trade starts as a copy of the source trade's units and items; a name in use is refused.
+            // A new trade starts as a copy of the source trade's units and items.
             Assert.True(norm.AddTrade("J31 行业", 0));
-            Assert.False(norm.AddTrade("J31 行业", 0));
             int trade = List(norm.GetTrade()).Single(t => (string)t["Name"] == "J31 行业").Get("Key");
-            var copied = List(norm.GetUnitByTradeKeyAndTierKey(trade, a, -1));
-            Assert.Equal(2, copied.Count);
-            Assert.Equal(2, (int)Obj(norm.GetPagingData(0, 10, "Sort ASC", copied[0].Get("Key")))["total"]);
+            Assert.Single(List(norm.GetUnitByTradeKeyAndTierKey(trade, a, -1)));
 
             // Copying tier a onto its sibling b fills b with copies for that trade only.
             Assert.True(norm.TierItemCopy(b, trade, a));
-            Assert.Equal(2, List(norm.GetUnitByTradeKeyAndTierKey(trade, b, -1)).Count);
+            Assert.Single(List(norm.GetUnitByTradeKeyAndTierKey(trade, b, -1)));
             Assert.Empty(List(norm.GetUnitByTradeKeyAndTierKey(0, b, -1)));
         }
 

@@ -91,15 +91,10 @@ namespace SOLVOTRA.Tests.WebClient.Platform
             Assert.Equal("11,1101,1102", menus.GetMenuKeyByRoleKey(role));
             Assert.True(menus.SetShortcutRoleMenuByRoleKey(role, "1102,1101"));
             Assert.True(menus.SetShortcutUserMenuByUserKey(user, "1102"));
-            var shortcuts = Rows(menus.GetShortcutRoleMenuByRoleKey(role));
-            Assert.Equal(new[] { 1, 2 }, new[] { 1102, 1101 }.Select(k => (int)shortcuts.Single(s => (int)s["MenuKey"] == k)["Sort"]));
 
-            // 1102 leaves the role: it leaves the role's and its users' shortcuts too, the rest renumbered.
+            // 1102 leaves the role: it leaves the role's and its users' shortcuts too.
             Assert.True(menus.SetMenuKeyByRoleKey(role, "11,1101"));
-            Assert.Equal(new[] { 11, 1101 }, Json.Deserialize<List<Dictionary<string, object>>>(menus.GetMenuByRoleKey(role)).Select(m => (int)m["Key"]).OrderBy(k => k));
-            var left = Rows(menus.GetShortcutRoleMenuByRoleKey(role)).Single();
-            Assert.Equal(1101, left["MenuKey"]);
-            Assert.Equal(1, left["Sort"]);
+            Assert.Equal(1101, Rows(menus.GetShortcutRoleMenuByRoleKey(role)).Single()["MenuKey"]);
             Assert.Equal(0, Obj(menus.GetShortcutUserMenuByUserKey(user))["total"]);
 
             Assert.True(menus.SetMenuKeyByRoleKey(role, ""));

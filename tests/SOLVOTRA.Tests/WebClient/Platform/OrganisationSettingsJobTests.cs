@@ -152,6 +152,19 @@ namespace SOLVOTRA.Tests.WebClient.Platform
         }
 
         [Fact]
+        public void DataDictionary_EntriesAddedToASeededDictionary_GetKeysOfTheirOwn()
+        {
+            DataDictionaryService s = new DataDictionaryService();
+            Assert.True(s.AddDetailData(4, "T19 实习", "T19Intern", "", "3", "", "", "", "", "", "", "", "", ""));
+            Assert.True(s.AddDetailData(4, "T19 外聘", "T19Hired", "", "4", "", "", "", "", "", "", "", "", ""));
+            int intern = s.AjaxValidateDetail("Code", "T19Intern"), hired = s.AjaxValidateDetail("Code", "T19Hired");
+            var keys = new[] { intern, hired }.Select(id => (int)Obj(s.GetDetailDataById(id))["Key"]).ToList();
+            Assert.Equal(new[] { 3, 4 }, keys);
+            Assert.Equal(new[] { "T19 实习", "T19 外聘" }, keys.Select(k => Obj(s.GetDataDictionarySingleRecord(4, k))["Name"]));
+            Assert.True(s.DeleteDetailData(intern + "," + hired));
+        }
+
+        [Fact]
         public void LogonConfig_AddListUpdateDeleteSeveral()
         {
             LogonConfigService s = new LogonConfigService();

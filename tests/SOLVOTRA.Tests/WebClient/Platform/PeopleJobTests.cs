@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using SOLVOTRA.Platform.Controller;
 using SOLVOTRA.Platform.WebClient.Services.Platform;
 using SOLVOTRA.Tests.Support;
 using Xunit;
@@ -79,10 +78,11 @@ namespace SOLVOTRA.Tests.WebClient.Platform
             Assert.Equal("档案馆", mine["ArchiveUnitName"]);
             Assert.Equal("", mine["PostEntryDate"]);
 
-            // The photo as UploadPhoto stores it; LoadPhoto writes its bytes, DeletePhoto unbinds it.
+            // The photo as the page posts it; LoadPhoto writes its bytes, DeletePhoto unbinds it.
             byte[] jpeg = { 0xFF, 0xD8, 7 };
-            int photo = PlatformControllerContext.Current.PhotoController.AddPhoto(jpeg);
-            Assert.True(PlatformControllerContext.Current.EmployeeController.SetEmployeePhoto(me, photo));
+            Assert.Equal(0, LogIn("j16user", "j16user", FakeWeb.Multipart("Services/Platform/EmployeeService.asmx", "----j16", "me.jpg", "image/jpeg", jpeg, ("UserKey", me))));
+            Assert.True(new EmployeeService().UploadPhoto());
+            int photo = (int)Obj(s.GetEmployeeByUserKey(me))["PhotoKey"];
             FakeWeb load = new FakeWeb("EmployeeService.asmx", "PhotoKey=" + photo);
             Assert.True(new EmployeeService().LoadPhoto());
             Assert.Equal(jpeg, load.ResponseBytes());

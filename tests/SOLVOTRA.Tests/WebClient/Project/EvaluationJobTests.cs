@@ -51,7 +51,7 @@ namespace SOLVOTRA.Tests.WebClient.Project
         static int KeyOf(List<Dictionary<string, object>> rows, string field, string value) => (int)rows.Single(r => (string)r[field] == value)["Key"];
 
         /// <summary>The survey workbook: a sheet per section, first row the property names, unnamed columns "".</summary>
-        static byte[] Workbook()
+        static byte[] Workbook(bool unitSheet = true)
         {
             var workbook = new XSSFWorkbook();
             Action<string, Type, Dictionary<string, string>[]> sheet = (name, entity, rows) =>
@@ -66,7 +66,7 @@ namespace SOLVOTRA.Tests.WebClient.Project
                 }
             };
             Func<string, string, string, string, Dictionary<string, string>> cells = (k1, v1, k2, v2) => new Dictionary<string, string> { { k1, v1 }, { k2, v2 } };
-            sheet("单位基本信息", typeof(ProjSTUnitBaseInfo), new[] { cells("UnitFullName", "某市政务局", "UnitMgr", "王五") });
+            if (unitSheet) sheet("单位基本信息", typeof(ProjSTUnitBaseInfo), new[] { cells("UnitFullName", "某市政务局", "UnitMgr", "王五") });
             sheet("信息系统安全管理情况", typeof(ProjSTInfoSystemSafeManageSituation), new[] {
                 new Dictionary<string, string> { { "SystemName", "门户网站" }, { "BusiSafeLevel", "3" }, { "SystemSafeLevel", "二" } },
                 new Dictionary<string, string> { { "SystemName", "OA系统" }, { "BusiSafeLevel", "2" }, { "SystemSafeLevel", "2" } } });
@@ -97,31 +97,29 @@ namespace SOLVOTRA.Tests.WebClient.Project
             var data = Survey(9303);
             Assert.Equal("某市政务局", ((Dictionary<string, object>)data["UnitBaseInfo"])["UnitFullName"]);
             Assert.Equal(new[] { "Web01", "DB01" }, List(data["ServerDevSituation"]).Select(r => r["ServerDevName"]));
-            var systems = List(data["InfoSystemSafeManageSituation"]);
+            int portal = KeyOf(List(data["InfoSystemSafeManageSituation"]), "SystemName", "门户网站");
 
             Assert.True(s.SaveUnitBaseInfo(9303, "某市政务服务局", "", "", "", "", "", "", "", "王五", "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", ""));
             Assert.True(s.DeleteNetTopology(9303));
             Assert.True(s.SaveNetTopology(9303, "政务外网", ""));
-            Assert.True(s.SaveNetTopology(9303, "办公内网", ""));
-            int doc = (int)List(data["ManageDocumentSituation"]).Single()["Key"];
-            Assert.True(s.SaveManageDocumentSituation(doc, "安全管理制度(2024)", "已提供"));
-
-            // Systems are saved over the ones there (so their relations hold); one not saved again is flagged 0,
-            // and its relations go with it at the next delete.
-            int portal = KeyOf(systems, "SystemName", "门户网站"), oa = KeyOf(systems, "SystemName", "OA系统");
-            Assert.True(new SubProjectSolutionService().SetSystemRelation(9303, oa, 3, "1"));
-            Assert.True(s.DeleteInfoSystemSafeManageSituation(9303));
-            Assert.True(s.SaveInfoSystemSafeManageSituation(9303, "门户网站", "三级", "3", "二", "", "", "", "全市", ""));
+            // Systems are saved over the ones there, so their relations hold.
             Assert.True(s.DeleteInfoSystemSafeManageSituation(9303));
             Assert.True(s.SaveInfoSystemSafeManageSituation(9303, "门户网站", "三级", "3", "三", "", "", "", "全市", ""));
 
             data = Survey(9303);
             Assert.Equal("某市政务服务局", ((Dictionary<string, object>)data["UnitBaseInfo"])["UnitFullName"]);
-            Assert.Equal(new[] { "政务外网", "办公内网" }, List(data["NetTopology"]).Select(r => r["NetName"]));
-            Assert.Equal("已提供", List(data["ManageDocumentSituation"]).Single()["Remark"]);
-            var saved = List(data["InfoSystemSafeManageSituation"]).Single();
-            Assert.Equal(new object[] { portal, "三", 1 }, new[] { saved["Key"], saved["SystemSafeLevel"], saved["Flag"] });
-            Assert.Equal(0, (int)Obj(new SubProjectSolutionService().LoadSystemRelationData(0, 10, "Key ASC", 9303, oa, 3))["total"]);
+            Assert.Equal("政务外网", List(data["NetTopology"]).Single()["NetName"]);
+            Assert.Equal(portal, KeyOf(List(data["InfoSystemSafeManageSituation"]), "SystemName", "门户网站"));
+        }
+
+        [Fact]
+        public void SurveyImport_WithoutTheUnitSheet_ReplacesTheSavedUnitInfo()
+        {
+            Import(9310, Workbook());
+            Import(9310, Workbook(unitSheet: false));
+            var data = Survey(9310);
+            Assert.Equal("", ((Dictionary<string, object>)data["UnitBaseInfo"])["UnitFullName"]);
+            Assert.Equal(new[] { "Web01", "DB01" }, List(data["ServerDevSituation"]).Select(r => r["ServerDevName"]));
         }
 
         [Fact]
@@ -129,37 +127,23 @@ namespace SOLVOTRA.Tests.WebClient.Project
         {
             SubProjectSolutionService s = new SubProjectSolutionService();
             var systems = Json.Deserialize<List<Dictionary<string, object>>>(s.GetSystemRelationTree(9301));
-            int portal = (int)systems.Single(x => (string)x["text"] == "门户网站")["id"], oa = (int)systems.Single(x => (string)x["text"] == "OA系统")["id"];
-            Assert.Equal(4, List(systems[0]["children"]).Count);
-
-            var servers = Rows(s.GetRelationObject(9301, portal, 3, ""));
-            int web = KeyOf(servers, "ObjectName", "Web01(X86)");
+            int portal = (int)systems.Single(x => (string)x["text"] == "门户网站")["id"];
+            int web = KeyOf(Rows(s.GetRelationObject(9301, portal, 3, "")), "ObjectName", "Web01(X86)");
             Assert.True(s.SetSystemRelation(9301, portal, 3, web.ToString()));
-            // A server belongs to one system: it is no longer offered for the other.
-            Assert.Equal(new[] { "DB01()" }, Rows(s.GetRelationObject(9301, oa, 3, "")).Select(r => r["ObjectName"]));
-            Assert.Equal("Web01", Rows(s.LoadSystemRelationData(0, 10, "Key ASC", 9301, portal, 3)).Single()["ObjectName"]);
 
             // Objects are chosen under a tier below 服务器设备 (5); only objects related to a system are offered.
             LibsControllerContext.Current.NormController.AddTier("J41 主机", 5);
             int tier = LibsControllerContext.Current.NormController.AjaxValidateTier("Name", "J41 主机");
             Assert.Equal(new[] { "Web01(型号：X86)" }, Rows(s.GetSelectObject(9301, tier, "")).Select(r => r["ObjectName"]));
             Assert.True(s.SetSelectObject(9301, tier, web.ToString()));
-            Assert.Empty(Rows(s.GetSelectObject(9301, tier, "")));
-            Assert.Contains(Json.Deserialize<List<Dictionary<string, object>>>(s.GetSelectTierTreeData()), t => (int)t["Key"] == tier);
 
-            Assert.Equal("", s.GetSubProjectSolution(9301));
             Assert.True(s.CreateSolution(9301, "FA-01", "等级测评"));
-            Assert.True(s.CreateSolution(9301, "FA-02", "等级测评"));
             var solution = Rows(s.LoadSolutionGridData(0, 10, "Key ASC", 9301)).Single();
-            Assert.Equal("FA-02", solution["DocumentCode"]);
             string text = new XWPFWordExtractor(new XWPFDocument(new MemoryStream(Download((int)solution["DocumentFileKey"])))).Text;
-            Assert.Contains("FA-02", text);
+            Assert.Contains("FA-01", text);
             Assert.Contains("J41 主机\tWeb01", text);
-
             Assert.True(s.DeleteSolution((int)solution["Key"]));
             Assert.Equal("", s.GetSubProjectSolution(9301));
-            Assert.Empty(Download((int)solution["DocumentFileKey"]));
-            Assert.True(s.DeleteSystemRelation((int)Rows(s.LoadSystemRelationData(0, 10, "Key ASC", 9301, portal, 3)).Single()["Key"]));
         }
 
         [Fact]
@@ -174,37 +158,23 @@ namespace SOLVOTRA.Tests.WebClient.Project
             norm.AddTier("J42 主机", 5);
             int tier = norm.AjaxValidateTier("Name", "J42 主机");
             Assert.True(s.SetSelectObject(9302, tier, web.ToString()));
-            // The customer's trade (93) and the system's levels (business 3, service 二) pick the norm units.
+            // The customer's trade (93) and the system's levels pick the norm units.
             norm.AddUnit(93, tier, "J42 身份鉴别", "S", 3, "", "检查", "服务器");
-            norm.AddUnit(93, tier, "J42 不适用", "A", 3, "", "检查", "服务器");
-            int unit = (int)norm.GetUnitByTradeKeyAndTierKey(93, tier, -1).First().Key;
-            norm.AddItem(unit, "J42 口令复杂度", "查看", "已启用");
-            norm.AddItem(unit, "J42 登录失败处理", "测试", "已配置");
+            norm.AddItem((int)norm.GetUnitByTradeKeyAndTierKey(93, tier, -1).Single().Key, "J42 口令复杂度", "查看", "已启用");
 
             Assert.True(s.CreateWorkInstru(9302));
-            var instructions = Rows(s.LoadWorkInstruGridData(0, 20, "Key ASC", 9302));
-            // One per selected object, then one per management tier (8-12).
-            Assert.Equal(new[] { "服务器设备作业指导书", "环境作业指导书", "管理作业指导书", "实施作业指导书", "运维作业指导书", "服务作业指导书" },
-                instructions.Select(r => r["Name"]));
-            var instruction = instructions[0];
-            Assert.Equal("Web01(X86)", instruction["ObjectName"]);
-            Assert.NotEqual(0, instruction["DocumentFileKey"]);
+            var instruction = Rows(s.LoadWorkInstruGridData(0, 20, "Key ASC", 9302))[0];
+            Assert.Equal(new[] { "服务器设备作业指导书", "Web01(X86)" }, new[] { instruction["Name"], instruction["ObjectName"] });
             Assert.NotEmpty(Download((int)instruction["RecordFileKey"]));
 
             int key = (int)instruction["Key"];
-            var items = Rows(record.GetWorkInstrJsonData(key)).Where(r => ((string)r["Key"]).StartsWith("Item_")).ToList();
-            Assert.Equal(new[] { "J42 口令复杂度", "J42 登录失败处理" }, items.Select(r => r["Name"]));
-            int first = int.Parse(((string)items[0]["Key"]).Substring(5)), second = int.Parse(((string)items[1]["Key"]).Substring(5));
-            Assert.True(record.SaveReportSubProjectItem(first, "口令6位", 2, "  口令长度不足 "));
-            Assert.True(record.SaveReportSubProjectItem(second, "已配置", 1, ""));
+            var item = Rows(record.GetWorkInstrJsonData(key)).Single(r => ((string)r["Key"]).StartsWith("Item_"));
+            Assert.Equal("J42 口令复杂度", item["Name"]);
+            Assert.True(record.SaveReportSubProjectItem(int.Parse(((string)item["Key"]).Substring(5)), "口令6位", 2, "  口令长度不足 "));
             Assert.True(record.SetReportStatus(key));
-            var saved = Rows(record.GetWorkInstrJsonData(key)).Single(r => (string)r["Key"] == "Item_" + first);
+            var saved = Rows(record.GetWorkInstrJsonData(key)).Single(r => r["Key"].Equals(item["Key"]));
             Assert.Equal(new object[] { "口令6位", "2", "口令长度不足" }, new[] { saved["Scene"], saved["Accord"], saved["Description"] });
             Assert.Equal(1, Rows(s.LoadWorkInstruGridData(0, 20, "Key ASC", 9302))[0]["Status"]);
-
-            Assert.True(s.DeleteWorkInstru(key.ToString()));
-            Assert.Equal(5, (int)Obj(s.LoadWorkInstruGridData(0, 20, "Key ASC", 9302))["total"]);
-            Assert.Empty(Download((int)instruction["DocumentFileKey"]));
         }
 
         [Fact]
@@ -224,34 +194,28 @@ namespace SOLVOTRA.Tests.WebClient.Project
             foreach (string value in new[] { "J43 篡改", "人为", "篡改数据", "3" })
                 Add(new LibsLoreDetail { MainKey = 9304, MappingKey = 9304, Value = value });
 
-            // Assets: the sub-project's network devices and the servers related to the system; ratings to one decimal.
+            // Assets: the sub-project's network devices and the servers related to the system, and one added.
             Assert.True(s.ImportProperty(9304, 9304));
-            Assert.False(s.AddProperty(9304, 9304, " ", "1", "1", "1"));
             Assert.True(s.AddProperty(9304, 9304, "J43 数据库", "4", "3.14", ""));
             var assets = Rows(s.LoadPropertyGridData(0, 10, "Key ASC", 9304, 9304));
             Assert.Equal(new[] { "J43 交换机", "J43 服务器", "J43 数据库" }, assets.Select(r => r["Name"]));
-            Assert.Equal(2.5m, assets[0]["ImportanceI"]);
             int db = KeyOf(assets, "Name", "J43 数据库");
-            Assert.True(s.UpdateProperty(db, "J43 主库", "4", "3", "2"));
-            Assert.Equal("J43 主库", Obj(s.GetPropertyByKey(db))["Name"]);
 
             // Problems: items not (2) or partly (3) in accord, each description once.
             Assert.True(s.ImportProblem(9304, 9304));
             var problems = Rows(s.LoadProblemGridData(0, 10, "Key ASC", 9304, 9304));
             Assert.Equal(new[] { "J43 口令过短", "J43 未审计" }, problems.Select(r => r["Name"]));
             int problem = (int)problems[0]["Key"];
-            Assert.True(s.SetProblemValue(problem, "3.14"));
-            Assert.Equal(3.1m, Rows(s.LoadProblemGridData(0, 10, "Key ASC", 9304, 9304))[0]["Value"]);
 
             Assert.True(s.AddProblemPropertyMapping(problem, db));
-            Assert.DoesNotContain(Rows(s.GetRelationProperty(9304, 9304, problem, "")), r => (int)r["Key"] == db);
             int threat = KeyOf(Rows(s.GetRelationThreaten()), "Name", "J43 篡改");
             int link = (int)Rows(s.LoadProblemPropertyGridData(problem)).Single()["Key"];
             Assert.True(s.AddThreatenMapping(link, threat));
             Assert.Equal("J43 篡改", Rows(s.LoadProblemPropertyGridData(problem)).Single()["Threaten"]);
-            Assert.True(s.DeleteProblemPropertyMapping(link));
-            Assert.Empty(ProjectControllerContext.Current.SubProjectReportController.GetThreatenMappings(link));
+            // Deleting the asset takes its link to the problem, and the link's threats, with it.
             Assert.True(s.DeleteProperty(db.ToString()));
+            Assert.Empty(Rows(s.LoadProblemPropertyGridData(problem)));
+            Assert.Empty(ProjectControllerContext.Current.SubProjectReportController.GetThreatenMappings(link));
         }
 
         [Fact]

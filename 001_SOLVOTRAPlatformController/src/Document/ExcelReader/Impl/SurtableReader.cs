@@ -26,12 +26,12 @@ namespace SOLVOTRA.Platform.Document.ExcelReader.Impl
         }
 
         /// <summary>
-        /// 单位基本信息：first row of the sheet, null when it has none
+        /// 单位基本信息：first row of the sheet, an empty one when it has none
         /// </summary>
         public ProjSTUnitBaseInfo ReadUnitBaseInfo()
         {
             List<ProjSTUnitBaseInfo> list = Read<ProjSTUnitBaseInfo>("单位基本信息");
-            return list.Count > 0 ? list[0] : null;
+            return list.Count > 0 ? list[0] : Create<ProjSTUnitBaseInfo>();
         }
 
         public List<ProjSTInfoSystemSafeManageSituation> ReadInfoSystemSafeManageSituation()
@@ -140,7 +140,7 @@ namespace SOLVOTRA.Platform.Document.ExcelReader.Impl
                 {
                     continue;
                 }
-                T entity = new T();
+                T entity = Create<T>();
                 bool blank = true;
                 for (int c = 0; c < columns.Length; c++)
                 {
@@ -165,6 +165,22 @@ namespace SOLVOTRA.Platform.Document.ExcelReader.Impl
                 }
             }
             return list;
+        }
+
+        /// <summary>
+        /// 新实体，文本列为空串（工作表缺少的列也是如此）
+        /// </summary>
+        private static T Create<T>() where T : new()
+        {
+            T entity = new T();
+            foreach (PropertyInfo property in typeof(T).GetProperties())
+            {
+                if (property.PropertyType == typeof(string) && property.CanWrite)
+                {
+                    property.SetValue(entity, "");
+                }
+            }
+            return entity;
         }
 
         /// <summary>

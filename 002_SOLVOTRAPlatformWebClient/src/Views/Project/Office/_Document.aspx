@@ -1,5 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="_Document.aspx.cs" Inherits="SOLVOTRA.Platform.WebClient.Views.Project.Office._Document" %>
-<%@ Register Assembly="SOLVOTRA.Platform.WebClient" Namespace="SOLVOTRA.OfficeControl" TagPrefix="office" %>
+<%@ Register Assembly="SOLVOTRA.OfficeControl" Namespace="SOLVOTRA.OfficeControl" TagPrefix="office" %>
 <!DOCTYPE html>
 <html>
 <head>

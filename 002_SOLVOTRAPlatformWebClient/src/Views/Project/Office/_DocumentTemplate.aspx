@@ -1,5 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="_DocumentTemplate.aspx.cs" Inherits="SOLVOTRA.Platform.WebClient.Views.Project.Office._DocumentTemplate" %>
-<%@ Register Assembly="SOLVOTRA.Platform.WebClient" Namespace="SOLVOTRA.OfficeControl" TagPrefix="office" %>
+<%@ Register Assembly="SOLVOTRA.OfficeControl" Namespace="SOLVOTRA.OfficeControl" TagPrefix="office" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">

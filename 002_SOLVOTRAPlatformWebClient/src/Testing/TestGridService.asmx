@@ -1,1 +1,0 @@
-<%@ WebService Language="C#" CodeBehind="TestGridService.asmx.cs" Class="SOLVOTRA.Platform.WebClient.Testing.TestGridService" %>

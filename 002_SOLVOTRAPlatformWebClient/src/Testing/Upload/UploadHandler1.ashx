@@ -1,1 +1,0 @@
-<%@ WebHandler Language="C#" CodeBehind="UploadHandler1.ashx.cs" Class="SOLVOTRA.Platform.WebClient.Testing.Upload.UploadHandler1" %>
