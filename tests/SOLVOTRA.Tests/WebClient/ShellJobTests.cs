@@ -66,6 +66,12 @@ namespace SOLVOTRA.Tests.WebClient
             var shown = Rows(menus.GetShortcutMenu()).Select(m => (int)m["Key"]).ToList();
             Assert.Single(shown, k => k == 1104);
             Assert.Contains(1101, shown);
+
+            // A favourite whose menu has since been deleted is left out.
+            Assert.True(menus.AddMenu("Fav 临时", "FavTemp", "Views/Platform/Welcome.aspx", 1, 11, 0, ""));
+            int temp = menus.AjaxValidate("Code", "FavTemp");
+            Assert.True(menus.AddToFavoritesByMenuKey(temp) && menus.DeleteMenu(temp));
+            Assert.DoesNotContain(temp, Rows(menus.GetShortcutMenu()).Select(m => (int)m["Key"]));
             Assert.True(menus.SetShortcutRoleMenuByRoleKey(1, "") && menus.SetShortcutUserMenuByUserKey(1, ""));
         }
     }

@@ -164,12 +164,13 @@ namespace SOLVOTRA.Platform.WebClient.Services.Platform
             var controller = PlatformControllerContext.Current.MenuController;
             List<SysMenu> menus = new List<SysMenu>(controller.GetShortcutMenu());
             ComUser user = PlatformContext.Current.LoginController.CurrentUser;
-            // 系统快捷菜单，再加角色和用户自己的快捷菜单，每个菜单一次
+            // 系统快捷菜单，再加角色和用户自己的快捷菜单，每个菜单一次；已删除的菜单不列出
             foreach (int key in controller.GetShortcutRoleMenuKeyByRoleKey(user.RoleKey).Concat(controller.GetShortcutUserMenuKeyByUserKey(user.Key)))
             {
-                if (!menus.Exists(m => m.Key == key))
+                SysMenu menu = menus.Exists(m => m.Key == key) ? null : controller.GetMenuByKey(key);
+                if (menu != null)
                 {
-                    menus.Add(controller.GetMenuByKey(key));
+                    menus.Add(menu);
                 }
             }
             return "{\"total\":" + menus.Count + ",\"rows\":" + menus.ToJson() + "}";
