@@ -115,7 +115,7 @@ namespace SOLVOTRA.Platform.Controller.Business
             contract.IntoFileCode = IntoFileCode;
             contract.IntoFileDate = Convert.ToDateTime(IntoFileDate);
             contract.ContractType = Convert.ToByte(ContractType);
-            contract.ContractSum = Convert.ToInt32(ContractSum);
+            contract.ContractSum = Convert.ToInt32(Convert.ToDecimal(ContractSum));
             contract.WritersKey = WritersKey;
             contract.SignKey = SignKey;
             contract.SignDate = Convert.ToDateTime(SignDate);
@@ -180,7 +180,7 @@ namespace SOLVOTRA.Platform.Controller.Business
             contract.IntoFileCode = IntoFileCode;
             contract.IntoFileDate = Convert.ToDateTime(IntoFileDate);
             contract.ContractType = Convert.ToByte(ContractType);
-            contract.ContractSum = Convert.ToInt32(ContractSum);
+            contract.ContractSum = Convert.ToInt32(Convert.ToDecimal(ContractSum));
             contract.WritersKey = WritersKey;
             contract.SignKey = SignKey;
             contract.SignDate = Convert.ToDateTime(SignDate);
