@@ -46,6 +46,7 @@ namespace SOLVOTRA.Platform.Controller.Business
         }
         EntityObjectAccessor<EmpEmployee> EmployDal = new EntityObjectAccessor<EmpEmployee>();
         EntityObjectAccessor<BusiCustomer> EmployeeDal = new EntityObjectAccessor<BusiCustomer>();
+        private static readonly object addCustomerLock = new object();
         private EntityObjectAccessor<BusiInfoSystem> infosystemDal;
         public EntityObjectAccessor<BusiInfoSystem> InfosystermDal
         {
@@ -122,6 +123,8 @@ namespace SOLVOTRA.Platform.Controller.Business
                                 string Remark
             )
         {
+            lock (addCustomerLock)
+            {
             PlatformData.Entities.BusiCustomer customer = this.CustomerDal.EntitiesAccessor.CreateEntity();
             customer.Key = Convert.ToInt32(this.CustomerDal.GetMaxValue("Key")) + 1;
             customer.Code = Convert.ToString(customer.Key);
@@ -144,6 +147,7 @@ namespace SOLVOTRA.Platform.Controller.Business
             customer.Remark = Remark;
             int n = customerDal.EntitiesAccessor.AddEntity(customer);
             return n > 0;
+            }
         }
 
         public bool UpdateCustomer(
