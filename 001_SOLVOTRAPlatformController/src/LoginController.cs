@@ -45,29 +45,25 @@ namespace SOLVOTRA.Platform.Controller
         /// </returns>
         public VerifyLoginResult Login(string loginCode, string password, string verifyCode)
         {
-            // Checks run in a fixed order: password, then captcha, then whether the account is
+            // Checks run in a fixed order: captcha, then password, then whether the account is
             // valid, then whether it is locked. The first failure decides the result, and session
             // state is written only when every check passes.
-            VerifyLoginResult result = VerifyLoginResult.CertificateInvaild;
-            if (AccountDal.VerifyLogin(loginCode, password))
+            // The captcha is checked against the session entry named by the configured login
+            // verify code key, compared case-insensitively.
+            string verifyCodeId = PlatformContext.Current.SystemConfiguration.LoginVerifyCodeKey;
+            VerifyLoginResult result = VerifyCodeValidity(verifyCode, verifyCodeId) ? VerifyLoginResult.CertificateInvaild : VerifyLoginResult.VerifyCodeInvalid;
+            if (result == VerifyLoginResult.CertificateInvaild && AccountDal.VerifyLogin(loginCode, password))
             {
-                // The captcha is checked against the session entry named by the configured login
-                // verify code key, compared case-insensitively.
-                string verifyCodeId = PlatformContext.Current.SystemConfiguration.LoginVerifyCodeKey;
-                result = VerifyCodeValidity(verifyCode, verifyCodeId) ? VerifyLoginResult.Success : VerifyLoginResult.VerifyCodeInvalid;
+                ComUser user = AccountDal.GetUser(loginCode);
+                result = user.IsValid ? VerifyLoginResult.Success : VerifyLoginResult.AccountInvalid;
                 if (result == VerifyLoginResult.Success)
                 {
-                    ComUser user = AccountDal.GetUser(loginCode);
-                    result = user.IsValid ? VerifyLoginResult.Success : VerifyLoginResult.AccountInvalid;
+                    result = user.IsLocked ? VerifyLoginResult.AccountLocked : VerifyLoginResult.Success;
                     if (result == VerifyLoginResult.Success)
                     {
-                        result = user.IsLocked ? VerifyLoginResult.AccountLocked : VerifyLoginResult.Success;
-                        if (result == VerifyLoginResult.Success)
-                        {
-                            // Calls the protected Login(int, string) overload, which writes the
-                            // session state and records the login date.
-                            Login(user.Key, loginCode);
-                        }
+                        // Calls the protected Login(int, string) overload, which writes the
+                        // session state and records the login date.
+                        Login(user.Key, loginCode);
                     }
                 }
             }
@@ -87,24 +83,20 @@ namespace SOLVOTRA.Platform.Controller
         /// </returns>
         public VerifyLoginResult Login(int key, string password, string verifyCode)
         {
-            VerifyLoginResult result = VerifyLoginResult.CertificateInvaild;
-            if (AccountDal.VerifyLogin(key, password))
+            string verifyCodeId = PlatformContext.Current.SystemConfiguration.LoginVerifyCodeKey;
+            VerifyLoginResult result = VerifyCodeValidity(verifyCode, verifyCodeId) ? VerifyLoginResult.CertificateInvaild : VerifyLoginResult.VerifyCodeInvalid;
+            if (result == VerifyLoginResult.CertificateInvaild && AccountDal.VerifyLogin(key, password))
             {
-                string verifyCodeId = PlatformContext.Current.SystemConfiguration.LoginVerifyCodeKey;
-                result = VerifyCodeValidity(verifyCode, verifyCodeId) ? VerifyLoginResult.Success : VerifyLoginResult.VerifyCodeInvalid;
+                ComUser user = AccountDal.GetUser(key);
+                result = user.IsValid ? VerifyLoginResult.Success : VerifyLoginResult.AccountInvalid;
                 if (result == VerifyLoginResult.Success)
                 {
-                    ComUser user = AccountDal.GetUser(key);
-                    result = user.IsValid ? VerifyLoginResult.Success : VerifyLoginResult.AccountInvalid;
+                    result = user.IsLocked ? VerifyLoginResult.AccountLocked : VerifyLoginResult.Success;
                     if (result == VerifyLoginResult.Success)
                     {
-                        result = user.IsLocked ? VerifyLoginResult.AccountLocked : VerifyLoginResult.Success;
-                        if (result == VerifyLoginResult.Success)
-                        {
-                            // Calling with only the user key leaves CurrentLoginCode null in the
-                            // session.
-                            Login(key);
-                        }
+                        // Calling with only the user key leaves CurrentLoginCode null in the
+                        // session.
+                        Login(key);
                     }
                 }
             }
