@@ -64,6 +64,7 @@ namespace SOLVOTRA.Platform.Controller.LoreLibs
         public string GetLoreByNodeKey(int NodeKey)
         {
             IList<LibsLoreMaster> lorelist = GetLoreMasterByNodeKey(NodeKey);
+            if (lorelist.Count == 0) return "[]";
 
             StringBuilder sb = new StringBuilder("[{");
             for (int i = 0; i < lorelist.Count; i++)
@@ -72,7 +73,8 @@ namespace SOLVOTRA.Platform.Controller.LoreLibs
                 {
                     sb.Append("},{");
                 }
-                object Name = LoreDetailDal.EntitiesAccessor.Query("MainKey", lorelist[i].Key)[0].Value;
+                IList<LibsLoreDetail> details = LoreDetailDal.EntitiesAccessor.Query("MainKey", lorelist[i].Key);
+                object Name = details.Count > 0 ? details[0].Value : "";
                 sb.AppendFormat("{0}:{1},{2}:{3}", JsonFormatExtensions.ToJson("Key"), lorelist[i].Key, JsonFormatExtensions.ToJson("Name"), JsonFormatExtensions.ToJson(Name));
             }
 
@@ -264,7 +266,8 @@ namespace SOLVOTRA.Platform.Controller.LoreLibs
             int NewWorkKey = Convert.ToInt32(LoreMasterDal.GetMaxValue("Key")) + 1;
             lore.Key = NewWorkKey;
             lore.NodeKey = NodeKey;
-            lore.Sort = LoreMasterDal.EntitiesAccessor.Query("NodeKey", NodeKey).Count + 1;
+            IList<LibsLoreMaster> siblings = LoreMasterDal.EntitiesAccessor.Query("NodeKey", NodeKey);
+            lore.Sort = siblings.Count == 0 ? 1 : siblings.Max(m => m.Sort) + 1;
             lore.Remark = "";
             lore.CreateUser = Convert.ToInt32(PlatformContext.Current.LoginController.CurrentUserKey);
             lore.CreateDate = DateTime.Now;
