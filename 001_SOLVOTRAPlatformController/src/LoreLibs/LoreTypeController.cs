@@ -116,6 +116,10 @@ namespace SOLVOTRA.Platform.Controller.LoreLibs
         }
         public bool UpdateLoreType(int Key, string Name, string Code, int ParentKey, string Description, string Summary)
         {
+            if (ParentKey == Key || GetChildrensOfLoreType(Key).Exists(delegate(LibsLoreType t) { return t.Key == ParentKey; }))
+            {
+                return false;
+            }
             LibsLoreType entity = GetLoreTypeByKey(Key);
             int oldLevel = entity.Level;
             int oldParentKey = entity.ParentKey;
@@ -138,8 +142,6 @@ namespace SOLVOTRA.Platform.Controller.LoreLibs
             }
             entity.Description = Description;
             entity.Summary = Summary;
-            entity.CreateUser = Convert.ToInt32(PlatformContext.Current.LoginController.CurrentUserKey);
-            entity.CreateDate = System.DateTime.Now;
             entity.ModifyDate = System.DateTime.Now;
             entity.Remark = "";
             int success = LoreTypeDal.EntitiesAccessor.UpdateEntity(entity);
@@ -213,8 +215,6 @@ namespace SOLVOTRA.Platform.Controller.LoreLibs
             entity.TypeKey = TypeKey;
             entity.Description = Description;
             entity.Summary = Summary;
-            entity.CreateUser = Convert.ToInt32(PlatformContext.Current.LoginController.CurrentUserKey);
-            entity.CreateDate = System.DateTime.Now;
             entity.ModifyDate = System.DateTime.Now;
             entity.Remark = "";
             int success = LoreNodeDal.EntitiesAccessor.UpdateEntity(entity);
