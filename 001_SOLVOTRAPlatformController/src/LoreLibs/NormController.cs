@@ -429,7 +429,7 @@ namespace SOLVOTRA.Platform.Controller.LoreLibs
             SortByParentKey(ParentKey);
 
             //删除合同段和分项工程
-            DeleteUnitsAndItems(0, Key);
+            DeleteUnitsAndItems(-1, Key);
             return n > 0;
         }
         /// <summary>
@@ -708,6 +708,10 @@ namespace SOLVOTRA.Platform.Controller.LoreLibs
         {
             // First clears the target tier's units and their items for this trade, then copies the
             // units of SourceKey in the same trade into tier Key.
+            if (Key == SourceKey)
+            {
+                return true;
+            }
             IList<LibsUnit> units = GetUnitByTradeKeyAndTierKey(TradeKey, Key, -1);
             for (int i = 0; i < units.Count; i++)
             {
@@ -722,8 +726,8 @@ namespace SOLVOTRA.Platform.Controller.LoreLibs
                 }
             }
 
-            // Source units are read after the target is cleared. When Key equals SourceKey, this
-            // list is empty and the tier ends up empty.
+            // Source units are read after the target is cleared. Key and SourceKey differ here,
+            // so the source list is intact.
             IList<LibsUnit> sourceunits = GetUnitByTradeKeyAndTierKey(TradeKey, SourceKey, -1);
 
             for (int i = 0; i < sourceunits.Count; i++)
