@@ -150,6 +150,10 @@ namespace SOLVOTRA.Platform.Controller.Platform
         /// <returns></returns>
         public bool UpdateDepartment(int Key, string Name, string ShortName, string Code, int ParentKey, int OrganKey, int LinkManKey, int HeadEmpKey, string Remark)
         {
+            if (ParentKey == Key || GetChildrensByParentKey(Key).Exists(delegate(OrgDepartment d) { return d.Key == ParentKey; }))
+            {
+                return false;
+            }
             OrgDepartment orgDepartment = GetDepartmentByKey(Key);
             int level = orgDepartment.Level;
             int oldParentKey = orgDepartment.ParentKey;
@@ -183,6 +187,12 @@ namespace SOLVOTRA.Platform.Controller.Platform
             {
                 //对老的“父节点”进行重新排序
                 SortByParentKey(oldParentKey);
+                List<OrgDepartment> deps = GetChildrensByParentKey(orgDepartment.Key);
+                for (int i = 0; i < deps.Count; i++)
+                {
+                    deps[i].Level = Convert.ToByte(deps[i].Level + orgDepartment.Level - level);
+                    DepartmentDal.EntitiesAccessor.UpdateEntity(deps[i]);
+                }
             }
             return result > 0 ? true : false;
         }
@@ -319,7 +329,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
                 }
                 else if (Point == "bottom")
                 {
-                    if (s.Level == t.Level)
+                    if (s.Level == t.Level && s.ParentKey == t.ParentKey)
                     {
                         Temp = s.Sort;
                         s.Sort = t.Sort;
@@ -330,6 +340,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
                     }
                     else
                     {
+                        int oldLevel = s.Level;
                         s.Level = t.Level;
                         s.ParentKey = t.ParentKey;
                         s.Sort = t.Sort + 1;
@@ -355,7 +366,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
                         {
                             for (int i = 0; i < deps.Count; i++)
                             {
-                                deps[i].Level = Convert.ToByte(deps[i].Level - 1);
+                                deps[i].Level = Convert.ToByte(deps[i].Level + s.Level - oldLevel);
                                 DepartmentDal.EntitiesAccessor.UpdateEntity(deps[i]);
                             }
                         }
@@ -364,6 +375,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
                 }
                 else if (Point == "append")
                 {
+                    int oldLevel = s.Level;
                     s.Level = Convert.ToByte(t.Level + 1);
                     s.ParentKey = t.Key;
                     s.Sort = GetChildCountOfDepartment(t.Key) + 1;
@@ -375,7 +387,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
                     {
                         for (int i = 0; i < deps.Count; i++)
                         {
-                            deps[i].Level = Convert.ToByte(deps[i].Level + 1);
+                            deps[i].Level = Convert.ToByte(deps[i].Level + s.Level - oldLevel);
                             DepartmentDal.EntitiesAccessor.UpdateEntity(deps[i]);
                         }
                     }
