@@ -55,7 +55,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
             {
                 EmpEmployee emp = this.EmployeeDal.EntitiesAccessor.CreateEntity();
                 emp.Key = Convert.ToInt32(EmployeeDal.GetMaxValue("Key")) + 1;
-                emp.UserKey = Convert.ToInt32(PlatformContext.Current.LoginController.CurrentUserKey);
+                emp.UserKey = UserKey;
                 emp.Name = "";
                 emp.Code = "";
                 emp.SexKey = 0;
@@ -348,7 +348,15 @@ namespace SOLVOTRA.Platform.Controller.Platform
             emp.Code = Code;
             emp.SexKey = Convert.ToByte(SexKey);
             emp.FormerName = FormerName;
-            emp.Birtyday = Convert.ToDateTime(Birtyday);
+            DateTime birthday;
+            if (DateTime.TryParse(Birtyday, out birthday))
+            {
+                emp.Birtyday = birthday;
+            }
+            else
+            {
+                emp.Birtyday = Convert.ToDateTime("1/1/1753 12:00:00");
+            }
             emp.IDcard = IDcard;
             emp.AreaKey = AreaKey;
             emp.NationKey = NationKey;
