@@ -172,6 +172,10 @@ namespace SOLVOTRA.Platform.Controller.Platform
         /// <param name="Summary">描述信息。</param>
         public bool UpdateMenu(int Key, string Name, string Code, string NavigateUrl, int IconKey, int ParentKey, int LayoutType, string Summary)
         {
+            if (ParentKey == Key || GetChildrensByParentKey(Key).Exists(delegate(SysMenu m) { return m.Key == ParentKey; }))
+            {
+                return false;
+            }
             // GetMenuByKey returns null for an unknown Key, and the next line then throws a
             // NullReferenceException.
             SysMenu menu = GetMenuByKey(Key);
@@ -214,6 +218,12 @@ namespace SOLVOTRA.Platform.Controller.Platform
                 // The old parent is renumbered after the update so its remaining children close
                 // the gap.
                 SortByParentKey(ParentKeyUpdated);
+                List<SysMenu> ChildrenList = GetChildrensByParentKey(menu.Key);
+                for (int i = 0; i < ChildrenList.Count; i++)
+                {
+                    ChildrenList[i].Level = Convert.ToByte(ChildrenList[i].Level + menu.Level - Level);
+                    MenuDal.EntitiesAccessor.UpdateEntity(ChildrenList[i]);
+                }
             }
             return result > 0;
         }
@@ -579,7 +589,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
                 }
                 else if (Point == "bottom")
                 {
-                    if (source.Level == target.Level)
+                    if (source.Level == target.Level && source.ParentKey == target.ParentKey)
                     {
                         Sort = source.Sort;
                         source.Sort = target.Sort;
@@ -592,6 +602,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
                         // The source moves to the target's parent, one slot after the target.
                         // Example: target Sort 3 gives source Sort 4 before the siblings are
                         // renumbered.
+                        int LevelChange = target.Level - source.Level;
                         source.Level = target.Level;
                         source.ParentKey = target.ParentKey;
                         source.Sort = target.Sort + 1;
@@ -610,15 +621,15 @@ namespace SOLVOTRA.Platform.Controller.Platform
                         }
                         // A full renumber of the new parent then makes Sort run 1..n without gaps.
                         SortByParentKey(target.ParentKey);
-                        // Every descendant's Level is lowered by exactly one, whatever the size of
-                        // the level change. Convert.ToByte throws when a Level would go below
-                        // zero, which returns false.
+                        // Every descendant's Level is shifted by the source's level change.
+                        // Convert.ToByte throws when a Level would go out of range, which
+                        // returns false.
                         List<SysMenu> ChildrenList = GetChildrensByParentKey(source.Key);
                         if (ChildrenList.Count > 0)
                         {
                             for (int i = 0; i < ChildrenList.Count; i++)
                             {
-                                ChildrenList[i].Level = Convert.ToByte(ChildrenList[i].Level - 1);
+                                ChildrenList[i].Level = Convert.ToByte(ChildrenList[i].Level + LevelChange);
                                 MenuDal.EntitiesAccessor.UpdateEntity(ChildrenList[i]);
                             }
                         }
@@ -628,6 +639,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
                 {
                     // Appending makes the source the last child of the target. Example: a target
                     // with 2 children gives source Level target+1 and Sort 3.
+                    int LevelChange = target.Level + 1 - source.Level;
                     source.Level = Convert.ToByte(target.Level + 1);
                     source.ParentKey = target.Key;
                     int count = MenuDal.EntitiesAccessor.Query(" ParentKey = @parentKey order by Sort ", MenuDal.Database.CreateParameter("@parentKey", target.Key)).Count;
@@ -640,9 +652,8 @@ namespace SOLVOTRA.Platform.Controller.Platform
                     {
                         for (int i = 0; i < ChildrenList.Count; i++)
                         {
-                            // Descendants are pushed one level deeper to match the source's new
-                            // depth.
-                            ChildrenList[i].Level = Convert.ToByte(ChildrenList[i].Level + 1);
+                            // Descendants are shifted by the source's change in depth.
+                            ChildrenList[i].Level = Convert.ToByte(ChildrenList[i].Level + LevelChange);
                             MenuDal.EntitiesAccessor.UpdateEntity(ChildrenList[i]);
                         }
                     }
