@@ -16,6 +16,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
     public class PhotoController : BaseController
     {
         private EntityObjectAccessor<ComPhoto> photoDal;
+        private static readonly object addPhotoLock = new object();
         public EntityObjectAccessor<ComPhoto> PhotoDal
         {
             get
@@ -35,9 +36,12 @@ namespace SOLVOTRA.Platform.Controller.Platform
         /// <returns></returns>
         public int AddPhoto(byte[] file)
         {
-            // The new key is the current maximum plus one. Two inserts running at the same time
-            // can read the same maximum and pick the same key.
-            int key = Convert.ToInt32(PhotoDal.GetMaxValue("Key")) + 1;
+            // The new key is the current maximum plus one. Reading the maximum and inserting run
+            // under one lock, so inserts in this process do not pick the same key.
+            int key;
+            lock (addPhotoLock)
+            {
+            key = Convert.ToInt32(PhotoDal.GetMaxValue("Key")) + 1;
             // The bytes are bound as SqlDbType.Image, so the column receives raw binary data.
             SqlParameter bPara = new SqlParameter("@BinaryValue", SqlDbType.Image);
             bPara.Value = file;
@@ -69,6 +73,7 @@ VALUES(@Key, @StorageType, @Uri, @UriType, @BinaryValue, @VerifyCode, @VerifyCod
         PhotoDal.Database.CreateParameter("@Flag", 0, DbType.Int32),
         PhotoDal.Database.CreateParameter("@Status", 0, DbType.Int32)
             );
+            }
 
             // The caller gets back the computed key, not a value read back from the database.
             return key;
