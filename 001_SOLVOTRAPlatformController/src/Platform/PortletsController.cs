@@ -14,6 +14,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
     {
         private EntityObjectAccessor<SysPortlets> portletsDal;
         private EntityObjectAccessor<ComRolePortletsMapping> rolePortletsMappingDal;
+        private static readonly object addPortletsLock = new object();
         public EntityObjectAccessor<SysPortlets> PortletsDal
         {
             get
@@ -82,19 +83,22 @@ namespace SOLVOTRA.Platform.Controller.Platform
         public bool AddPortlets(string Title, int IconKey, string Href, string Height, int Iniframe, string Description)
         {
             SysPortlets entity = PortletsDal.EntitiesAccessor.CreateEntity();
-            entity.Key = Convert.ToInt32(PortletsDal.GetMaxValue("Key")) + 1;
-            entity.Title = Title;
-            entity.IconKey = IconKey;
-            entity.Href = Href;
-            entity.Height = Height;
-            entity.Iniframe = Iniframe == 1 ? true : false;
-            entity.Description = Description;
-            entity.Remark = "";
-            entity.CreateUser = Convert.ToInt32(PlatformContext.Current.LoginController.CurrentUserKey);
-            entity.CreateDate = System.DateTime.Now;
-            entity.ModifyDate = System.DateTime.Now;
-            int success = PortletsDal.EntitiesAccessor.AddEntity(entity);
-            return success > 0;
+            lock (addPortletsLock)
+            {
+                entity.Key = Convert.ToInt32(PortletsDal.GetMaxValue("Key")) + 1;
+                entity.Title = Title;
+                entity.IconKey = IconKey;
+                entity.Href = Href;
+                entity.Height = Height;
+                entity.Iniframe = Iniframe == 1 ? true : false;
+                entity.Description = Description;
+                entity.Remark = "";
+                entity.CreateUser = Convert.ToInt32(PlatformContext.Current.LoginController.CurrentUserKey);
+                entity.CreateDate = System.DateTime.Now;
+                entity.ModifyDate = System.DateTime.Now;
+                int success = PortletsDal.EntitiesAccessor.AddEntity(entity);
+                return success > 0;
+            }
         }
         public bool UpdatePortlets(int Key, string Title, int IconKey, string Href, string Height, int Iniframe, string Description)
         {
