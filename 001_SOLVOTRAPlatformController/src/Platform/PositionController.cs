@@ -82,7 +82,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
             CreateEntity.Name = Name;
             CreateEntity.ShortName = ShortName;
             CreateEntity.Code = Code;
-            CreateEntity.Sort = GetAllPosition().Count + 1;
+            CreateEntity.Sort = Convert.ToInt32(PositionDal.GetMaxValue("Sort")) + 1;
             CreateEntity.Summary = Summary;
             CreateEntity.CreateUser = Convert.ToInt32(PlatformContext.Current.LoginController.CurrentUserKey);
             CreateEntity.CreateDate = System.DateTime.Now;
