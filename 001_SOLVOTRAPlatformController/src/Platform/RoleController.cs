@@ -92,7 +92,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
             o.Name = Name;
             o.ShortName = ShortName;
             o.Code = Code;
-            o.Sort = GetAllRole().Count + 1;
+            o.Sort = Convert.ToInt32(RoleDal.GetMaxValue("Sort")) + 1;
             o.Summary = Summary;
 
             o.CreateUser = Convert.ToInt32(PlatformContext.Current.LoginController.CurrentUserKey);
