@@ -279,7 +279,12 @@ namespace SOLVOTRA.Platform.Controller.Project
                  };
             // The mapping row for this sub-project and role is looked up first because its key is
             // needed to find the employee row below.
-            ProjSubProjectRoleMapping pspRm = SubProjectRoleMappingDal.EntitiesAccessor.QuerySingle("SubProjectKey=@subProjectKey and RoleKey=@roleKey",subEntityParams);
+            var listSubProjEmp = SubProjectRoleEmployeeMappingDal.EntitiesAccessor.Query("");
+            ProjSubProjectRoleMapping pspRm = SubProjectRoleMappingDal.EntitiesAccessor.Query("SubProjectKey=@subProjectKey and RoleKey=@roleKey",subEntityParams).FirstOrDefault(rm => listSubProjEmp.Any(e => e.SubProjectRoleMappingKey == rm.Key && e.EmployeeKey == EmployeeKey));
+            if (pspRm == null)
+            {
+                return false;
+            }
 
             DbParameter[] subEmpEntityParams ={
                      SubProjectRoleEmployeeMappingDal.Database.CreateParameter("@SubProjectRoleMappingKey",pspRm.Key),
@@ -306,7 +311,7 @@ namespace SOLVOTRA.Platform.Controller.Project
             var listSubProj = SubProjectRoleMappingDal.EntitiesAccessor.Query("SubProjectKey = @subProjectKey ", SubProjectRoleMappingDal.Database.CreateParameter("@subProjectKey", SubProjectKey));
             var listSubProjEmp = SubProjectRoleEmployeeMappingDal.EntitiesAccessor.Query("");
 
-            var rKey = listSubProj.Join(listSubProjEmp, subProj => subProj.Key, subProjEmp => subProjEmp.SubProjectRoleMappingKey, ((spRole, spRoleEmp) => new { spRole, spRoleEmp })).Where(e => e.spRoleEmp.EmployeeKey == UserKey).Select(e => e.spRole.Key);
+            var rKey = listSubProj.Join(listSubProjEmp, subProj => subProj.Key, subProjEmp => subProjEmp.SubProjectRoleMappingKey, ((spRole, spRoleEmp) => new { spRole, spRoleEmp })).Where(e => e.spRoleEmp.EmployeeKey == UserKey).Select(e => e.spRole.RoleKey).FirstOrDefault();
             return ProjRoleDal.CreateEntity("Key", rKey);  
         }
 
