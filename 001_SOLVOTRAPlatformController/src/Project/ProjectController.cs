@@ -14,6 +14,8 @@ namespace SOLVOTRA.Platform.Controller.Project
 {
     public class ProjectController : BaseController
     {
+        private static readonly object addProjectLock = new object();
+
         private EntityObjectAccessor<ProjProject> projectDal;
 
         public EntityObjectAccessor<ProjProject> ProjectDal
@@ -83,9 +85,6 @@ namespace SOLVOTRA.Platform.Controller.Project
         {
             ProjProject project = ProjectDal.EntitiesAccessor.CreateEntity();
 
-            //生成主键
-            project.Key = Convert.ToInt32(ProjectDal.GetMaxValue("Key")) + 1;
-
             project.Code = Code;
             project.Name = Name;
             project.PlanProjKey = PlanProjKey;
@@ -104,7 +103,14 @@ namespace SOLVOTRA.Platform.Controller.Project
             project.ModifyDate = DateTime.Now;
             project.Remark = "";
 
-            int result = ProjectDal.EntitiesAccessor.AddEntity(project);
+            int result;
+            lock (addProjectLock)
+            {
+                //生成主键
+                project.Key = Convert.ToInt32(ProjectDal.GetMaxValue("Key")) + 1;
+
+                result = ProjectDal.EntitiesAccessor.AddEntity(project);
+            }
 
             return result > 0;
         }
