@@ -487,7 +487,7 @@ namespace SOLVOTRA.Platform.Controller.Project
                     {
                         Contents = record[0].ToString();
                     }
-                    line += ",'" + subRectiTemplate[j].Key + "':'" + Contents + "'";
+                    line += ",'" + subRectiTemplate[j].Key + "':'" + HttpUtility.JavaScriptStringEncode(Contents) + "'";
                 }
                 line = "{" + line + ",'rowindex':" + i + "}";
                 if (i > 0) Strjson.Append(",");
