@@ -150,10 +150,8 @@ namespace SOLVOTRA.Platform.Controller.Project
             entity1.Type = Convert.ToByte(0);
             entity1.Flag = Convert.ToByte(0);
             entity1.Status = Convert.ToByte(0);
-            // This update also overwrites CreateUser and CreateDate on the employee row with the
-            // current user and time.
-            entity1.CreateUser = Convert.ToInt32(PlatformContext.Current.LoginController.CurrentUserKey);
-            entity1.CreateDate = DateTime.Now;
+            // This update records the current user and time as the modifier of the employee row.
+            entity1.ModifyUser = Convert.ToInt32(PlatformContext.Current.LoginController.CurrentUserKey);
             entity1.ModifyDate = DateTime.Now;
             entity1.Remark = "";
             SubProjectRoleEmployeeMappingDal.EntitiesAccessor.UpdateEntity(entity1);
