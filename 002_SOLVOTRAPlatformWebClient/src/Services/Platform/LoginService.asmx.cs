@@ -49,9 +49,14 @@ namespace SOLVOTRA.Platform.WebClient.Services.Platform
         /// <param name="loginCode">用户名</param>
         /// <param name="password">密码</param>
         /// <returns></returns>
-          [WebMethod]
+          [WebMethod(EnableSession = true)]
         public bool  VerifyAccount(string loginCode, string password)
         {
+            if (PlatformContext.LoginController.CurrentUserKey == null
+                || !string.Equals(loginCode, PlatformContext.LoginController.CurrentLoginCode, StringComparison.OrdinalIgnoreCase))
+            {
+                return false;
+            }
             return PlatformContext.LoginController.VerifyAccount(loginCode, password);
         }
 
