@@ -86,6 +86,12 @@ namespace SOLVOTRA.Platform.WebClient.Services.Project
         {
             string Path = Context.Request["Path"];
             string fileName = Server.MapPath(Path);
+            if (IsServerFile(fileName))
+            {
+                Context.Response.StatusCode = 403;
+                Context.Response.End();
+                return;
+            }
 
             System.IO.FileInfo fileInfo = new System.IO.FileInfo(fileName);
 
@@ -100,6 +106,22 @@ namespace SOLVOTRA.Platform.WebClient.Services.Project
             Context.Response.WriteFile(fileInfo.FullName);
             Context.Response.Flush();
             Context.Response.End();
+        }
+
+        /// <summary>
+        /// 判断是否为站点外或站点自身的程序、配置文件
+        /// </summary>
+        private static bool IsServerFile(string fileName)
+        {
+            string root = HttpRuntime.AppDomainAppPath;
+            string full = System.IO.Path.GetFullPath(fileName);
+            if (!full.StartsWith(root, StringComparison.OrdinalIgnoreCase))
+                return true;
+            string relative = full.Substring(root.Length).Replace('\\', '/').TrimStart('/').ToLowerInvariant();
+            if (relative.StartsWith("bin/") || relative.StartsWith("obj/") || relative.StartsWith("app_"))
+                return true;
+            string ext = System.IO.Path.GetExtension(full).ToLowerInvariant();
+            return Array.IndexOf(new string[] { ".config", ".cs", ".vb", ".asax", ".asmx", ".aspx", ".ascx", ".master", ".ashx", ".svc", ".cshtml", ".vbhtml", ".csproj", ".vbproj", ".sln", ".resx", ".resources", ".sitemap", ".skin", ".browser", ".licx", ".mdf", ".ldf", ".dll", ".pdb" }, ext) >= 0;
         }
 
         #endregion
