@@ -22,6 +22,9 @@ namespace SOLVOTRA.Platform.WebClient.Testing.Upload {
                     String extend = System.IO.Path.GetExtension(postedFile.FileName);
                     String saveName = "uploadfile" + extend;
                     saveName = System.IO.Path.GetFileName(postedFile.FileName);
+                    if (!isAllowedName(saveName)) {
+                        throw new ApplicationException("File type not allowed.");
+                    }
                     saveFile(postedFile, folder, saveName);
                 } catch (Exception ex) {
                     filename = "";
@@ -41,6 +44,19 @@ namespace SOLVOTRA.Platform.WebClient.Testing.Upload {
             } catch (Exception ex) {
                 throw new ApplicationException(ex.Message);
             }
+        }
+
+        private static readonly String[] blockedExtensions = {
+            ".aspx", ".asp", ".ashx", ".asmx", ".ascx", ".asax", ".axd", ".config", ".cs", ".vb",
+            ".cshtml", ".vbhtml", ".svc", ".master", ".soap", ".rem", ".shtml", ".shtm", ".stm",
+            ".asa", ".cer", ".cdx", ".idc", ".exe", ".dll", ".bat", ".cmd", ".php", ".pl", ".cgi", ".jsp", ".ps1"
+        };
+
+        private static bool isAllowedName(String name) {
+            if (String.IsNullOrEmpty(name) || name.IndexOf(':') >= 0 || name != name.TrimEnd('.', ' ')) {
+                return false;
+            }
+            return Array.IndexOf(blockedExtensions, Path.GetExtension(name).ToLowerInvariant()) < 0;
         }
 
         public bool IsReusable {
