@@ -983,9 +983,9 @@ namespace SOLVOTRA.Utility.DataAccess.SqlClient
         {
             using (DbCommand command = this.CreateCommand(commandText, commandType, parameterValues))
             {
-                // The call goes to the three-argument overload, which passes an empty name array,
-                // so the tableNames given to this method are not used.
-                this.LoadDataSet(dataSet, transaction, command);
+                // The call goes to the overload that takes the names, so each result set is mapped
+                // to the tableNames given to this method.
+                this.LoadDataSet(dataSet, tableNames, transaction, command);
             }
         }
 
@@ -1217,8 +1217,8 @@ namespace SOLVOTRA.Utility.DataAccess.SqlClient
                     PrepareCommand(updateCommand, wrapper.Connection);
                 if (deleteCommand != null)
                     PrepareCommand(deleteCommand, wrapper.Connection);
+                return DoUpdateDataTable(dataTable, insertCommand, updateCommand, deleteCommand);
             }
-            return DoUpdateDataTable(dataTable, insertCommand, updateCommand, deleteCommand);
         }
 
         public int UpdateDataTable(DataTable dataTable, DbTransaction transaction, DbCommand insertCommand, DbCommand updateCommand, DbCommand deleteCommand)
