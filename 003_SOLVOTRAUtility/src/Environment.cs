@@ -13,7 +13,7 @@ namespace SOLVOTRA.Utility
             }
             set
             {
-                AppDomain.CurrentDomain.SetupInformation.ConfigurationFile = value;
+                AppDomain.CurrentDomain.SetData("APP_CONFIG_FILE", value);
             }
         }
     }
