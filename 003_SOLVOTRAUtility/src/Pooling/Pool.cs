@@ -552,12 +552,12 @@ namespace SOLVOTRA.Utility.Pooling
                     }
                     else
                     {
-                        //当无可用对象且池中可用对象数量不能继续增加时，当前线程等待30秒以获取一个可用的对象
-                        for (; now.AddSeconds(30) > DateTime.Now; Monitor.Wait(this.locker, 10))
+                        //当无可用对象且池中可用对象数量不能继续增加时，当前线程等待 PopTimeout 秒以获取一个可用的对象
+                        for (; now.AddSeconds(this.PopTimeout) > DateTime.Now; Monitor.Wait(this.locker, 10))
                         {
                             // On each pass Monitor.Wait releases the lock for up to 10 ms so Push
                             // and ResourceReset can run. Nothing pulses the lock, so the loop
-                            // polls for up to 30 s.
+                            // polls for up to PopTimeout seconds.
                             if (this.freePoolObjectWrapperList.Count > 0)
                             {
                                 wrapper = this.freePoolObjectWrapperList[0];
@@ -566,10 +566,10 @@ namespace SOLVOTRA.Utility.Pooling
                                 break;
                             }
                         }
-                        //当30秒后未获取到可用的对象时，抛出一个超时异常
-                        if (now.AddSeconds(30) <= DateTime.Now && wrapper == null)
+                        //当 PopTimeout 秒后未获取到可用的对象时，抛出一个超时异常
+                        if (now.AddSeconds(this.PopTimeout) <= DateTime.Now && wrapper == null)
                         {
-                            // Thrown only when the 30 s have passed and no wrapper was acquired.
+                            // Thrown only when PopTimeout seconds have passed and no wrapper was acquired.
                             throw new TimeoutException("从对象池中获取对象超时。");
                         }
                     }
