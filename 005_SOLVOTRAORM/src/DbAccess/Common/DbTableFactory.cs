@@ -13,13 +13,15 @@ namespace SOLVOTRA.ORM.DbAccess.Common
         /// </summary>
         private static Dictionary<string, DbTable> cache;
 
+        private static readonly object cacheLock = new object();
+
         protected abstract DbTable CreateTable(string tableName);
         public abstract object GetColumnRuntimeDefaultValue(DbColumn column);
         protected static Dictionary<string, DbTable> Cache
         {
             get
             {
-                // Created lazily on first access; there is no locking around creation or use.
+                // Created lazily on first access; GetDbTable holds cacheLock around creation and use.
                 if (cache == null)
                 {
                     cache = new Dictionary<string, DbTable>();
@@ -46,17 +48,19 @@ namespace SOLVOTRA.ORM.DbAccess.Common
 
             // A table schema is built only once per name; later calls return the same cached
             // DbTable object.
-            if (Cache.TryGetValue(tableName, out dataTable))
+            lock (cacheLock)
             {
+                if (Cache.TryGetValue(tableName, out dataTable))
+                {
+                    return dataTable;
+                }
+
+                dataTable = CreateTable(tableName);
+                // Add does not overwrite; the lock keeps the lookup and the insert together.
+                Cache.Add(tableName, dataTable);
+
                 return dataTable;
             }
-
-            dataTable = CreateTable(tableName);
-            // Add throws if the name was inserted between the lookup and here, since it does not
-            // overwrite.
-            Cache.Add(tableName, dataTable);
-
-            return dataTable;
         }
     }
 }
