@@ -81,9 +81,9 @@ namespace SOLVOTRA.ORM.DbAccess.SqlClient
                 case "binary": result = DbType.Binary; break;
                 case "bit": result = DbType.Boolean; break;
                 case "char": result = DbType.AnsiStringFixedLength; break;
-                // "datetime" maps to DbType.Date here, so going from DbType to a name and back
+                // "datetime" maps to DbType.DateTime here, but going from DbType to a name and back
                 // does not always give the start value.
-                case "datetime": result = DbType.Date; break;
+                case "datetime": result = DbType.DateTime; break;
                 case "datetime2": result = DbType.DateTime2; break;
                 case "datetimeoffset": result = DbType.DateTimeOffset; break;
                 case "decimal": result = DbType.Decimal; break;
@@ -105,13 +105,14 @@ namespace SOLVOTRA.ORM.DbAccess.SqlClient
                 case "smallmoney": result = DbType.Decimal; break;
                 case "sql_variant": result = DbType.Object; break;
                 case "text": result = DbType.String; break;
-                // "timestamp" maps to DbType.Time here, while "rowversion" maps to Binary.
-                case "timestamp": result = DbType.Time; break;
+                // "timestamp" maps to DbType.Binary here, as "rowversion" does.
+                case "timestamp": result = DbType.Binary; break;
                 case "tinyint": result = DbType.Byte; break;
                 case "uniqueidentifier": result = DbType.Guid; break;
                 case "varchar": result = DbType.AnsiString; break;
                 case "xml": result = DbType.Xml; break;
-                // Names such as "date" or "time" are not listed and throw DataException.
+                case "date": result = DbType.Date; break;
+                // Names such as "time" are not listed and throw DataException.
                 default: throw new DataException(String.Format(
                     "将字符串转换成 System.Data.DbType 时出现异常，{0} 不能转换成 System.Data.DbType",type
                 ));
