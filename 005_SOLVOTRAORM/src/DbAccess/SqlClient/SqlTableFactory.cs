@@ -53,6 +53,7 @@ namespace SOLVOTRA.ORM.DbAccess.SqlClient
                        LEFT JOIN sys.extended_properties PFD ON PFD.class = 1 AND C.object_id = PFD.major_id
                             AND C.column_id = PFD.minor_id
                        LEFT JOIN sys.extended_properties PTB ON PTB.class = 1 AND PTB.minor_id = 0 AND C.object_id = PTB.major_id
+                            AND PTB.name = N'MS_Description'
                        LEFT JOIN (
                             SELECT IDXC.object_id, IDXC.column_id,
                                     (CASE INDEXKEY_PROPERTY(IDXC.object_id, IDXC.index_id, IDXC.index_column_id, 'isdescending')
