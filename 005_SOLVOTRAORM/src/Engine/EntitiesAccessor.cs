@@ -1061,12 +1061,9 @@ namespace SOLVOTRA.ORM.Engine
         /// <returns>返回分页的实体列表。</returns>
         public EntityPagingData<T> QueryPaging(PagingParameter pagingParameter)
         {
-            // This overwrites the caller's PagingParameter. After the call, Orderby holds a column
-            // name, or null when it could not be translated. Passing the same object again sends
-            // that column name back through the property lookup.
-            pagingParameter.Orderby = this.KeyOrderByToColumnOrderBy(pagingParameter.Orderby);
-
-            PagingData pagingData = TableAccessor.SelectPaging(pagingParameter);
+            // The caller's Orderby holds the translated column form only while the query runs and
+            // is restored afterwards, so the same PagingParameter can be passed again.
+            PagingData pagingData = this.SelectPagingWithColumnOrderBy(pagingParameter, () => TableAccessor.SelectPaging(pagingParameter));
 
             return EntityPagingData<T>.Create(pagingData, this.Database);
         }
@@ -1081,9 +1078,7 @@ namespace SOLVOTRA.ORM.Engine
         {
             // The order-by is translated before the query, and the filter uses the key's own
             // ColumnName.
-            pagingParameter.Orderby = this.KeyOrderByToColumnOrderBy(pagingParameter.Orderby);
-
-            PagingData pagingData = TableAccessor.SelectPaging(entityKey.ColumnName, entityKey.Value, pagingParameter);
+            PagingData pagingData = this.SelectPagingWithColumnOrderBy(pagingParameter, () => TableAccessor.SelectPaging(entityKey.ColumnName, entityKey.Value, pagingParameter));
 
             return EntityPagingData<T>.Create(pagingData, this.Database);
         }
@@ -1096,9 +1091,7 @@ namespace SOLVOTRA.ORM.Engine
         /// <returns>返回分页的实体列表。</returns>
         public EntityPagingData<T> QueryPaging(string conditionExpression, PagingParameter pagingParameter)
         {
-            pagingParameter.Orderby = this.KeyOrderByToColumnOrderBy(pagingParameter.Orderby);
-
-            PagingData pagingData = TableAccessor.SelectPaging(conditionExpression, pagingParameter);
+            PagingData pagingData = this.SelectPagingWithColumnOrderBy(pagingParameter, () => TableAccessor.SelectPaging(conditionExpression, pagingParameter));
 
             return EntityPagingData<T>.Create(pagingData, this.Database);
         }
@@ -1112,9 +1105,7 @@ namespace SOLVOTRA.ORM.Engine
         /// <returns>返回分页的实体列表。</returns>
         public EntityPagingData<T> QueryPaging(string conditionExpression, PagingParameter pagingParameter, params DbParameter[] parameterValues)
         {
-            pagingParameter.Orderby = this.KeyOrderByToColumnOrderBy(pagingParameter.Orderby);
-
-            PagingData pagingData = TableAccessor.SelectPaging(conditionExpression, pagingParameter, parameterValues);
+            PagingData pagingData = this.SelectPagingWithColumnOrderBy(pagingParameter, () => TableAccessor.SelectPaging(conditionExpression, pagingParameter, parameterValues));
 
             return EntityPagingData<T>.Create(pagingData, this.Database);
         }
@@ -1128,11 +1119,9 @@ namespace SOLVOTRA.ORM.Engine
         /// <returns>返回分页的实体列表。</returns>
         public EntityPagingData<T> QueryPaging(string entityKeyName, object entityKeyValue, PagingParameter pagingParameter)
         {
-            pagingParameter.Orderby = this.KeyOrderByToColumnOrderBy(pagingParameter.Orderby);
-
             // The filter property and the order-by property are both resolved through EntityTable,
             // so both must be mapped names of T.
-            PagingData pagingData = TableAccessor.SelectPaging(this.EntityTable[entityKeyName].ColumnName, entityKeyValue, pagingParameter);
+            PagingData pagingData = this.SelectPagingWithColumnOrderBy(pagingParameter, () => TableAccessor.SelectPaging(this.EntityTable[entityKeyName].ColumnName, entityKeyValue, pagingParameter));
 
             return EntityPagingData<T>.Create(pagingData, this.Database);
         }
@@ -1147,9 +1136,7 @@ namespace SOLVOTRA.ORM.Engine
         /// <returns>返回分页的实体列表。</returns>
         public EntityPagingData<T> QueryPaging(string entityKeyName, ComparisonOperator compareOperator, object entityKeyValue, PagingParameter pagingParameter)
         {
-            pagingParameter.Orderby = this.KeyOrderByToColumnOrderBy(pagingParameter.Orderby);
-
-            PagingData pagingData = TableAccessor.SelectPaging(this.EntityTable[entityKeyName].ColumnName, compareOperator, entityKeyValue, pagingParameter);
+            PagingData pagingData = this.SelectPagingWithColumnOrderBy(pagingParameter, () => TableAccessor.SelectPaging(this.EntityTable[entityKeyName].ColumnName, compareOperator, entityKeyValue, pagingParameter));
 
             return EntityPagingData<T>.Create(pagingData, this.Database);
         }
@@ -1323,11 +1310,9 @@ namespace SOLVOTRA.ORM.Engine
         /// <returns>返回分页的实体列表。</returns>
         public EntityPagingData<T> QueryPaging(DbTransaction transaction, PagingParameter pagingParameter)
         {
-            // This overwrites the caller's Orderby with the translated column form before the
-            // transactional paging query, the same as the non-transactional overload.
-            pagingParameter.Orderby = this.KeyOrderByToColumnOrderBy(pagingParameter.Orderby);
-
-            PagingData pagingData = TableAccessor.SelectPaging(transaction, pagingParameter);
+            // The caller's Orderby holds the translated column form only during the transactional
+            // paging query, the same as the non-transactional overload.
+            PagingData pagingData = this.SelectPagingWithColumnOrderBy(pagingParameter, () => TableAccessor.SelectPaging(transaction, pagingParameter));
 
             return EntityPagingData<T>.Create(pagingData, this.Database);
         }
@@ -1341,9 +1326,7 @@ namespace SOLVOTRA.ORM.Engine
         /// <returns>返回分页的实体列表。</returns>
         public EntityPagingData<T> QueryPaging(DbTransaction transaction, IEntityKey entityKey, PagingParameter pagingParameter)
         {
-            pagingParameter.Orderby = this.KeyOrderByToColumnOrderBy(pagingParameter.Orderby);
-
-            PagingData pagingData = TableAccessor.SelectPaging(transaction, entityKey.ColumnName, entityKey.Value, pagingParameter);
+            PagingData pagingData = this.SelectPagingWithColumnOrderBy(pagingParameter, () => TableAccessor.SelectPaging(transaction, entityKey.ColumnName, entityKey.Value, pagingParameter));
 
             return EntityPagingData<T>.Create(pagingData, this.Database);
         }
@@ -1357,9 +1340,7 @@ namespace SOLVOTRA.ORM.Engine
         /// <returns>返回分页的实体列表。</returns>
         public EntityPagingData<T> QueryPaging(DbTransaction transaction, string conditionExpression, PagingParameter pagingParameter)
         {
-            pagingParameter.Orderby = this.KeyOrderByToColumnOrderBy(pagingParameter.Orderby);
-
-            PagingData pagingData = TableAccessor.SelectPaging(transaction, conditionExpression, pagingParameter);
+            PagingData pagingData = this.SelectPagingWithColumnOrderBy(pagingParameter, () => TableAccessor.SelectPaging(transaction, conditionExpression, pagingParameter));
 
             return EntityPagingData<T>.Create(pagingData, this.Database);
         }
@@ -1374,9 +1355,7 @@ namespace SOLVOTRA.ORM.Engine
         /// <returns>返回分页的实体列表。</returns>
         public EntityPagingData<T> QueryPaging(DbTransaction transaction, string conditionExpression, PagingParameter pagingParameter, params DbParameter[] parameterValues)
         {
-            pagingParameter.Orderby = this.KeyOrderByToColumnOrderBy(pagingParameter.Orderby);
-
-            PagingData pagingData = TableAccessor.SelectPaging(transaction, conditionExpression, pagingParameter, parameterValues);
+            PagingData pagingData = this.SelectPagingWithColumnOrderBy(pagingParameter, () => TableAccessor.SelectPaging(transaction, conditionExpression, pagingParameter, parameterValues));
 
             return EntityPagingData<T>.Create(pagingData, this.Database);
         }
@@ -1391,9 +1370,7 @@ namespace SOLVOTRA.ORM.Engine
         /// <returns>返回分页的实体列表。</returns>
         public EntityPagingData<T> QueryPaging(DbTransaction transaction, string entityKeyName, object entityKeyValue, PagingParameter pagingParameter)
         {
-            pagingParameter.Orderby = this.KeyOrderByToColumnOrderBy(pagingParameter.Orderby);
-
-            PagingData pagingData = TableAccessor.SelectPaging(transaction, this.EntityTable[entityKeyName].ColumnName, entityKeyValue, pagingParameter);
+            PagingData pagingData = this.SelectPagingWithColumnOrderBy(pagingParameter, () => TableAccessor.SelectPaging(transaction, this.EntityTable[entityKeyName].ColumnName, entityKeyValue, pagingParameter));
 
             return EntityPagingData<T>.Create(pagingData, this.Database);
         }
@@ -1409,9 +1386,7 @@ namespace SOLVOTRA.ORM.Engine
         /// <returns>返回分页的实体列表。</returns>
         public EntityPagingData<T> QueryPaging(DbTransaction transaction, string entityKeyName, ComparisonOperator compareOperator, object entityKeyValue, PagingParameter pagingParameter)
         {
-            pagingParameter.Orderby = this.KeyOrderByToColumnOrderBy(pagingParameter.Orderby);
-
-            PagingData pagingData = TableAccessor.SelectPaging(transaction, this.EntityTable[entityKeyName].ColumnName, compareOperator, entityKeyValue, pagingParameter);
+            PagingData pagingData = this.SelectPagingWithColumnOrderBy(pagingParameter, () => TableAccessor.SelectPaging(transaction, this.EntityTable[entityKeyName].ColumnName, compareOperator, entityKeyValue, pagingParameter));
 
             return EntityPagingData<T>.Create(pagingData, this.Database);
         }
@@ -1433,8 +1408,7 @@ namespace SOLVOTRA.ORM.Engine
             // Only the last space splits the text, so the direction must be the final word. For
             // example, "CreateTime desc" becomes CreateTime's column name followed by " desc",
             // keeping the direction's original casing. Text without a space, such as "CreateTime",
-            // has no direction and yields null. That means the ordering is dropped, not defaulted
-            // to ascending.
+            // is translated without a direction.
             int loc = keyOrderBy.LastIndexOf(' ');
             if (loc > -1)
             {
@@ -1459,7 +1433,28 @@ namespace SOLVOTRA.ORM.Engine
                 return order + " " + sortField;
             }
 
-            return null;
+            return this.EntityTable[keyOrderBy].ColumnName;
+        }
+
+        /// <summary>
+        /// 以数据表的排序字符串执行分页查询，查询结束后还原调用方的排序字符串。
+        /// </summary>
+        /// <param name="pagingParameter">分页查询的参数。</param>
+        /// <param name="selectPaging">分页查询操作。</param>
+        /// <returns>返回分页数据。</returns>
+        private PagingData SelectPagingWithColumnOrderBy(PagingParameter pagingParameter, Func<PagingData> selectPaging)
+        {
+            string keyOrderBy = pagingParameter.Orderby;
+            pagingParameter.Orderby = this.KeyOrderByToColumnOrderBy(keyOrderBy);
+
+            try
+            {
+                return selectPaging();
+            }
+            finally
+            {
+                pagingParameter.Orderby = keyOrderBy;
+            }
         }
 
         #endregion
