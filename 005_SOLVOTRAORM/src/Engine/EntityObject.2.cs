@@ -110,8 +110,8 @@ namespace SOLVOTRA.ORM.Engine
                 }
                 else if (this.entitiesAccessor == null)
                 {
-                    // The detached accessor is bound to Database at first use; changing Database
-                    // later does not replace it.
+                    // The detached accessor is bound to Database at first use; setting Database
+                    // later discards it so it is created again.
                     this.entitiesAccessor = EntitiesAccessorFactory.DefaultInstance.GetEntitiesAccessor<T>(this.Database);
                 }
                 return this.entitiesAccessor;
@@ -124,7 +124,11 @@ namespace SOLVOTRA.ORM.Engine
         public override IDatabase Database
         {
             get { return this.database; }
-            set { this.database = value; }
+            set
+            {
+                this.database = value;
+                this.entitiesAccessor = null;
+            }
         }
 
         /// <summary>
@@ -169,7 +173,8 @@ namespace SOLVOTRA.ORM.Engine
             this.SaveOption = Engine.SaveOption.Update;
             Unchanged = true;
 
-            // Always false: the return value does not tell whether a row was found.
+            // True once a row was found and copied.
+            result = true;
             return result;
         }
         /// <summary>
@@ -214,7 +219,8 @@ namespace SOLVOTRA.ORM.Engine
             this.SaveOption = Engine.SaveOption.Update;
             Unchanged = true;
 
-            // Always false, as in the overload without a transaction.
+            // True once a row was found, as in the overload without a transaction.
+            result = true;
             return result;
         }
 
@@ -533,9 +539,9 @@ namespace SOLVOTRA.ORM.Engine
             bool result = true;
             for (int i = 0; i < o1.KeyCollection.Count; i++)
             {
-                // Values are boxed objects compared with ==, so two equal numbers or strings in
-                // separate boxes count as different; only the same reference or both null match.
-                result = result && (o1[i].Value == o2[i].Value);
+                // Values are compared with object.Equals, so equal numbers or strings in
+                // separate boxes match, as do two nulls.
+                result = result && object.Equals(o1[i].Value, o2[i].Value);
                 if (!result)
                 {
                     break;
