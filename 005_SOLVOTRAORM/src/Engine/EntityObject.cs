@@ -362,9 +362,9 @@ namespace SOLVOTRA.ORM.Engine
                 throw new InvalidOperationException("当前实体已经被初始化，所以不能更改 标识列 的值。");
             }
             // With no identity column the primary key is the row locator, so it is frozen after
-            // loading; throws NullReferenceException when there is neither identity nor primary
+            // loading; nothing is frozen when there is neither identity nor primary
             // key.
-            if (this.Identity == null && this.PrimaryKey.PropertyName == propertyName && this.Assigned)
+            if (this.Identity == null && this.PrimaryKey != null && this.PrimaryKey.PropertyName == propertyName && this.Assigned)
             {
                 throw new InvalidOperationException("当前实体对象不存在标识列，所以主键列不能被更改。");
             }
