@@ -2,6 +2,7 @@ using System;
 using System.Reflection;
 using System.Web;
 using System.Collections.Generic;
+using System.Linq;
 using SOLVOTRA.Platform.Data.Entities;
 using SOLVOTRA.Platform.Data;
 using System.Data.Common;
@@ -472,8 +473,9 @@ namespace SOLVOTRA.Platform.Controller.LoreLibs
             entity.Description = Description;
             entity.Mode = Mode;
             entity.Target = Target;
-            // Sort counts units of every grade in the same trade and exact tier, then adds one.
-            entity.Sort = GetUnitByTradeKeyAndTierKey(TradeKey, TierKey, -1).Count + 1;
+            // Sort is one above the highest Sort of the units of every grade in the same trade and
+            // exact tier.
+            entity.Sort = GetUnitByTradeKeyAndTierKey(TradeKey, TierKey, -1).Select(u => u.Sort).DefaultIfEmpty().Max() + 1;
             entity.Remark = "";
             entity.CreateUser = Convert.ToInt32(PlatformContext.Current.LoginController.CurrentUserKey);
             entity.CreateDate = DateTime.Now;
@@ -542,7 +544,7 @@ namespace SOLVOTRA.Platform.Controller.LoreLibs
             entity.Name = Name;
             entity.Process = Process;
             entity.Result = Result;
-            entity.Sort = LibsItemDal.EntitiesAccessor.Query("UnitKey", UnitKey).Count + 1;
+            entity.Sort = LibsItemDal.EntitiesAccessor.Query("UnitKey", UnitKey).Select(i => i.Sort).DefaultIfEmpty().Max() + 1;
             entity.Remark = "";
             entity.CreateUser = Convert.ToInt32(PlatformContext.Current.LoginController.CurrentUserKey);
             entity.CreateDate = DateTime.Now;
@@ -633,8 +635,8 @@ namespace SOLVOTRA.Platform.Controller.LoreLibs
             LibsTrade entity = LibsTradeDal.EntitiesAccessor.CreateEntity();
             entity.Name = Name;
             entity.Key = Convert.ToInt32(LibsTradeDal.GetMaxValue("Key")) + 1;
-            // Sort is the count of trades plus one.
-            entity.Sort =  LibsTradeDal.EntitiesAccessor.QueryAll().Count+ 1;
+            // Sort is one above the highest trade Sort.
+            entity.Sort = Convert.ToInt32(LibsTradeDal.GetMaxValue("Sort")) + 1;
             entity.Remark = "";
             entity.CreateUser = Convert.ToInt32(PlatformContext.Current.LoginController.CurrentUserKey);
             entity.CreateDate = DateTime.Now;

@@ -87,7 +87,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
             dataDictMaster.Name = Name;
             dataDictMaster.Code = Code;
             dataDictMaster.Description = Description;
-            dataDictMaster.Sort = GetAllDataDictMaster().Count + 1;
+            dataDictMaster.Sort = Convert.ToInt32(DataDicMasterDal.GetMaxValue("Sort")) + 1;
             dataDictMaster.Summary = Summary;
             dataDictMaster.CreateUser = Convert.ToInt32(PlatformContext.Current.LoginController.CurrentUserKey);
             dataDictMaster.CreateDate = DateTime.Now;

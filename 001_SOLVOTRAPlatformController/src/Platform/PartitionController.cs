@@ -148,9 +148,8 @@ namespace SOLVOTRA.Platform.Controller.Platform
             partition.Tel = Tel;
             partition.Email = Email;
             partition.LinkManKey = LinkManKey;
-            // New partitions go to the end: with 4 existing rows the new Sort is 5. Gaps left by
-            // deletions are not filled, so Sort values can repeat.
-            partition.Sort = this.GetAllPartition().Count + 1;
+            // New partitions go to the end: with a highest Sort of 4 the new Sort is 5.
+            partition.Sort = Convert.ToInt32(PartitionDal.GetMaxValue("Sort")) + 1;
             partition.Remark = Remark;
             partition.CreateUser = Convert.ToInt32(PlatformContext.Current.LoginController.CurrentUserKey);
             partition.CreateDate = DateTime.Now;

@@ -71,7 +71,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
             o.Name = Name;
             o.ShortName = ShortName;
             o.Code = Code;
-            o.Sort = GetAllUserGroup().Count + 1;
+            o.Sort = Convert.ToInt32(UserGroupDal.GetMaxValue("Sort")) + 1;
             o.Summary = Summary;
 
             o.CreateUser = Convert.ToInt32(PlatformContext.Current.LoginController.CurrentUserKey);

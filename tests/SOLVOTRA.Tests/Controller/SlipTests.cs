@@ -76,9 +76,9 @@ namespace SOLVOTRA.Tests.Controller
                 item.Name = "item";
                 norm.LibsItemDal.EntitiesAccessor.AddEntity(item);
             }
-            int trades = norm.LibsTradeDal.EntitiesAccessor.QueryAll().Count;
+            int last = norm.LibsTradeDal.EntitiesAccessor.QueryAll().Max(t => t.Sort);
 
-            Assert.Equal(trades + 1, norm.GetTradeByKey(norm.AddTrade("trade")).Sort);
+            Assert.Equal(last + 1, norm.GetTradeByKey(norm.AddTrade("trade")).Sort);
         }
     }
 }
