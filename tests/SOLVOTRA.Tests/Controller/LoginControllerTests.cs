@@ -93,5 +93,14 @@ namespace SOLVOTRA.Tests.Controller
             Assert.Equal(new[] { "loginVerifyCode" }, web.Session.Keys.Cast<string>());
             Assert.Equal(LoginStatus.Unlogin, login.LoginStatus);
         }
+
+        [Fact]
+        public void Login_WithAWrongCaptcha_FailsOnTheCaptcha_BeforeThePasswordIsLookedAt()
+        {
+            FakeWeb web = new FakeWeb("Login.aspx");
+            string code = ShowCaptcha(web);
+
+            Assert.Equal(VerifyLoginResult.VerifyCodeInvalid, new LoginController().Login("admin", "not the password", code + "x"));
+        }
     }
 }

@@ -160,6 +160,8 @@ namespace SOLVOTRA.Tests.WebClient.Business
             int bid = bids.AjaxValidate("Name", "J30 投标");
             Assert.True(contracts.AddContract("J30-HT1", "J30 合同一", bid, 0, "GD", "2024-06-01", 1, "1000", 0, 0, "2024-05-20", "1000", 0, 0, 0, "2024-06-01", "2024-12-31", 1, 0, "", ""));
             Assert.True(contracts.AddContract("J30-HT2", "J30 合同二", 0, 0, "", "2024-06-01", 2, "0", 0, 0, "2024-05-20", "0", 0, 0, 0, "2024-06-01", "2024-12-31", 0, 0, "", ""));
+            // An amount with cents is taken.
+            Assert.True(contracts.AddContract("J30-HT3", "J30 合同三", 0, 0, "", "2024-06-01", 1, "2500.50", 0, 0, "2024-05-20", "2500.50", 0, 0, 0, "2024-06-01", "2024-12-31", 0, 0, "", ""));
             int first = contracts.ajaxAddValid("Code", "J30-HT1");
             Assert.True(contracts.UpdateContract(first, "J30-HT1", "J30 合同一", bid, 0, "GD", "2024-06-01", 1, "1000", 0, 0, "2024-05-20", "1000", 0, 0, 0, "2024-06-01", "2024-12-31", 1, 1, "", "盖章"));
             var stored = Obj(contracts.GetContractByKey(first));

@@ -45,6 +45,9 @@ namespace SOLVOTRA.Tests.WebClient.LoreLibs
             Assert.True(norm.TierItemCopy(b, trade, a));
             Assert.Single(List(norm.GetUnitByTradeKeyAndTierKey(trade, b, -1)));
             Assert.Empty(List(norm.GetUnitByTradeKeyAndTierKey(0, b, -1)));
+            // Copying a tier onto itself keeps what it has.
+            Assert.True(norm.TierItemCopy(b, trade, b));
+            Assert.Single(List(norm.GetUnitByTradeKeyAndTierKey(trade, b, -1)));
         }
 
         [Fact]
@@ -85,6 +88,9 @@ namespace SOLVOTRA.Tests.WebClient.LoreLibs
             Assert.True(types.AddLoreType("J33 子类型", "J33S", top, "", ""));
             int sub = types.AjaxValidateType("Code", "J33S");
             Assert.Equal(1, Obj(types.GetLoreTypeByKey(sub))["Level"]);
+            // A type cannot go under itself or under a type below it.
+            Assert.False(types.UpdateLoreType(top, "J33 类型", "J33T", sub, "", ""));
+            Assert.False(types.UpdateLoreType(top, "J33 类型", "J33T", top, "", ""));
             Assert.True(types.AddLoreNode("J33 节点", "J33N", sub, "", ""));
             int node = types.AjaxValidateNode("Code", "J33N");
             // A type's node list takes in the nodes of the types below it.

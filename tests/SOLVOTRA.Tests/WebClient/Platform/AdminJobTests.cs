@@ -64,13 +64,20 @@ namespace SOLVOTRA.Tests.WebClient.Platform
             Assert.Equal(sort + 1, Obj(menus.GetMenuByKey(one))["Sort"]);
             Assert.Equal(sort, Obj(menus.GetMenuByKey(two))["Sort"]);
 
+            Assert.True(menus.AddMenu("J5 三", "J5Three", "Views/Platform/BlankTab.aspx", 1, one, 0, ""));
+            int three = menus.AjaxValidate("Code", "J5Three");
+
             // Moved to the root: Level 0, and the old parent's children close the gap.
             Assert.True(menus.UpdateMenu(one, "J5 一改", "J5One", "Views/Platform/Welcome.aspx", 2, 0, 0, "根"));
             var moved = Obj(menus.GetMenuByKey(one));
             Assert.Equal(0, moved["Level"]);
             Assert.Equal(0, moved["ParentKey"]);
             Assert.Equal("J5 一改", moved["Name"]);
+            // Its child moves up with it; a menu cannot go under its own child.
+            Assert.Equal(1, Obj(menus.GetMenuByKey(three))["Level"]);
+            Assert.False(menus.UpdateMenu(one, "J5 一改", "J5One", "Views/Platform/Welcome.aspx", 2, three, 0, "根"));
 
+            Assert.True(menus.DeleteMenu(three));
             Assert.True(menus.DeleteMenu(one));
             Assert.True(menus.DeleteMenu(two));
             Assert.Null(Obj("{\"m\":" + menus.GetMenuByKey(two) + "}")["m"]);

@@ -100,6 +100,10 @@ namespace SOLVOTRA.Tests.WebClient.Platform
             child = Obj(s.GetDepartmentByKey(qa));
             Assert.Equal(mk, child["ParentKey"]);
             Assert.Equal(1, child["Level"]);
+            // A department's children move with it; none can go under itself or its own child.
+            Assert.False(s.UpdateDepartment(mk, "T13 市场部", "市", "T13-MK", qa, p, 0, 0, ""));
+            Assert.True(s.UpdateDepartment(mk, "T13 市场部", "市", "T13-MK", rd, p, 0, 0, ""));
+            Assert.Equal(2, Obj(s.GetDepartmentByKey(qa))["Level"]);
 
             Assert.True(s.SetFunctionRange(rd, mk + "," + qa));
             Assert.Equal(mk + "," + qa, s.GetFunctionRange(rd));

@@ -284,6 +284,9 @@ namespace SOLVOTRA.Tests.WebClient.Project
             var table = Obj(s.GetSubProjectRecordMultyTableByTemplateKey(main, 9307));
             Assert.Equal(new[] { "", "改过", "第2行" }, List(table["rows"]).Select(r => r[field.ToString()]));
             Assert.Equal("别的子项目", List(Obj(s.GetSubProjectRecordMultyTableByTemplateKey(main, 9308))["rows"]).Single()[field.ToString()]);
+            // Quotes and backslashes in a record come back as written.
+            Assert.True(s.AddSubProjectRectContent(9309, field, "5'6\" \\ <b>", 0));
+            Assert.Equal("5'6\" \\ <b>", List(Obj(s.GetSubProjectRecordMultyTableByTemplateKey(main, 9309))["rows"]).Single()[field.ToString()]);
         }
 
         [Fact]
