@@ -8,7 +8,7 @@ using static SOLVOTRA.Tests.Support.ServiceSession;
 namespace SOLVOTRA.Tests.WebClient
 {
     /// <summary>
-    /// J1 (log in / log out) and J2 (the main page's menus and favourites) through the services the pages call.
+    /// Logging in and out, and the main page's menus and favourites, through the services the pages call.
     /// </summary>
     public class ShellJobTests
     {

@@ -9,7 +9,7 @@ using static SOLVOTRA.Tests.Support.ServiceSession;
 namespace SOLVOTRA.Tests.WebClient.Business
 {
     /// <summary>
-    /// Business jobs J23-J30 (customers, contacts, information systems, plan projects, plan files, follow-ups,
+    /// Business jobs (customers, contacts, information systems, plan projects, plan files, follow-ups,
     /// tenders and bids, contracts) through the services their pages call, logged in as admin.
     /// </summary>
     public class BusinessJobTests
@@ -36,7 +36,7 @@ namespace SOLVOTRA.Tests.WebClient.Business
         }
 
         [Fact]
-        public void J23_Customers_AddUpdateList_NameValidator()
+        public void Customers_AddUpdateList_NameValidator()
         {
             Assert.Equal(-1, customers.AjaxValidate("Name", "J23 客户甲"));
             int a = Customer("J23 客户甲"), b = Customer("J23 客户乙");
@@ -48,7 +48,7 @@ namespace SOLVOTRA.Tests.WebClient.Business
         }
 
         [Fact]
-        public void J24_Contacts_ValidatedAgainstContactsNotCustomers()
+        public void Contacts_ValidatedAgainstContactsNotCustomers()
         {
             ContactService contacts = new ContactService();
             int customer = Customer("J24 客户");
@@ -64,7 +64,7 @@ namespace SOLVOTRA.Tests.WebClient.Business
         }
 
         [Fact]
-        public void J25_InfoSystems_AndTheirEvaluationRecords_GoTogether()
+        public void InfoSystems_AndTheirEvaluationRecords_GoTogether()
         {
             InfoSystemService systems = new InfoSystemService();
             int customer = Customer("J25 客户");
@@ -83,7 +83,7 @@ namespace SOLVOTRA.Tests.WebClient.Business
         }
 
         [Fact]
-        public void J26_PlanProjects_ByCustomer_AndACustomerWithThemStays()
+        public void PlanProjects_ByCustomer_AndACustomerWithThemStays()
         {
             int customer = Customer("J26 客户");
             int a = Plan("J26 一期", customer), b = Plan("J26 二期", customer);
@@ -98,7 +98,7 @@ namespace SOLVOTRA.Tests.WebClient.Business
         }
 
         [Fact]
-        public void J27_ProjectPlanFiles_ReviewStatusAndCode()
+        public void ProjectPlanFiles_ReviewStatusAndCode()
         {
             ProjectPlanFileService files = new ProjectPlanFileService();
             int plan = Plan("J27 计划", Customer("J27 客户"));
@@ -112,7 +112,7 @@ namespace SOLVOTRA.Tests.WebClient.Business
         }
 
         [Fact]
-        public void J28_BusinessFollows_NewestFirst_ByCustomer()
+        public void BusinessFollows_NewestFirst_ByCustomer()
         {
             BusinessFollowService follows = new BusinessFollowService();
             int customer = Customer("J28 客户"), plan = Plan("J28 计划", customer);
@@ -128,7 +128,7 @@ namespace SOLVOTRA.Tests.WebClient.Business
         }
 
         [Fact]
-        public void J29_TendersAndBids_DeletingATenderDeletesItsBids()
+        public void TendersAndBids_DeletingATenderDeletesItsBids()
         {
             TenderInfoService tenders = new TenderInfoService();
             BiddingService bids = new BiddingService();
@@ -152,7 +152,7 @@ namespace SOLVOTRA.Tests.WebClient.Business
         }
 
         [Fact]
-        public void J30_Contracts_AddUpdateList_AndTheyGoWithTheirBid()
+        public void Contracts_AddUpdateList_AndTheyGoWithTheirBid()
         {
             ContractService contracts = new ContractService();
             BiddingService bids = new BiddingService();

@@ -10,7 +10,7 @@ using static SOLVOTRA.Tests.Support.ServiceSession;
 namespace SOLVOTRA.Tests.WebClient.LoreLibs
 {
     /// <summary>
-    /// Knowledge library jobs J31-J34 (norm library, default work-instruction documents, knowledge types and
+    /// Knowledge library jobs (norm library, default work-instruction documents, knowledge types and
     /// fields, knowledge entries and statistics) through the services their pages call, logged in as admin.
     /// </summary>
     public class LoreLibsJobTests
@@ -21,7 +21,7 @@ namespace SOLVOTRA.Tests.WebClient.LoreLibs
         }
 
         [Fact]
-        public void J31_NormLibrary_TierUnitsItems_TradeCopiesAndTierCopy()
+        public void NormLibrary_TierUnitsItems_TradeCopiesAndTierCopy()
         {
             Assert.Equal(0, LogIn());
             NormService norm = new NormService();
@@ -51,7 +51,7 @@ namespace SOLVOTRA.Tests.WebClient.LoreLibs
         }
 
         [Fact]
-        public void J32_WorkInstructionFile_DownloadsByteForByte_ReplacedPerGradeAndDeleted()
+        public void WorkInstructionFile_DownloadsByteForByte_ReplacedPerGradeAndDeleted()
         {
             byte[] first = Enumerable.Range(0, 3000).Select(i => (byte)(i * 7)).ToArray(), second = new byte[] { 0, 13, 10, 255, 0 };
             Upload(0, 9032, 3, "作业指导书.docx", first);
@@ -79,7 +79,7 @@ namespace SOLVOTRA.Tests.WebClient.LoreLibs
         }
 
         [Fact]
-        public void J33_KnowledgeSetUp_TypesNodesFieldsAndMappings()
+        public void KnowledgeSetUp_TypesNodesFieldsAndMappings()
         {
             Assert.Equal(0, LogIn());
             LoreTypeService types = new LoreTypeService();
@@ -114,7 +114,7 @@ namespace SOLVOTRA.Tests.WebClient.LoreLibs
         }
 
         [Fact]
-        public void J34_KnowledgeEntries_ReferencesMovesStatisticsAndFieldsInUse()
+        public void KnowledgeEntries_ReferencesMovesStatisticsAndFieldsInUse()
         {
             Assert.Equal(0, LogIn());
             LoreTypeService types = new LoreTypeService();

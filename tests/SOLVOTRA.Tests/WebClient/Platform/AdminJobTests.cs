@@ -9,7 +9,7 @@ using static SOLVOTRA.Tests.Support.ServiceSession;
 namespace SOLVOTRA.Tests.WebClient.Platform
 {
     /// <summary>
-    /// Platform administration jobs J4-J10 (portlets, system menus, role menu rights and shortcuts, user shortcuts,
+    /// Platform administration jobs (portlets, system menus, role menu rights and shortcuts, user shortcuts,
     /// roles and their users, user accounts, user groups) through the services their pages call, logged in as admin.
     /// </summary>
     public class AdminJobTests
@@ -20,7 +20,7 @@ namespace SOLVOTRA.Tests.WebClient.Platform
         }
 
         [Fact]
-        public void J4_Portlets_AddUpdateDelete_AndTheRolesThatSeeThem()
+        public void Portlets_AddUpdateDelete_AndTheRolesThatSeeThem()
         {
             Assert.Equal(0, LogIn());
             PortletsService portlets = new PortletsService();
@@ -47,7 +47,7 @@ namespace SOLVOTRA.Tests.WebClient.Platform
         }
 
         [Fact]
-        public void J5_Menus_AddUnderAParent_MoveUpdateAndDelete()
+        public void Menus_AddUnderAParent_MoveUpdateAndDelete()
         {
             Assert.Equal(0, LogIn());
             MenuService menus = new MenuService();
@@ -84,7 +84,7 @@ namespace SOLVOTRA.Tests.WebClient.Platform
         }
 
         [Fact]
-        public void J6_RoleMenus_AndShortcuts_DroppingAMenuDropsItsShortcuts()
+        public void RoleMenus_AndShortcuts_DroppingAMenuDropsItsShortcuts()
         {
             Assert.Equal(0, LogIn());
             Assert.True(new RoleService().AddRole("J6 角色", "J6", "J6", ""));
@@ -110,7 +110,7 @@ namespace SOLVOTRA.Tests.WebClient.Platform
         }
 
         [Fact]
-        public void J7_UserShortcuts_KeepTheGivenOrder()
+        public void UserShortcuts_KeepTheGivenOrder()
         {
             Assert.Equal(0, LogIn());
             MenuService menus = new MenuService();
@@ -122,7 +122,7 @@ namespace SOLVOTRA.Tests.WebClient.Platform
         }
 
         [Fact]
-        public void J8_Roles_AndTheirUsers_ARoleWithUsersIsKept()
+        public void Roles_AndTheirUsers_ARoleWithUsersIsKept()
         {
             Assert.Equal(0, LogIn());
             RoleService roles = new RoleService();
@@ -149,7 +149,7 @@ namespace SOLVOTRA.Tests.WebClient.Platform
         }
 
         [Fact]
-        public void J9_NewUser_LogsInWithTheLoginCode_UntilTheResetPasswordIsChanged()
+        public void NewUser_LogsInWithTheLoginCode_UntilTheResetPasswordIsChanged()
         {
             Assert.Equal(0, LogIn());
             UserService users = new UserService();
@@ -172,7 +172,7 @@ namespace SOLVOTRA.Tests.WebClient.Platform
         }
 
         [Fact]
-        public void J10_UserGroups_CrudAndMove()
+        public void UserGroups_CrudAndMove()
         {
             Assert.Equal(0, LogIn());
             UserGroupService groups = new UserGroupService();

@@ -9,7 +9,7 @@ using static SOLVOTRA.Tests.Support.ServiceSession;
 namespace SOLVOTRA.Tests.WebClient.Platform
 {
     /// <summary>
-    /// J11-J14 and J19-J22 (company, partitions, departments, positions, data dictionary, logon configuration,
+    /// Organisation settings jobs (company, partitions, departments, positions, data dictionary, logon configuration,
     /// bugs, link-men) through the services their pages call, logged in as the seeded administrator.
     /// </summary>
     public class OrganisationSettingsJobTests

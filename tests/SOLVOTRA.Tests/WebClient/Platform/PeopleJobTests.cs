@@ -8,7 +8,7 @@ using static SOLVOTRA.Tests.Support.ServiceSession;
 namespace SOLVOTRA.Tests.WebClient.Platform
 {
     /// <summary>
-    /// People jobs J15-J18 and J3 (employees, own profile and photo, experience/family/certificates, account
+    /// People jobs (employees, own profile and photo, experience/family/certificates, account
     /// security, the personal workspace) through the services their pages call.
     /// </summary>
     public class PeopleJobTests
@@ -32,7 +32,7 @@ namespace SOLVOTRA.Tests.WebClient.Platform
                 "", "", "", "", "", "", "", 1, "", "", 0, "", 1, "", "", 1);
 
         [Fact]
-        public void J15_Employees_AddFilterUpdateDelete_WithTheAreaLookups()
+        public void Employees_AddFilterUpdateDelete_WithTheAreaLookups()
         {
             Assert.Equal(0, LogIn());
             Assert.Contains("广东", new AreaService().GetProvinceByCountry("1"));
@@ -59,7 +59,7 @@ namespace SOLVOTRA.Tests.WebClient.Platform
         }
 
         [Fact]
-        public void J16_OwnProfile_RecordInfoFirst_ThenBasicInfo_AndPhoto()
+        public void OwnProfile_RecordInfoFirst_ThenBasicInfo_AndPhoto()
         {
             int me = LogInAsNewUser("j16user");
             EmployeeService s = new EmployeeService();
@@ -91,7 +91,7 @@ namespace SOLVOTRA.Tests.WebClient.Platform
         }
 
         [Fact]
-        public void J17_ExperienceFamilyAndCertificates_AreListedByEmployee()
+        public void ExperienceFamilyAndCertificates_AreListedByEmployee()
         {
             Assert.Equal(0, LogIn());
             ExperienceService experience = new ExperienceService();
@@ -115,7 +115,7 @@ namespace SOLVOTRA.Tests.WebClient.Platform
         }
 
         [Fact]
-        public void J18_AfterAPasswordChange_TheNewPasswordLogsIn_AndTheOldDoesNot()
+        public void AfterAPasswordChange_TheNewPasswordLogsIn_AndTheOldDoesNot()
         {
             LogInAsNewUser("j18user");
             SecurityInfoService security = new SecurityInfoService();
@@ -133,7 +133,7 @@ namespace SOLVOTRA.Tests.WebClient.Platform
         }
 
         [Fact]
-        public void J3_Workspace_AddMoveRemove_AndFewerColumnsFoldTheLastOne()
+        public void Workspace_AddMoveRemove_AndFewerColumnsFoldTheLastOne()
         {
             LogInAsNewUser("j3user");
             WorkSpaceService w = new WorkSpaceService();

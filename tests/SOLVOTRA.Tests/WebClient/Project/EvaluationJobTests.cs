@@ -22,7 +22,7 @@ using static SOLVOTRA.Tests.Support.TestSite;
 namespace SOLVOTRA.Tests.WebClient.Project
 {
     /// <summary>
-    /// Evaluation jobs J40-J46 and J48 (survey tables, solution, work instructions and field records, report,
+    /// Evaluation jobs (survey tables, solution, work instructions and field records, report,
     /// statistics, rectification templates and records, Word templates) through the services their pages call.
     /// Sub-projects 9301 (solution) and 9302 (work instructions) hang from a seeded customer (trade 93) and
     /// project, and get the survey workbook below imported once.
@@ -90,7 +90,7 @@ namespace SOLVOTRA.Tests.WebClient.Project
         static Dictionary<string, object> Survey(int subProjKey) => Obj(new SubProjectSurtableService().GetSurveyTableData(subProjKey));
 
         [Fact]
-        public void J40_SurveyTables_ImportThenSaveSections_SystemsKeepTheirKeys()
+        public void SurveyTables_ImportThenSaveSections_SystemsKeepTheirKeys()
         {
             SubProjectSurtableService s = new SubProjectSurtableService();
             Import(9303, Workbook());
@@ -123,7 +123,7 @@ namespace SOLVOTRA.Tests.WebClient.Project
         }
 
         [Fact]
-        public void J41_Solution_RelationsSelectedObjects_BuiltDocumentDownloads()
+        public void Solution_RelationsSelectedObjects_BuiltDocumentDownloads()
         {
             SubProjectSolutionService s = new SubProjectSolutionService();
             var systems = Json.Deserialize<List<Dictionary<string, object>>>(s.GetSystemRelationTree(9301));
@@ -147,7 +147,7 @@ namespace SOLVOTRA.Tests.WebClient.Project
         }
 
         [Fact]
-        public void J42_WorkInstructions_BuiltFromTheSelection_FieldRecordsSavedAndReported()
+        public void WorkInstructions_BuiltFromTheSelection_FieldRecordsSavedAndReported()
         {
             SubProjectSolutionService s = new SubProjectSolutionService();
             SubProjectWorkInstructionService record = new SubProjectWorkInstructionService();
@@ -178,7 +178,7 @@ namespace SOLVOTRA.Tests.WebClient.Project
         }
 
         [Fact]
-        public void J43_Report_AssetsAndProblemsImported_LinkedToThreats()
+        public void Report_AssetsAndProblemsImported_LinkedToThreats()
         {
             SubProjectReportService s = new SubProjectReportService();
             Add(new ProjSTNetDevSituation { Key = 9304, SubProjectKey = 9304, NetDevName = "J43 交换机", ImportanceC = "3", ImportanceI = "2.46", ImportanceA = "" });
@@ -219,7 +219,7 @@ namespace SOLVOTRA.Tests.WebClient.Project
         }
 
         [Fact]
-        public void J44_Statistics_CountItemsByAccord()
+        public void Statistics_CountItemsByAccord()
         {
             Add(new ProjSubProjectWorkInstruction { Key = 9305, SubProjectKey = 9305, Name = "J44 指导书" });
             Add(new ProjWorkInstrUnit { Key = 9305, InstrKey = 9305, Name = "J44 单元" });
@@ -234,7 +234,7 @@ namespace SOLVOTRA.Tests.WebClient.Project
         }
 
         [Fact]
-        public void J45_RectificationTemplates_MainsAndFields_NamesCheckedAndInUseKept()
+        public void RectificationTemplates_MainsAndFields_NamesCheckedAndInUseKept()
         {
             SubRectificationService s = new SubRectificationService();
             Assert.Equal(-1, s.ajaxAddValid("Title", "J45 模板"));
@@ -263,7 +263,7 @@ namespace SOLVOTRA.Tests.WebClient.Project
         }
 
         [Fact]
-        public void J46_RectificationRecords_PerSubProject_RowsAfterADeletedOneStay()
+        public void RectificationRecords_PerSubProject_RowsAfterADeletedOneStay()
         {
             SubRectificationService s = new SubRectificationService();
             s.AddSubProjectRectTemplate("J46 模板", "", 1);
@@ -290,7 +290,7 @@ namespace SOLVOTRA.Tests.WebClient.Project
         }
 
         [Fact]
-        public void J48_WordTemplates_SavedAndOpenedThroughTheHandler_ListedAndDeleted()
+        public void WordTemplates_SavedAndOpenedThroughTheHandler_ListedAndDeleted()
         {
             byte[] first = { 1, 2, 3 }, second = { 4, 5 };
             Assert.Equal("添加成功", Encoding.UTF8.GetString(Handler("", "J48 模版", first)));

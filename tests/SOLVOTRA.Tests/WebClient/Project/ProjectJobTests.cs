@@ -8,7 +8,7 @@ using static SOLVOTRA.Tests.Support.ServiceSession;
 namespace SOLVOTRA.Tests.WebClient.Project
 {
     /// <summary>
-    /// Project jobs J35-J39 and J47 (projects, closing them, sub-projects through their stages, staffing,
+    /// Project jobs (projects, closing them, sub-projects through their stages, staffing,
     /// project roles and powers, finishing a sub-project) through the services their pages call, logged in as admin.
     /// </summary>
     public class ProjectJobTests
@@ -32,7 +32,7 @@ namespace SOLVOTRA.Tests.WebClient.Project
         }
 
         [Fact]
-        public void J35_Projects_AddUpdateDelete_CodeKeptUnique_OnlyEmptyProjectsDeleted()
+        public void Projects_AddUpdateDelete_CodeKeptUnique_OnlyEmptyProjectsDeleted()
         {
             ProjectService projects = new ProjectService();
             int a = NewProject(projects, "J35-A"), b = NewProject(projects, "J35-B");
@@ -52,7 +52,7 @@ namespace SOLVOTRA.Tests.WebClient.Project
         }
 
         [Fact]
-        public void J36_ClosingLists_ApprovedProjectsOnly_AndStoresTheClosingNote()
+        public void ClosingLists_ApprovedProjectsOnly_AndStoresTheClosingNote()
         {
             ProjectService projects = new ProjectService();
             int approved = NewProject(projects, "J36-A"), draft = NewProject(projects, "J36-B", 0);
@@ -67,7 +67,7 @@ namespace SOLVOTRA.Tests.WebClient.Project
         }
 
         [Fact]
-        public void J37_SubProjects_ListedByProjectStageAndDate_AndKeptUnique()
+        public void SubProjects_ListedByProjectStageAndDate_AndKeptUnique()
         {
             SubProjectService subs = new SubProjectService();
             int project = NewProject(new ProjectService(), "J37-P");
@@ -87,7 +87,7 @@ namespace SOLVOTRA.Tests.WebClient.Project
         }
 
         [Fact]
-        public void J38_Staffing_RolesReplaced_PeopleSetPerRole_AndReadPerSubProject()
+        public void Staffing_RolesReplaced_PeopleSetPerRole_AndReadPerSubProject()
         {
             SubProjectService subs = new SubProjectService();
             int project = NewProject(new ProjectService(), "J38-P");
@@ -109,7 +109,7 @@ namespace SOLVOTRA.Tests.WebClient.Project
         }
 
         [Fact]
-        public void J39_RolesAndPowers_RoleStartsWithItsPower_PowersReplaced_CodesUnique()
+        public void RolesAndPowers_RoleStartsWithItsPower_PowersReplaced_CodesUnique()
         {
             PowerService powers = new PowerService();
             RoleService roles = new RoleService();
@@ -132,7 +132,7 @@ namespace SOLVOTRA.Tests.WebClient.Project
         }
 
         [Fact]
-        public void J47_StageAcceptedOnce_AndProjectReadyWhenEverySubProjectIsFinished()
+        public void StageAcceptedOnce_AndProjectReadyWhenEverySubProjectIsFinished()
         {
             SubProjectService subs = new SubProjectService();
             int project = NewProject(new ProjectService(), "J47-P");
