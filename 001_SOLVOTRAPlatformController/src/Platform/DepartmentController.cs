@@ -187,12 +187,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
             {
                 //对老的“父节点”进行重新排序
                 SortByParentKey(oldParentKey);
-                List<OrgDepartment> deps = GetChildrensByParentKey(orgDepartment.Key);
-                for (int i = 0; i < deps.Count; i++)
-                {
-                    deps[i].Level = Convert.ToByte(deps[i].Level + orgDepartment.Level - level);
-                    DepartmentDal.EntitiesAccessor.UpdateEntity(deps[i]);
-                }
+                ShiftChildrenLevel(orgDepartment.Key, orgDepartment.Level - level);
             }
             return result > 0 ? true : false;
         }
@@ -305,6 +300,19 @@ namespace SOLVOTRA.Platform.Controller.Platform
         }
 
         /// <summary>
+        /// 子孙节点的层级随节点的层级变化而变化
+        /// </summary>
+        private void ShiftChildrenLevel(int Key, int LevelChange)
+        {
+            List<OrgDepartment> deps = GetChildrensByParentKey(Key);
+            for (int i = 0; i < deps.Count; i++)
+            {
+                deps[i].Level = Convert.ToByte(deps[i].Level + LevelChange);
+                DepartmentDal.EntitiesAccessor.UpdateEntity(deps[i]);
+            }
+        }
+
+        /// <summary>
         /// 拖拽节点
         /// </summary>
         /// <param name="Target">目标</param>
@@ -361,15 +369,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
                         }
                         SortByParentKey(t.ParentKey);
 
-                        List<OrgDepartment> deps = GetChildrensByParentKey(s.Key);
-                        if (deps.Count > 0)
-                        {
-                            for (int i = 0; i < deps.Count; i++)
-                            {
-                                deps[i].Level = Convert.ToByte(deps[i].Level + s.Level - oldLevel);
-                                DepartmentDal.EntitiesAccessor.UpdateEntity(deps[i]);
-                            }
-                        }
+                        ShiftChildrenLevel(s.Key, s.Level - oldLevel);
                     }
 
                 }
@@ -382,15 +382,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
                     DepartmentDal.EntitiesAccessor.UpdateEntity(s);
 
                     SortByParentKey(t.ParentKey);
-                    List<OrgDepartment> deps = GetChildrensByParentKey(s.Key);
-                    if (deps.Count > 0)
-                    {
-                        for (int i = 0; i < deps.Count; i++)
-                        {
-                            deps[i].Level = Convert.ToByte(deps[i].Level + s.Level - oldLevel);
-                            DepartmentDal.EntitiesAccessor.UpdateEntity(deps[i]);
-                        }
-                    }
+                    ShiftChildrenLevel(s.Key, s.Level - oldLevel);
                 }
             }
             catch

@@ -218,12 +218,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
                 // The old parent is renumbered after the update so its remaining children close
                 // the gap.
                 SortByParentKey(ParentKeyUpdated);
-                List<SysMenu> ChildrenList = GetChildrensByParentKey(menu.Key);
-                for (int i = 0; i < ChildrenList.Count; i++)
-                {
-                    ChildrenList[i].Level = Convert.ToByte(ChildrenList[i].Level + menu.Level - Level);
-                    MenuDal.EntitiesAccessor.UpdateEntity(ChildrenList[i]);
-                }
+                ShiftChildrenLevel(menu.Key, menu.Level - Level);
             }
             return result > 0;
         }
@@ -568,6 +563,19 @@ namespace SOLVOTRA.Platform.Controller.Platform
         }
 
         /// <summary>
+        /// 子孙菜单的层级随菜单的层级变化而变化
+        /// </summary>
+        private void ShiftChildrenLevel(int Key, int LevelChange)
+        {
+            List<SysMenu> ChildrenList = GetChildrensByParentKey(Key);
+            for (int i = 0; i < ChildrenList.Count; i++)
+            {
+                ChildrenList[i].Level = Convert.ToByte(ChildrenList[i].Level + LevelChange);
+                MenuDal.EntitiesAccessor.UpdateEntity(ChildrenList[i]);
+            }
+        }
+
+        /// <summary>
         /// 根据拖动修改菜单位置
         /// </summary>
         public bool MoveNode(int Target, int Sourse, string Point)
@@ -624,15 +632,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
                         // Every descendant's Level is shifted by the source's level change.
                         // Convert.ToByte throws when a Level would go out of range, which
                         // returns false.
-                        List<SysMenu> ChildrenList = GetChildrensByParentKey(source.Key);
-                        if (ChildrenList.Count > 0)
-                        {
-                            for (int i = 0; i < ChildrenList.Count; i++)
-                            {
-                                ChildrenList[i].Level = Convert.ToByte(ChildrenList[i].Level + LevelChange);
-                                MenuDal.EntitiesAccessor.UpdateEntity(ChildrenList[i]);
-                            }
-                        }
+                        ShiftChildrenLevel(source.Key, LevelChange);
                     }
                 }
                 else if (Point == "append")
@@ -647,16 +647,8 @@ namespace SOLVOTRA.Platform.Controller.Platform
                     MenuDal.EntitiesAccessor.UpdateEntity(source);
                     // This renumbers the target's own siblings, not the source's former parent.
                     SortByParentKey(target.ParentKey);
-                    List<SysMenu> ChildrenList = GetChildrensByParentKey(source.Key);
-                    if (ChildrenList.Count > 0)
-                    {
-                        for (int i = 0; i < ChildrenList.Count; i++)
-                        {
-                            // Descendants are shifted by the source's change in depth.
-                            ChildrenList[i].Level = Convert.ToByte(ChildrenList[i].Level + LevelChange);
-                            MenuDal.EntitiesAccessor.UpdateEntity(ChildrenList[i]);
-                        }
-                    }
+                    // Descendants are shifted by the source's change in depth.
+                    ShiftChildrenLevel(source.Key, LevelChange);
                 }
 
             }
