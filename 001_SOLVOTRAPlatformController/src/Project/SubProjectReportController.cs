@@ -286,11 +286,7 @@ namespace SOLVOTRA.Platform.Controller.Project
         public bool DeleteProperty(int Key)
         {
             ProjSubProjectProperty matter = ProjSubProjectPropertyDal.CreateEntity("Key", Key);
-            foreach (var mapping in ProblemPropertyMappingDal.EntitiesAccessor.Query("PropertyKey", Key))
-            {
-                DeleteProblemPropertyThreatenMappingByMappingKey(mapping.Key);
-                ProblemPropertyMappingDal.EntitiesAccessor.DeleteEntity(mapping.PrimaryKey);
-            }
+            DeleteProblemPropertyMappings("PropertyKey", Key);
             var entityKey = matter.PrimaryKey;
             int count = ProjSubProjectPropertyDal.EntitiesAccessor.DeleteEntity(entityKey);
             return count > 0;
@@ -415,7 +411,15 @@ namespace SOLVOTRA.Platform.Controller.Project
         #region DeleteProblemPropertyMapping
         public bool DeleteProblemPropertyMappingByProblemKey(int ProblemKey)
         {
-            var mappings = ProblemPropertyMappingDal.EntitiesAccessor.Query("ProblemKey", ProblemKey);
+            return DeleteProblemPropertyMappings("ProblemKey", ProblemKey);
+        }
+
+        /// <summary>
+        /// 删除问题或资产的全部问题资产关系及其威胁关系
+        /// </summary>
+        private bool DeleteProblemPropertyMappings(string PropertyName, int Value)
+        {
+            var mappings = ProblemPropertyMappingDal.EntitiesAccessor.Query(PropertyName, Value);
             int count = 0;
             foreach (var mapping in mappings)
             {
