@@ -266,8 +266,7 @@ namespace SOLVOTRA.Platform.Controller.LoreLibs
             int NewWorkKey = Convert.ToInt32(LoreMasterDal.GetMaxValue("Key")) + 1;
             lore.Key = NewWorkKey;
             lore.NodeKey = NodeKey;
-            IList<LibsLoreMaster> siblings = LoreMasterDal.EntitiesAccessor.Query("NodeKey", NodeKey);
-            lore.Sort = siblings.Count == 0 ? 1 : siblings.Max(m => m.Sort) + 1;
+            lore.Sort = LoreMasterDal.EntitiesAccessor.Query("NodeKey", NodeKey).Select(m => m.Sort).DefaultIfEmpty().Max() + 1;
             lore.Remark = "";
             lore.CreateUser = Convert.ToInt32(PlatformContext.Current.LoginController.CurrentUserKey);
             lore.CreateDate = DateTime.Now;
