@@ -66,7 +66,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
             ComUserSecInfo CreateEntity = SecurityInfoDal.EntitiesAccessor.CreateEntity();
 
             CreateEntity.UserKey = UserKey;
-            CreateEntity.Password = Password;
+            CreateEntity.Password = PasswordHash.Hash(Password);
 
             CreateEntity.IsSetPwdProtect = false;
             CreateEntity.IsSetIDcardProtect = false;
@@ -111,7 +111,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
         {
             ComUserSecInfo CurrentUserSecurityInfo = GetUserSecurityInfoByKey(UserKey);
 
-            CurrentUserSecurityInfo.Password = Password;
+            CurrentUserSecurityInfo.Password = PasswordHash.Hash(Password);
             CurrentUserSecurityInfo.IsNullPwd = false;
 
             CurrentUserSecurityInfo.PwdCreateUser = Convert.ToInt32(PlatformContext.Current.LoginController.CurrentUserKey);
@@ -140,13 +140,13 @@ namespace SOLVOTRA.Platform.Controller.Platform
         {
             ComUserSecInfo CurrentUserSecurityInfoCreate = GetCurrentUserSecurityInfo();
 
-            if (CurrentUserSecurityInfoCreate.Password != OldPwd.Trim())
+            if (!PasswordHash.Verify(CurrentUserSecurityInfoCreate.Password, OldPwd.Trim()))
             {
                 return false;
             }
             else
             {
-                CurrentUserSecurityInfoCreate.Password = NewPwd;
+                CurrentUserSecurityInfoCreate.Password = PasswordHash.Hash(NewPwd);
                 CurrentUserSecurityInfoCreate.IsNullPwd = false;
 
                 CurrentUserSecurityInfoCreate.PwdCreateUser = Convert.ToInt32(PlatformContext.Current.LoginController.CurrentUserKey);
@@ -172,7 +172,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
         {
             ComUserSecInfo CurrentUserSecurityInfoCreate = GetCurrentUserSecurityInfo();
 
-            if (CurrentUserSecurityInfoCreate.Password != CheckPwd.Trim())
+            if (!PasswordHash.Verify(CurrentUserSecurityInfoCreate.Password, CheckPwd.Trim()))
             {
                 return false;
             }
@@ -197,7 +197,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
         {
             ComUserSecInfo CurrentUserSecurityInfoCreate = GetCurrentUserSecurityInfo();
 
-            if (CurrentUserSecurityInfoCreate.Password != CheckPwd.Trim())
+            if (!PasswordHash.Verify(CurrentUserSecurityInfoCreate.Password, CheckPwd.Trim()))
             {
                 return false;
             }
@@ -224,7 +224,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
         {
             ComUserSecInfo CurrentUserSecurityInfoCreate = GetCurrentUserSecurityInfo();
 
-            if (CurrentUserSecurityInfoCreate.Password != CheckPwd.Trim())
+            if (!PasswordHash.Verify(CurrentUserSecurityInfoCreate.Password, CheckPwd.Trim()))
             {
                 return false;
             }
@@ -249,7 +249,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
         {
             ComUserSecInfo CurrentUserSecurityInfoCreate = GetCurrentUserSecurityInfo();
 
-            if (CurrentUserSecurityInfoCreate.Password != CheckPwd.Trim())
+            if (!PasswordHash.Verify(CurrentUserSecurityInfoCreate.Password, CheckPwd.Trim()))
             {
                 return false;
             }
@@ -278,7 +278,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
         {
             ComUserSecInfo CurrentUserSecurityInfoCreate = GetCurrentUserSecurityInfo();
 
-            if (CurrentUserSecurityInfoCreate.Password != CheckPwd.Trim())
+            if (!PasswordHash.Verify(CurrentUserSecurityInfoCreate.Password, CheckPwd.Trim()))
             {
                 return false;
             }
@@ -308,7 +308,7 @@ namespace SOLVOTRA.Platform.Controller.Platform
         {
             ComUserSecInfo CurrentUserSecurityInfoCreate = GetCurrentUserSecurityInfo();
 
-            if (CurrentUserSecurityInfoCreate.Password != CheckPwd.Trim())
+            if (!PasswordHash.Verify(CurrentUserSecurityInfoCreate.Password, CheckPwd.Trim()))
             {
                 return false;
             }

@@ -1,11 +1,12 @@
 using System.Collections.Generic;
+using SOLVOTRA.Utility;
 using SOLVOTRA.Platform.Data.Entities;
 using SOLVOTRA.Platform.Data.ViewModel;
 
 namespace SOLVOTRA.Platform.Data.Account
 {
     /// <summary>
-    /// User account access: login checks against the password kept in Com_UserSecInfo, and the
+    /// User account access: login checks against the password hash kept in Com_UserSecInfo, and the
     /// user views the login controller keeps in session.
     /// </summary>
     public class AccountDal : EntityObjectAccessor<ComUserView>
@@ -20,12 +21,12 @@ namespace SOLVOTRA.Platform.Data.Account
         }
 
         /// <summary>
-        /// True when the user's security info holds the password pwd (stored as plain text).
+        /// True when the user's security info holds the password pwd (stored as a PasswordHash text).
         /// </summary>
         public bool VerifyLogin(int key, string pwd)
         {
             IList<ComUserSecInfo> infos = GetEntitiesAccessor<ComUserSecInfo>().Query("UserKey", key);
-            return infos.Count > 0 && infos[0].Password == pwd;
+            return infos.Count > 0 && PasswordHash.Verify(infos[0].Password, pwd);
         }
 
         /// <summary>

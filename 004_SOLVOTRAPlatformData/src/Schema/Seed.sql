@@ -1,5 +1,5 @@
 -- Seed rows for a first start (run after Schema.sql). Administrator: login code admin, password admin123.
--- Passwords are stored as plain text in Com_UserSecInfo, as the application compares them.
+-- Passwords are stored in Com_UserSecInfo as PasswordHash texts (PBKDF2$iterations$salt$hash, HMAC-SHA256).
 
 INSERT INTO [dbo].[Com_Role] ([Key], [Code], [Name], [ShortName], [Sort], [CreateDate], [CreateUser], [ModifyDate], [ModifyUser], [Remark])
 VALUES (1, 'admin', N'系统管理员', N'管理员', 1, GETDATE(), 1, GETDATE(), 1, N'')
@@ -8,7 +8,7 @@ INSERT INTO [dbo].[Com_User] ([Key], [Code], [LoginCode], [Name], [UserGroupKey]
 VALUES (1, 'admin', 'admin', N'系统管理员', 0, 1, 0, 1, 1, GETDATE(), 0, GETDATE(), 0, 0, 0, 0, GETDATE(), 1, GETDATE(), 1, N'')
 GO
 INSERT INTO [dbo].[Com_UserSecInfo] ([UserKey], [Password], [IsNullPwd], [IsNeedChangePwd], [PwdCreateDate], [PwdCreateUser], [PwdModifyDate], [PwdModifyUser], [IsSetPwdProtect], [IsSetEmailProtect], [IsSetIDcardProtect], [IsSetQuestionProtect], [Type], [Flag], [Status], [CreateDate], [CreateUser], [ModifyDate], [ModifyUser], [Remark])
-VALUES (1, N'admin123', 0, 0, GETDATE(), 1, GETDATE(), 1, 0, 0, 0, 0, 0, 0, 0, GETDATE(), 1, GETDATE(), 1, N'')
+VALUES (1, N'PBKDF2$10000$AbSVhE4gXdPaNqn/y3I80A==$nD3O6FllKfilQxUsdQKB6Pigl3wIZuZR+r7KMuXX0ls=', 0, 0, GETDATE(), 1, GETDATE(), 1, 0, 0, 0, 0, 0, 0, 0, GETDATE(), 1, GETDATE(), 1, N'')
 GO
 INSERT INTO [dbo].[Com_UserPortalConfig] ([UserKey], [Columns], [Type], [Flag], [Status], [CreateDate], [CreateUser], [ModifyDate], [ModifyUser])
 VALUES (1, 3, 0, 0, 0, GETDATE(), 1, GETDATE(), 1)

@@ -55,7 +55,7 @@ namespace SOLVOTRA.Tests.Controller
             var infos = new EntityObjectAccessor<ComUserSecInfo>();
             ComUserSecInfo info = infos.EntitiesAccessor.CreateEntity();
             info.UserKey = key;
-            info.Password = "pw";
+            info.Password = SOLVOTRA.Utility.PasswordHash.Hash("pw");
             infos.EntitiesAccessor.AddEntity(info);
         }
 

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using SOLVOTRA.Platform.Controller;
+using SOLVOTRA.Platform.Data;
+using SOLVOTRA.Platform.Data.Entities;
 using SOLVOTRA.Platform.WebClient.Services.Platform;
 using SOLVOTRA.Tests.Support;
 using Xunit;
@@ -160,6 +162,7 @@ namespace SOLVOTRA.Tests.WebClient.Platform
             Assert.Contains(Json.Deserialize<List<Dictionary<string, object>>>(users.GetAllUser()), u => (int)u["Key"] == user);
 
             Assert.True(PlatformControllerContext.Current.SecurityInfoController.SetUserPassword(user, "changed"));
+            Assert.DoesNotContain("changed", new EntityObjectAccessor<ComUserSecInfo>().EntitiesAccessor.Query("UserKey", user).Single().Password);
             Assert.Equal(1, LogIn("j9user", "j9user"));
             Assert.Equal(0, LogIn());
             Assert.Equal("true", new UserService().ResetUserPassword(user));
