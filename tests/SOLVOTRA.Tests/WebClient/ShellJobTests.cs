@@ -22,6 +22,7 @@ namespace SOLVOTRA.Tests.WebClient
         {
             FakeWeb web = new FakeWeb("Login.aspx");
             string code = ShowCaptcha(web);
+            Assert.Equal(4, code.Length);
             LoginService login = new LoginService();
 
             Assert.Equal(1, login.Login("admin", "wrong", code));

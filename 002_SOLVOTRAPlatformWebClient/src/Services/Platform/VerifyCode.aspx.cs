@@ -10,7 +10,7 @@ namespace SOLVOTRA.Platform.WebClient.Services.Platform
             ImageVerifyCodeParameter result = base.GetVerifyCodeParameter() as ImageVerifyCodeParameter;
             result.ImageWidth = 85;
             result.ImageHeight = 26;
-            result.TextLength = 1;
+            result.TextLength = 4;
             return result;
         }
     }
