@@ -35,6 +35,11 @@ namespace SOLVOTRA.Platform.WebClient.Testing.Upload {
         }
         private void saveFile(HttpPostedFile postedFile, String filepath, String saveName) {
             String saveFolder = System.Web.HttpContext.Current.Request.MapPath("~" + filepath + "/");
+            // Uploads stay inside the site's Upload folder.
+            String uploadRoot = Path.GetFullPath(System.Web.HttpContext.Current.Request.MapPath("~/Upload")).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            if (!(Path.GetFullPath(saveFolder).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar).StartsWith(uploadRoot, StringComparison.OrdinalIgnoreCase)) {
+                throw new ApplicationException("Folder not allowed.");
+            }
             if (!Directory.Exists(saveFolder)) {
                 Directory.CreateDirectory(saveFolder);
             }
