@@ -29,6 +29,7 @@ namespace SOLVOTRA.Utility.DataAccess
         DataTable ExecuteDataTable(DbCommand command);
         DataTable ExecuteDataTable(DbTransaction transaction, DbCommand command);
         DataTable ExecuteDataTable(string commandText);
+        DataTable ExecuteDataTable(string commandText, params DbParameter[] parameterValues);
 
         object ExecuteScalar(string commandText);
     }

@@ -262,6 +262,11 @@ namespace SOLVOTRA.ORM.Engine
                     // Sends only changed columns plus the master key, so on insert columns never
                     // set take their database defaults.
                     result = this.EntitiesAccessor.AddEntity(GetChangedKeysAndMasterKey()) > 0;
+                    if (result)
+                    {
+                        // The row now exists, so the next Save updates it.
+                        this.SaveOption = Engine.SaveOption.Update;
+                    }
                     break;
 
                 case SaveOption.Update:
@@ -316,6 +321,11 @@ namespace SOLVOTRA.ORM.Engine
 
                 case SaveOption.Insert:
                     result = this.EntitiesAccessor.AddEntity(transaction, GetChangedKeysAndMasterKey()) > 0;
+                    if (result)
+                    {
+                        // The row now exists, so the next Save updates it.
+                        this.SaveOption = Engine.SaveOption.Update;
+                    }
                     break;
 
                 case SaveOption.Update:

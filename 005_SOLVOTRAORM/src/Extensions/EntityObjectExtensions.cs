@@ -129,7 +129,7 @@ namespace SOLVOTRA.ORM.Extensions
             );
             // Existence is decided by the number of rows returned, so every matching row is
             // fetched rather than stopping at the first.
-            result = accessor.Database.ExecuteDataTable(statement).Rows.Count > 0;
+            result = accessor.Database.ExecuteDataTable(statement, accessor.Database.CreateParameter("@value", value)).Rows.Count > 0;
 
             return result;
         }

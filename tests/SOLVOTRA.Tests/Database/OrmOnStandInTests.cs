@@ -4,6 +4,8 @@ using System.Linq;
 using SOLVOTRA.ORM.Annotations;
 using SOLVOTRA.ORM.Engine;
 using SOLVOTRA.ORM.Extensions;
+using SOLVOTRA.Platform.Data.Entities;
+using SOLVOTRA.Platform.Data.Provider;
 using SOLVOTRA.Tests.Support;
 using Xunit;
 
@@ -21,7 +23,7 @@ namespace SOLVOTRA.Tests.Database
     }
 
     /// <summary>
-    /// The ORM's multi-row insert (one transaction) on the SQL Server stand-in.
+    /// The ORM's multi-row insert (one transaction), value lookup and save on the SQL Server stand-in.
     /// </summary>
     public class OrmOnStandInTests : IDisposable
     {
@@ -45,6 +47,34 @@ namespace SOLVOTRA.Tests.Database
             Assert.ThrowsAny<Exception>(() => items.AddEntity(new[] { new TestItem { Key = 2, Created = DateTime.Now }, new TestItem { Key = 1, Created = DateTime.Now } }));
 
             Assert.Equal(new[] { 1 }, items.QueryAll().Select(i => i.Key));
+        }
+
+        [Fact]
+        public void IsExistsPropertyValue_ComparesTheGivenValue()
+        {
+            items.AddEntity(new TestItem { Key = 5, Created = DateTime.Now });
+
+            Assert.True(items.IsExistsPropertyValue("Key", 5));
+            Assert.False(items.IsExistsPropertyValue("Key", 6));
+        }
+
+        [Fact]
+        public void ANewEntitySavedTwice_IsNotInsertedTwice()
+        {
+            temp.Database.ExecuteNonQuery(@"CREATE TABLE [dbo].[Com_Icon] ([ID] int IDENTITY(1,1) NOT NULL, [Key] int NOT NULL,
+    [Code] varchar(max) NOT NULL, [Name] nvarchar(max) NOT NULL, CONSTRAINT [PK_Com_Icon] PRIMARY KEY ([Key]))");
+            EntitiesAccessor<ComIcon> icons = EntitiesAccessorFactory.DefaultInstance.GetEntitiesAccessor<ComIcon>(temp.Database);
+            ComIcon icon = new EntitiesFactory(temp.Database).CreateEntity<ComIcon>();
+            icon.Key = 1;
+            icon.Code = "a";
+            icon.Name = "first";
+            Assert.True(icon.Save());
+
+            // The second save goes to the row's update, not to a second insert of the same key.
+            icon.Name = "second";
+            icon.Save();
+
+            Assert.Single(icons.QueryAll());
         }
     }
 }
