@@ -29,7 +29,7 @@ namespace SOLVOTRA.ORM.DbAccess.SqlClient
         B.[name] AS [schema_name], B.[principal_id]
     FROM sys.objects A INNER JOIN sys.schemas B ON A.[schema_id] = B.[schema_id]
     WHERE (A.[type] = N'IF' OR [type] = N'S' OR [type] = N'TF' OR [type] = N'TT' OR [type] = N'U' OR [type] = N'V')
-        AND A.[name] = @name";
+        AND A.[object_id] = OBJECT_ID(@name)";
 
         /// <summary>
         /// 查询列的SQL语句。
@@ -71,7 +71,7 @@ namespace SOLVOTRA.ORM.DbAccess.SqlClient
                                                             AND IDXC.column_id = IDXCUQ.column_id
                                                             AND IDXC.index_id = IDXCUQ.index_id 
                             ) IDX ON C.object_id = IDX.object_id AND C.column_id = IDX.column_id
-    WHERE O.name = @name
+    WHERE O.object_id = OBJECT_ID(@name)
     ORDER BY O.name, C.column_id";
 
         /// <summary>
