@@ -80,6 +80,10 @@ namespace SOLVOTRA.Utility
             }
             finally
             {
+                if (compiler != null)
+                {
+                    compiler.Dispose();
+                }
                 GC.Collect();
             }
 
