@@ -184,6 +184,7 @@ namespace SOLVOTRA.ORM.Engine
             // Disposal happens after Commit or Rollback, so the using block only releases
             // resources.
             using (DbTransaction transaction = this.BeginTransaction())
+            using (DbConnection connection = transaction.Connection)
             {
                 try
                 {
@@ -309,6 +310,7 @@ namespace SOLVOTRA.ORM.Engine
             // params, UpdateEntity(a, b) with T values binds here rather than to the IEntityKey
             // overload.
             using (DbTransaction transaction = this.BeginTransaction())
+            using (DbConnection connection = transaction.Connection)
             {
                 try
                 {
@@ -338,6 +340,7 @@ namespace SOLVOTRA.ORM.Engine
             // This is the same all-or-nothing pattern, but every entity is matched on the same
             // caller-supplied property name instead of its own MasterKey.
             using (DbTransaction transaction = this.BeginTransaction())
+            using (DbConnection connection = transaction.Connection)
             {
                 try
                 {
@@ -551,6 +554,7 @@ namespace SOLVOTRA.ORM.Engine
             // Every key is deleted in one transaction, so either all deletes persist or none do.
             // An empty call commits and returns 0.
             using (DbTransaction transaction = this.BeginTransaction())
+            using (DbConnection connection = transaction.Connection)
             {
                 try
                 {

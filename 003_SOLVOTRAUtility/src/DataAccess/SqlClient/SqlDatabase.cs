@@ -48,7 +48,8 @@ namespace SOLVOTRA.Utility.DataAccess.SqlClient
         {
             // The transaction is started on a connection obtained from GetOpenConnection. Commands
             // passed with this transaction run on that same connection. The caller must commit or
-            // roll back.
+            // roll back, then dispose that connection, taken from transaction.Connection before
+            // the commit (a finished transaction no longer holds it).
             return GetOpenConnection().Connection.BeginTransaction();
         }
 

@@ -802,6 +802,7 @@ namespace SOLVOTRA.ORM.DbAccess.Common
             // All rows are inserted in one transaction that this method owns. Either every row is
             // committed or, on any exception, all are rolled back and the exception is rethrown.
             using (var transaction = BeginTransaction())
+            using (DbConnection connection = transaction.Connection)
             {
                 try
                 {
@@ -1013,6 +1014,7 @@ namespace SOLVOTRA.ORM.DbAccess.Common
             // This method owns the transaction: every row is committed together or all are rolled
             // back, and the exception is then rethrown.
             using (var transaction = BeginTransaction())
+            using (DbConnection connection = transaction.Connection)
             {
                 try
                 {
@@ -1048,6 +1050,7 @@ namespace SOLVOTRA.ORM.DbAccess.Common
         {
             // The same transaction pattern, with the key given as a column index of the DataTable.
             using (var transaction = BeginTransaction())
+            using (DbConnection connection = transaction.Connection)
             {
                 try
                 {
@@ -1083,6 +1086,7 @@ namespace SOLVOTRA.ORM.DbAccess.Common
         {
             // The same transaction pattern, with the key given by column name.
             using (var transaction = BeginTransaction())
+            using (DbConnection connection = transaction.Connection)
             {
                 try
                 {
